@@ -1,0 +1,226 @@
+namespace NinjaTrader.Indicator
+{
+    #region Using declarations
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing.Drawing2D;
+    using System.Linq;
+    using System.Xml.Serialization;
+    using NinjaTrader.Cbi;
+    using NinjaTrader.Data;
+    using NinjaTrader.Gui.Chart;
+    #endregion
+
+    public partial class ZenmeNo : Indicator
+    {
+        private double GetNthHighestPrice(int position)
+        {
+            int count = 0;
+            foreach (KeyValuePair<double, double> level in priceLevels.OrderByDescending(GetLevelValue))
+            {
+                count++;
+                if (count != position)
+                    continue;
+                return level.Key;
+            }
+            return 0.0;
+        }
+        
+        private double GetNthLowestPrice(int position)
+        {
+            int count = 0;
+            foreach (KeyValuePair<double, double> level in priceLevels.OrderBy(GetPriceValue))
+            {
+                count++;
+                if (count != position)
+                    continue;
+                return level.Key;
+            }
+            return 0.0;
+        }
+        
+        private double GetNextPriceAbove()
+        {
+            double reference = GetNthHighestPrice(1);
+            foreach (KeyValuePair<double, double> level in priceLevels.OrderBy(GetVolumeValue))
+            {
+                if (level.Key > reference)
+                    return level.Key;
+            }
+            return 0.0;
+        }
+        
+        private double GetNextPriceBelow()
+        {
+            double reference = GetNthHighestPrice(1);
+            foreach (KeyValuePair<double, double> level in priceLevels.OrderBy(GetTotalValue))
+            {
+                if (level.Key < reference)
+                    return level.Key;
+            }
+            return 0.0;
+        }
+        
+        private long GetMaxVolume(SortedList<double, PrintLevelDetails> levels)
+        {
+            long maxVolume = 0;
+            foreach (KeyValuePair<double, PrintLevelDetails> level in levels)
+            {
+                long volume = level.Value.AskSize + level.Value.BidSize;
+                maxVolume = Math.Max(maxVolume, volume);
+            }
+            return maxVolume;
+        }
+        
+        private void ResetSeries(DataSeries series)
+        {
+            int lastBar = CurrentBars[0] - 1, barIndex = 0;
+            while (barIndex < lastBar)
+            {
+                series.Reset(barIndex);
+                barIndex++;
+            }
+        }
+        
+        private void CopyBandValues(DataSeries target, DataSeries source)
+        {
+            int lastBar = CurrentBars[0] - 1, barIndex = 0;
+            for (barIndex = 0; barIndex < lastBar; barIndex++)
+            {
+                if (source[barIndex] == 0.0 || !source.ContainsValue(barIndex))
+                    continue;
+                target[barIndex] = source[barIndex];
+            }
+        }
+        
+        private void UpdateBandAt(int barIndex)
+        {
+            int lastBar = CurrentBars[0] - 1;
+            if ((Historical && CurrentBars[0] == 0) || (isAtLastBar && barIndex == lastBar))
+            {
+                barIndexSeries[barIndex] = High[barIndex] + offsetTicks * TickSize;
+                lowerSeries[barIndex] = barIndexSeries[barIndex] - bandWidthTicks * TickSize;
+                return;
+            }
+            barIndexSeries[barIndex] = barIndexSeries[barIndex + 1];
+            lowerSeries[barIndex] = lowerSeries[barIndex + 1];
+            if (High[barIndex] > barIndexSeries[barIndex + 1] - offsetTicks * TickSize)
+            {
+                barIndexSeries[barIndex] = High[barIndex] + offsetTicks * TickSize;
+                lowerSeries[barIndex] = barIndexSeries[barIndex] - bandWidthTicks * TickSize;
+            }
+            if (Low[barIndex] < lowerSeries[barIndex + 1] + offsetTicks * TickSize)
+            {
+                lowerSeries[barIndex] = Low[barIndex] - offsetTicks * TickSize;
+                barIndexSeries[barIndex] = lowerSeries[barIndex] + bandWidthTicks * TickSize;
+            }
+        }
+        
+        private void RecalculateBands()
+        {
+            int lastBar = CurrentBars[0] - 1;
+            offsetTicks = Math.Min(1000, Math.Max(offsetTicks, 0));
+            bandWidthTicks = Math.Min(1000, Math.Max(bandWidthTicks, 1));
+            for (int barIndex = lastBar; barIndex >= 0; barIndex--)
+                UpdateBandAt(barIndex);
+            ChartControl.ChartPanel.Invalidate();
+        }
+        
+        private int GetBarIndexAtX(int x)
+        {
+            double distance = chartBounds.Right - ChartControl.BarMarginRight - ChartControl.BarWidth - ChartControl.BarSpace - x;
+            return Math.Max(-1, CurrentBars[0] - ChartControl.LastBarPainted + (int)Math.Round(distance / ChartControl.BarSpace));
+        }
+        
+        private double GetPriceAtY(int y)
+        {
+            double bottom = chartBounds.Bottom;
+            return Instrument.MasterInstrument.Round2TickSize(minPrice + (bottom - y) * (maxPrice - minPrice) / chartBounds.Height);
+        }
+        
+        private void OnKeyDown(object sender, System.Windows.Forms.KeyEventArgs args)
+        {
+            this.TriggerCustomEvent(new IndicatorBase.CustomEvent(HandleKeyDown), 0, args);
+        }
+        
+        private void HandleKeyDown(object state)
+        {
+            System.Windows.Forms.KeyEventArgs args = (System.Windows.Forms.KeyEventArgs)state;
+            if (!args.Control || !args.Shift)
+                return;
+            System.Windows.Forms.Keys keyCode = args.KeyCode;
+        }
+        
+        private void OnMouseDown(object sender, System.Windows.Forms.MouseEventArgs args)
+        {
+            base.TriggerCustomEvent(new CustomEvent(HandleMouseDown), args);
+        }
+        
+        private void OnMouseUp(object sender, System.Windows.Forms.MouseEventArgs args)
+        {
+            this.TriggerCustomEvent(new CustomEvent(HandleMouseUp), args);
+        }
+        
+        private void OnMouseMove(object sender, System.Windows.Forms.MouseEventArgs args)
+        {
+            base.TriggerCustomEvent(new CustomEvent(ProcessMouseInput), args);
+        }
+        
+        private void OnFlowUpdateRequested(object sender, EventArgs args)
+        {
+            base.TriggerCustomEvent(new CustomEvent(OnFlowUpdate), args);
+        }
+        
+        private void HandleMouseDown(object state)
+        {
+            System.Windows.Forms.MouseEventArgs args = (System.Windows.Forms.MouseEventArgs)state;
+            if (isDragging)
+            {
+                FastValue = GetBarIndexAtX(CurrentPoint.pendingCount) + 1;
+                SecondaryValue = Math.Max(PrimaryValue, GetPriceAtY(CurrentPoint.bidLevel));
+                isDragging = false;
+            }
+            if (isMouseInside)
+            {
+                SlowValue = GetBarIndexAtX(CurrentPoint.pendingCount) + 1;
+                PrimaryValue = Math.Min(SecondaryValue, GetPriceAtY(CurrentPoint.bidLevel));
+                isMouseInside = false;
+            }
+        }
+        
+        private void HandleMouseUp(object state)
+        {
+            System.Windows.Forms.MouseEventArgs args = (System.Windows.Forms.MouseEventArgs)state;
+            CurrentPoint.pendingCount = args.X;
+            CurrentPoint.bidLevel = args.Y;
+            ChartControl.ChartPanel.Invalidate();
+        }
+        
+        private void SetMenuItemsChecked(string itemName, bool isChecked)
+        {
+            foreach (System.Windows.Forms.ToolStripMenuItem menuItem in contextMenu.DropDownItems)
+            {
+                if (menuItem.Name != "PriceWidth")
+                {
+                    foreach (System.Windows.Forms.ToolStripMenuItem subItem in menuItem.DropDownItems)
+                    {
+                        if ((string)subItem.Name != itemName)
+                            continue;
+                        if (isChecked)
+                        {
+                            subItem.Checked = true;
+                            subItem.BackColor = checkedColor;
+                            subItem.ForeColor = idleColor;
+                        }
+                        else
+                        {
+                            subItem.Checked = false;
+                            subItem.BackColor = disabledColor;
+                            subItem.ForeColor = activeColor;
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

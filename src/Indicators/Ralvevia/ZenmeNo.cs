@@ -1,0 +1,798 @@
+namespace NinjaTrader.Indicator
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing.Drawing2D;
+    using System.Xml.Serialization;
+    using NinjaTrader.Cbi;
+    using NinjaTrader.Data;
+
+    public partial class ZenmeNo : Indicator
+    {
+        #region Methods
+
+        protected override void OnBarUpdate()
+        {
+            if (BarsInProgress == 0)
+            {
+                if (Bars.Period.Id == PeriodType.Range)
+                {
+                    if (periodChecked) return;
+                    if (BarsArray == null || BarsArray.Length == 0) return;
+                    if (BarsArray[0].BarsType.BuiltFrom == PeriodType.Tick
+                        && BarsArray[0].Period.ToString().IndexOf((string)BoxValue(7130)) >= 0)
+                        isTickPeriod = true;
+                    periodChecked = true;
+                }
+
+                if (Bars.Period.Id == PeriodType.Minute && refreshTimer == null)
+                {
+                    refreshTimer = new System.Windows.Forms.Timer();
+                    refreshTimer.Interval = 100;
+                    refreshTimer.Tick += new EventHandler(OnRefreshTick);
+                    refreshTimer.Enabled = true;
+                }
+
+                if (Bars.Period.Id == PeriodType.Volume)
+                    lastBarVolume = Volume[0];
+
+                if (CurrentBar == 0)
+                {
+                    barIndexSeries.Set(High[0]);
+                    lowerSeries.Set(High[0] - bandWidthTicks * TickSize);
+                }
+                else
+                    UpdateBandAt(0);
+            }
+
+            if (Instruments[0] == null || Instruments[1] == null) return;
+            if (Instruments[0].FullName != Instruments[1].FullName) return;
+
+            if (CalculateOnBarClose)
+                isAtLastBar = CurrentBars[0] + 2 == BarsArray[0].Count;
+            else
+                isAtLastBar = CurrentBars[0] + 1 == BarsArray[0].Count;
+            barOffset = isAtLastBar ? 1 : 0;
+
+            if (isAtLastBar)
+            {
+                if (Volumes[0][0] == lastTotalVolume) return;
+                if (BarsInProgress == 1) lastTotalVolume = Volumes[0][0];
+            }
+
+            #region Swing highs and lows
+            if (BarsInProgress == 0 && CurrentBar >= 2)
+            {
+                try
+                {
+                    averageGainSeries[0] = 0d;
+                    upCount = 0;
+                    minimumSeries[0] = 9.9999999e+07;
+                    downCount = 0;
+                    if (CalculateOnBarClose)
+                        isAtLastBar = CurrentBars[0] + 2 == BarsArray[0].Count;
+                    else
+                        isAtLastBar = CurrentBars[0] + 1 == BarsArray[0].Count;
+                    trailSeries[0] = High[0];
+                    stopSeries[0] = Low[0];
+
+                    if (trackingHigh && isAtLastBar && swingHighs.ContainsKey(swingHighBar))
+                        swingHighs.Remove(swingHighBar);
+                    if (trackingLow && isAtLastBar && swingLows.ContainsKey(swingLowBar))
+                        swingLows.Remove(swingLowBar);
+
+                    if (trackingHigh)
+                    {
+                        if (High[0] > swingHighPrice)
+                        {
+                            if (CurrentBar > 1) deltaSeries[CurrentBar - swingHighBar] = 0d;
+                            swingHighPrice = trailSeries[0];
+                            swingHighBar = CurrentBar;
+                        }
+                        if (swingHighBar != CurrentBar && stopSeries[0] <= swingHighPrice - ticksMove * TickSize + TickSize * 0.5)
+                        {
+                            deltaSeries[CurrentBar - swingHighBar] = 1d;
+                            trackingLow = true;
+                            trackingHigh = false;
+                            swingLowPrice = stopSeries[0];
+                            swingLowBar = CurrentBar;
+                            if (!swingHighs.ContainsKey(swingHighBar)) swingHighs.Add(swingHighBar, swingHighPrice);
+                        }
+                    }
+
+                    if (trackingLow)
+                    {
+                        if (stopSeries[0] < swingLowPrice)
+                        {
+                            if (CurrentBar > 1) deltaSeries[CurrentBar - swingLowBar] = 0d;
+                            swingLowPrice = stopSeries[0];
+                            swingLowBar = CurrentBar;
+                        }
+                        if (swingLowBar != CurrentBar && High[0] >= swingLowPrice + ticksMove * TickSize - TickSize * 0.5)
+                        {
+                            deltaSeries[CurrentBar - swingLowBar] = -1d;
+                            trackingLow = false;
+                            trackingHigh = true;
+                            swingHighPrice = trailSeries[0];
+                            swingHighBar = CurrentBar;
+                            if (!swingLows.ContainsKey(swingLowBar)) swingLows.Add(swingLowBar, swingLowPrice);
+                        }
+                    }
+
+                    if (isAtLastBar)
+                    {
+                        if (trackingHigh)
+                        {
+                            deltaSeries[CurrentBar - swingHighBar] = 1d;
+                            if (!swingHighs.ContainsKey(swingHighBar)) swingHighs.Add(swingHighBar, swingHighPrice);
+                        }
+                        if (trackingLow)
+                        {
+                            deltaSeries[CurrentBar - swingLowBar] = -1d;
+                            if (!swingLows.ContainsKey(swingLowBar)) swingLows.Add(swingLowBar, swingLowPrice);
+                        }
+                    }
+
+                    foreach (KeyValuePair<int, double> swing in swingHighs)
+                        if (High[0] > swing.Value) crossedSwings.Add(swing.Key, swing.Value);
+                    foreach (KeyValuePair<int, double> swing in crossedSwings)
+                    {
+                        swingHighs.Remove(swing.Key);
+                        if (!brokenSwingHighs.ContainsKey(swing.Key))
+                            brokenSwingHighs.Add(swing.Key, CurrentBars[0]);
+                    }
+                    crossedSwings.Clear();
+
+                    foreach (KeyValuePair<int, double> swing in swingLows)
+                        if (Low[0] < swing.Value) crossedSwings.Add(swing.Key, swing.Value);
+                    foreach (KeyValuePair<int, double> swing in crossedSwings)
+                    {
+                        swingLows.Remove(swing.Key);
+                        if (!brokenSwingLows.ContainsKey(swing.Key))
+                            brokenSwingLows.Add(swing.Key, CurrentBars[0]);
+                    }
+                    crossedSwings.Clear();
+
+                    List<int> barKeys = new List<int>(bidUfaLevels.Keys);
+                    for (int i = 0; i < barKeys.Count; i++)
+                    {
+                        int barKey = barKeys[i];
+                        List<double> prices = new List<double>(bidUfaLevels[barKey].Keys);
+                        for (int j = 0; j < prices.Count; j++)
+                        {
+                            double price = prices[j];
+                            if (bidUfaLevels[barKey][price] == 0 && Highs[0][0] >= price && Lows[0][0] <= price)
+                                bidUfaLevels[barKey][price] = CurrentBars[0];
+                        }
+                    }
+
+                    barKeys = new List<int>(askUfaLevels.Keys);
+                    for (int i = 0; i < barKeys.Count; i++)
+                    {
+                        int barKey = barKeys[i];
+                        List<double> prices = new List<double>(askUfaLevels[barKey].Keys);
+                        for (int j = 0; j < prices.Count; j++)
+                        {
+                            double price = prices[j];
+                            if (askUfaLevels[barKey][price] == 0 && Highs[0][0] >= price && Lows[0][0] <= price)
+                                askUfaLevels[barKey][price] = CurrentBars[0];
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+            #endregion
+
+            #region Session profile reset
+            if (BarsInProgress == 0)
+            {
+                if (CurrentBars[0] > 0)
+                    cumulativeSeries[0] = cumulativeSeries[1];
+
+                bool timedReset = compositeType == StringPool.StringTable.Ys0oAfU4g1(3504);
+                if (timedReset)
+                {
+                    if (nextResetTime == DateTime.MinValue)
+                    {
+                        nextResetTime = new DateTime(Times[0][0].Year, Times[0][0].Month, Times[0][0].Day, resetTimeSpan.Hours, resetTimeSpan.Minutes, 0);
+                        nextResetTime = nextResetTime.AddMinutes(endHour);
+                    }
+                    if (sessionStartTime == DateTime.MinValue)
+                    {
+                        sessionStartTime = new DateTime(Times[0][0].Year, Times[0][0].Month, Times[0][0].Day, startTimeSpan.Hours, startTimeSpan.Minutes, 0);
+                        sessionStartTime = sessionStartTime.AddMinutes(endHour);
+                    }
+                    currentBarTime = Times[0][0];
+                    if (CurrentBars[0] > 0)
+                        previousBarTime = Times[0][1];
+
+                    while (currentBarTime.Ticks > nextResetTime.Ticks)
+                    {
+                        nextResetTime = nextResetTime.AddMinutes(endHour);
+                        if (profileStartBar != 0)
+                            profiles[profileStartBar] = CalculateProfileStats(new SortedDictionary<double, VolumeAtBA>(volumeAtPrice));
+                        volumeAtPrice.Clear();
+                        profileStartBar = Math.Max(0, CurrentBars[0]);
+                        cumulativeSeries[0] = Math.Max(0, CurrentBars[0]);
+                    }
+                }
+
+                if ((compositeType == (string)BoxValue(3494) || timedReset)
+                    && BarsArray[0].FirstBarOfSession && FirstTickOfBar)
+                {
+                    if (profileStartBar != 0)
+                        profiles[profileStartBar] = CalculateProfileStats(new SortedDictionary<double, VolumeAtBA>(volumeAtPrice));
+                    volumeAtPrice.Clear();
+                    profileStartBar = Math.Max(0, CurrentBars[0]);
+                    cumulativeSeries[0] = Math.Max(0, CurrentBars[0]);
+                }
+            }
+            #endregion
+
+            #region Bar direction
+            if (BarsInProgress == 0 && CurrentBars[0] > 0)
+            {
+                leftSeries[0] = High[0];
+                rightSeries[0] = Low[0];
+                if (cumulativeSeries[0] == cumulativeSeries[1])
+                    volumeSumSeries[0] = volumeSumSeries[1] + Volume[0];
+                else
+                    volumeSumSeries[0] = Volume[0];
+
+                if (Close[0] > Open[0])
+                    centerSeries[0] = 1d;
+                else if (Close[0] < Open[0])
+                    centerSeries[0] = -1d;
+                else
+                    centerSeries[0] = centerSeries[1];
+
+                if (Low[0] < Low[1] && Close[0] >= Open[0])
+                    pointSeries[0] = 1d;
+                else if (High[0] > High[1] && Close[0] <= Open[0])
+                    pointSeries[0] = -1d;
+                else
+                    pointSeries[0] = 0d;
+            }
+            #endregion
+
+            bool profileMode = modeLabel == (string)BoxValue(1274) || modeLabel == (string)BoxValue(1286);
+
+            if (profileMode)
+            {
+                if (BarsInProgress == 0)
+                    newBarPending = true;
+
+                if (!isDailyPeriod && BarsInProgress == 1 && newBarPending)
+                {
+                    bool outsideBar = Closes[1][0] < Lows[0][barOffset] || Closes[1][0] > Highs[0][barOffset];
+                    bool laterTime = Times[1][0] > Times[0][barOffset];
+                    if (laterTime || outsideBar)
+                    {
+                        newBarPending = false;
+                        if (Historical)
+                        {
+                            startBarIndex = CurrentBars[0];
+                            SortedList<double, PrintLevelDetails> levels = ProcessPrintLevels(currentPrintLevels);
+                            if (CurrentBars[0] > 1)
+                                printLevelsByBar[startBarIndex] = new SortedList<double, PrintLevelDetails>(levels);
+                            if (printLevelsByBar.ContainsKey(startBarIndex))
+                            {
+                                for (double price = Highs[0][0]; price >= Lows[0][0]; price = NormalizeToTick(price - TickSize))
+                                    if (!printLevelsByBar[startBarIndex].ContainsKey(price))
+                                        printLevelsByBar[startBarIndex].Add(price, new PrintLevelDetails { AskSize = 0L, BidSize = 0L });
+                            }
+                            if (!hasLevels && !isAtLastBar)
+                            {
+                                currentPrintLevels.Clear();
+                                barTotal = new BarTotal();
+                            }
+                        }
+                    }
+                }
+
+                if (BarsInProgress == 0 && CurrentBars[0] > 0)
+                {
+                    #region Print levels of the bar
+                    if (isDailyPeriod)
+                    {
+                        if (Historical)
+                        {
+                            SortedList<double, PrintLevelDetails> levels = ProcessPrintLevels(currentPrintLevels);
+                            if (CurrentBars[0] > 1)
+                                printLevelsByBar[CurrentBars[0]] = new SortedList<double, PrintLevelDetails>(levels);
+                            if (!hasLevels && !isAtLastBar)
+                            {
+                                currentPrintLevels.Clear();
+                                barTotal = new BarTotal();
+                            }
+                        }
+                        if (FirstTickOfBar && isAtLastBar)
+                        {
+                            if (hasLevels)
+                            {
+                                currentPrintLevels.Clear();
+                                barTotal = new BarTotal();
+                            }
+                            hasLevels = true;
+                        }
+                        if (printLevelsByBar.ContainsKey(CurrentBars[0]))
+                        {
+                            for (double price = Highs[0][0]; price >= Lows[0][0]; price = NormalizeToTick(price - TickSize))
+                                if (!printLevelsByBar[CurrentBars[0]].ContainsKey(price))
+                                    printLevelsByBar[CurrentBars[0]].Add(price, new PrintLevelDetails { AskSize = 0L, BidSize = 0L });
+                        }
+                    }
+                    else
+                    {
+                        if (Historical && restrictToBarRange && CurrentBars[0] > 1 && !printLevelsByBar.ContainsKey(CurrentBars[0]))
+                        {
+                            printLevelsByBar[CurrentBars[0]] = new SortedList<double, PrintLevelDetails>();
+                            for (double price = Highs[0][0]; price >= Lows[0][0]; price = NormalizeToTick(price - TickSize))
+                                printLevelsByBar[CurrentBars[0]].Add(price, new PrintLevelDetails { AskSize = 0L, BidSize = 0L });
+
+                            buySeries[0] = buySeries[1];
+                            pocSeries[0] = pocSeries[1];
+                            clusterTopOffsetSeries[0] = clusterTopOffsetSeries[1];
+                            clusterTopSeries[0] = clusterTopSeries[1];
+                            balanceSeries[0] = balanceSeries[1];
+                            pressureSeries[0] = pressureSeries[1];
+                            pocShortAverage[0] = pocShortAverage[1];
+                            clusterBottomSeries[0] = clusterBottomSeries[1];
+                            clusterTopShortAverage[0] = clusterTopShortAverage[1];
+                            clusterBottomShortAverage[0] = clusterBottomShortAverage[1];
+                            signalLineSeries[0] = signalLineSeries[1];
+                            crossSeries[0] = crossSeries[1];
+                            clusterTopOffsetLongAverage[0] = clusterTopOffsetLongAverage[1];
+                            clusterTopLongAverage[0] = clusterTopLongAverage[1];
+                            bodySeries[0] = bodySeries[1];
+
+                            if (showShortPeriodPlots)
+                            {
+                                if (set1PocEnabled && pocShortAverage.ContainsValue(0))
+                                    Values[4][0] = pocShortAverage[0];
+                                if (set1VwapEnabled && pressureSeries.ContainsValue(0))
+                                    Values[3][0] = pressureSeries[0];
+                                if (set1ClusterEnabled && clusterTopShortAverage.ContainsValue(0) && clusterBottomShortAverage.ContainsValue(0))
+                                {
+                                    Values[1][0] = clusterTopShortAverage[0];
+                                    Values[0][0] = clusterBottomShortAverage[0];
+                                }
+                            }
+                            if (set2Enabled)
+                            {
+                                if (set2PocEnabled)
+                                    Values[9][0] = crossSeries[0];
+                                if (set2VwapEnabled)
+                                    Values[8][0] = signalLineSeries[0];
+                                if (set2ClusterEnabled)
+                                {
+                                    Values[6][0] = clusterTopLongAverage[0];
+                                    Values[5][0] = bodySeries[0];
+                                }
+                            }
+                        }
+                        if (FirstTickOfBar && isAtLastBar)
+                        {
+                            startBarIndex = CurrentBars[0];
+                            if (hasLevels)
+                            {
+                                currentPrintLevels.Clear();
+                                barTotal = new BarTotal();
+                            }
+                            hasLevels = true;
+                        }
+                    }
+                    #endregion
+
+                    bidLevelCache.Clear();
+                    askLevelCache.Clear();
+                    zoneTicksTotal = 0d;
+                    testedZoneCount = 0;
+                    openSeries[0] = 9.999999e+06;
+                    wickSeries[0] = 0d;
+
+                    if (FirstTickOfBar)
+                    {
+                        baselineSeries[0] = 0d;
+                        testSeries[0] = 0d;
+                        breakoutSeries[0] = 0d;
+                        longSignalsSeries[0] = 0d;
+                        longSignalAllSeries[0] = 0d;
+                        exitSeries[0] = 0d;
+                        entrySeries[0] = 0d;
+                        confirmSeries[0] = 0d;
+                    }
+
+                    #region Upper zones
+                    bool skipSignal = true;
+                    foreach (KeyValuePair<int, List<Zone>> zoneList in UpperZones)
+                    {
+                        if (isAtLastBar && zoneList.Key != CurrentBars[0]) skipSignal = false;
+                        if (Historical) skipSignal = false;
+                        foreach (Zone zone in zoneList.Value)
+                        {
+                            testedZoneCount++;
+                            zoneTicksTotal += Math.Round((zone.TopPrice - zone.BottomPrice) / TickSize, 0);
+                            if (zone.IsBroken) continue;
+                            if (zoneList.Key != CurrentBars[0])
+                                openSeries[0] = Math.Min(zone.BottomPrice, openSeries[0]);
+                            if (zone.EndBar != 0) continue;
+                            if (CurrentBars[0] <= zoneList.Key) continue;
+
+                            if (Highs[0][0] >= zone.BottomPrice)
+                            {
+                                if (zone.TestedPrice == 0d)
+                                {
+                                    if (!skipSignal) testSeries[0] = 1d;
+                                    zone.TestedPrice = Highs[0][0];
+                                }
+                                else
+                                    zone.TestedPrice = Math.Max(zone.TestedPrice, Highs[0][0]);
+                            }
+
+                            if (Highs[0][0] > zone.TopPrice)
+                            {
+                                zone.EndBar = CurrentBars[0];
+                                zone.IsBroken = true;
+                                if (zone.TestedPrice != 0d) zone.TestedPrice = 0d;
+                            }
+                        }
+                    }
+                    #endregion
+
+                    #region Middle zones
+                    skipSignal = true;
+                    foreach (KeyValuePair<int, List<Zone>> zoneList in MiddleZones)
+                    {
+                        if (isAtLastBar && zoneList.Key != CurrentBars[0]) skipSignal = false;
+                        if (Historical) skipSignal = false;
+                        foreach (Zone zone in zoneList.Value)
+                        {
+                            testedZoneCount++;
+                            zoneTicksTotal += Math.Round((zone.TopPrice - zone.BottomPrice) / TickSize, 0);
+                            if (zone.IsBroken) continue;
+                            if (zoneList.Key != CurrentBars[0])
+                                wickSeries[0] = Math.Max(zone.TopPrice, wickSeries[0]);
+                            if (zone.EndBar != 0 || CurrentBars[0] <= zoneList.Key) continue;
+
+                            if (Lows[0][0] <= zone.TopPrice)
+                            {
+                                if (zone.TestedPrice == 0d)
+                                {
+                                    if (!skipSignal) baselineSeries[0] = 1d;
+                                    zone.TestedPrice = Lows[0][0];
+                                }
+                                else
+                                    zone.TestedPrice = Math.Min(zone.TestedPrice, Lows[0][0]);
+                            }
+
+                            if (Lows[0][0] < zone.BottomPrice)
+                            {
+                                zone.EndBar = CurrentBars[0];
+                                zone.IsBroken = true;
+                                if (zone.TestedPrice != 0d) zone.TestedPrice = 0d;
+                            }
+                        }
+                    }
+                    #endregion
+
+                    #region Set bullish and bearish signals
+                    longSignalsSeries[0] = baselineSeries[0];
+                    breakoutSeries[0] = testSeries[0];
+
+                    if (Low[0] <= wickSeries[0] && wickSeries[0] == wickSeries[1] && longSignalsSeries[1] != 0d)
+                        longSignalsSeries[0] = 1d;
+                    if (High[0] >= openSeries[0] && openSeries[0] == openSeries[1] && breakoutSeries[1] != 0d)
+                        breakoutSeries[0] = 1d;
+
+                    if (testSeries[0] == 1d)
+                        exitSeries[0] = 1d;
+                    if (Highs[0][0] >= openSeries[0] && Highs[0][1] < openSeries[0] && openSeries[0] != openSeries[1])
+                        exitSeries[0] = 1d;
+                    if (Highs[0][0] >= openSeries[0])
+                        confirmSeries[0] = 1d;
+                    if (confirmSeries[0] == 1d && confirmSeries[1] == 0d)
+                        exitSeries[0] = 1d;
+
+                    if (baselineSeries[0] == 1d)
+                        longSignalAllSeries[0] = 1d;
+                    if (Lows[0][0] <= wickSeries[0] && Lows[0][1] < wickSeries[0] && wickSeries[0] != wickSeries[1])
+                        longSignalAllSeries[0] = 1d;
+                    if (Lows[0][0] <= wickSeries[0])
+                        entrySeries[0] = 1d;
+                    if (entrySeries[0] == 1d && entrySeries[1] == 0d)
+                        longSignalAllSeries[0] = 1d;
+                    #endregion
+                }
+            }
+            else if (BarsInProgress == 0 && CurrentBars[0] > 0)
+            {
+                if (FirstTickOfBar)
+                    printLevelsByBar[CurrentBars[0]] = new SortedList<double, PrintLevelDetails>(currentPrintLevels);
+                currentPrintLevels.Clear();
+            }
+
+            #region Tick volume at bid and ask
+            if (BarsInProgress == 1)
+            {
+                if (CurrentBars[1] < 1) return;
+
+                if (useBidAsk && !Historical)
+                {
+                    if (Closes[1][0] >= GetCurrentAsk())
+                        tickDirection = 1;
+                    else if (Closes[1][0] <= GetCurrentBid())
+                        tickDirection = -1;
+                }
+                else
+                {
+                    if (Closes[1][0] > Closes[1][1])
+                        tickDirection = 1;
+                    else if (Closes[1][0] < Closes[1][1])
+                        tickDirection = -1;
+                }
+
+                if (profileMode)
+                {
+                    long volume = (long)Volumes[1][0];
+                    if (volume >= 100000L) volume /= 100000L;
+                    tickPrices.Clear();
+
+                    if (modeLabel == StringPool.StringTable.Ys0oAfU4g1(1286))
+                    {
+                        if (isAtLastBar)
+                        {
+                            tickPrices.Add(Closes[1][0]);
+                            volume = (long)Volumes[1][0] - lastVolume;
+                            if (volume <= 0L) volume = (long)Volumes[1][0];
+                            lastVolume = (long)Volumes[1][0];
+                        }
+                        else
+                        {
+                            for (double price = Highs[1][0]; price >= Lows[1][0]; price = NormalizeToTick(price - TickSize))
+                                tickPrices.Add(price);
+                            volume = (int)(Volumes[1][0] / tickPrices.Count);
+                        }
+                    }
+                    else if (modeLabel == StringPool.StringTable.Ys0oAfU4g1(1274))
+                        tickPrices.Add(Closes[1][0]);
+
+                    foreach (double price in tickPrices)
+                    {
+                        if (!volumeAtPrice.ContainsKey(price))
+                        {
+                            volumeAtPrice.Add(price, new VolumeAtBA());
+                            if (tickDirection == 1)
+                                volumeAtPrice[price].AskSize = volume;
+                            else
+                                volumeAtPrice[price].BidSize = volume;
+                        }
+                        else if (tickDirection == 1)
+                            volumeAtPrice[price].AskSize += volume;
+                        else
+                            volumeAtPrice[price].BidSize += volume;
+                    }
+
+                    if (isAtLastBar)
+                        profiles[profileStartBar] = CalculateProfileStats(new SortedDictionary<double, VolumeAtBA>(volumeAtPrice));
+
+                    if (tickDirection == 1)
+                    {
+                        foreach (double price in tickPrices)
+                        {
+                            if (!currentPrintLevels.ContainsKey(price))
+                            {
+                                currentPrintLevels.Add(price, new PrintLevelDetails());
+                                currentPrintLevels[price].AskSize = volume;
+                            }
+                            else
+                                currentPrintLevels[price].AskSize += volume;
+                            if (volume >= blockSize)
+                                currentPrintLevels[price].AskBlocks.Add(volume);
+                        }
+                    }
+                    else if (tickDirection == -1)
+                    {
+                        foreach (double price in tickPrices)
+                        {
+                            if (!currentPrintLevels.ContainsKey(price))
+                            {
+                                currentPrintLevels.Add(price, new PrintLevelDetails());
+                                currentPrintLevels[price].BidSize = volume;
+                            }
+                            else
+                                currentPrintLevels[price].BidSize += volume;
+                            if (volume >= blockSize)
+                                currentPrintLevels[price].BidBlocks.Add(volume);
+                        }
+                    }
+
+                    if (isAtLastBar)
+                    {
+                        SortedList<double, PrintLevelDetails> levels = ProcessPrintLevels(currentPrintLevels);
+                        if (isDailyPeriod)
+                            printLevelsByBar[CurrentBars[0]] = new SortedList<double, PrintLevelDetails>(levels);
+                        else
+                            printLevelsByBar[startBarIndex] = new SortedList<double, PrintLevelDetails>(levels);
+
+                        if (printLevelsByBar.ContainsKey(CurrentBars[0]))
+                        {
+                            for (double price = Highs[0][0]; price >= Lows[0][0]; price = NormalizeToTick(price - TickSize))
+                                if (!printLevelsByBar[CurrentBars[0]].ContainsKey(price))
+                                    printLevelsByBar[CurrentBars[0]].Add(price, new PrintLevelDetails { AskSize = 0L, BidSize = 0L });
+                        }
+                    }
+                }
+                else
+                {
+                    long volume = (long)Volumes[1][0];
+                    tickPrices.Clear();
+                    if (isAtLastBar)
+                    {
+                        tickPrices.Add(Closes[1][0]);
+                        volume = (long)Volumes[1][0] - lastVolume;
+                        if (volume <= 0L) volume = (long)Volumes[1][0];
+                        lastVolume = (long)Volumes[1][0];
+                    }
+                    else
+                    {
+                        for (double price = Highs[1][0]; price >= Lows[1][0]; price = NormalizeToTick(price - TickSize))
+                            tickPrices.Add(price);
+                        volume = (int)(Volumes[1][0] / tickPrices.Count);
+                    }
+                    if (volume >= 100000L) volume /= 100000L;
+
+                    foreach (double price in tickPrices)
+                    {
+                        if (!volumeAtPrice.ContainsKey(price))
+                        {
+                            volumeAtPrice.Add(price, new VolumeAtBA());
+                            volumeAtPrice[price].AskSize = volume;
+                        }
+                        else
+                            volumeAtPrice[price].AskSize += volume;
+                    }
+
+                    foreach (double price in tickPrices)
+                    {
+                        if (!currentPrintLevels.ContainsKey(price))
+                        {
+                            currentPrintLevels.Add(price, new PrintLevelDetails());
+                            currentPrintLevels[price].AskSize = volume;
+                        }
+                        else
+                            currentPrintLevels[price].AskSize += volume;
+                    }
+
+                    if (isAtLastBar)
+                        profiles[profileStartBar] = CalculateProfileStats(new SortedDictionary<double, VolumeAtBA>(volumeAtPrice));
+                }
+            }
+            #endregion
+
+            #region Profile plots
+            if (BarsInProgress == 0 && CurrentBar > 0)
+            {
+                profiles[profileStartBar] = CalculateProfileStats(new SortedDictionary<double, VolumeAtBA>(volumeAtPrice));
+
+                if (profiles[profileStartBar].POC != 0d)
+                    closeSeries[0] = profiles[profileStartBar].POC;
+                else
+                    closeSeries[0] = closeSeries[1];
+
+                if (profiles[profileStartBar].VWAP != 0d)
+                    bullSeries[0] = profiles[profileStartBar].VWAP;
+                else
+                    bullSeries[0] = bullSeries[1];
+
+                if (profiles[profileStartBar].VAH != 0d)
+                    bearSeries[0] = profiles[profileStartBar].VAH;
+                else
+                    bearSeries[0] = bearSeries[1];
+
+                if (profiles[profileStartBar].VAL != 0d)
+                    divergenceSeries[0] = profiles[profileStartBar].VAL;
+                else
+                    divergenceSeries[0] = divergenceSeries[1];
+
+                if (profiles[profileStartBar].VAH2 == 0d)
+                    normalizedSeries[0] = normalizedSeries[1];
+                else
+                    normalizedSeries[0] = profiles[profileStartBar].VAH2;
+
+                if (profiles[profileStartBar].VAL2 != 0d)
+                    medianSeries[0] = profiles[profileStartBar].VAL2;
+                else
+                    medianSeries[0] = medianSeries[1];
+            }
+            #endregion
+
+            if (BarsInProgress != 0 || CurrentBars[0] <= 2) return;
+
+            #region Gap zones
+            int zoneBar = CurrentBars[0] - 1;
+            ExtraZones[zoneBar] = new List<Zone>();
+            LowerZones[zoneBar] = new List<Zone>();
+
+            if (Low[1] <= High[2] && Low[0] <= High[1] && High[2] < Low[0])
+            {
+                Zone zone = new Zone();
+                zone.BottomPrice = High[2];
+                zone.TopPrice = Low[0];
+                SetZoneTicksWidth(zone, (long)NormalizeToTick((Low[0] - High[2]) / TickSize));
+                zone.TestedPrice = 0d;
+                zone.IsBroken = false;
+                zone.IsHidden = false;
+                zone.EndBar = 0;
+                ExtraZones[zoneBar].Add(zone);
+            }
+
+            if (High[1] >= Low[2] && High[0] >= Low[1] && Low[2] > High[0])
+            {
+                Zone zone = new Zone();
+                zone.BottomPrice = High[0];
+                zone.TopPrice = Low[2];
+                SetZoneTicksWidth(zone, (long)NormalizeToTick((Low[2] - High[0]) / TickSize));
+                zone.TestedPrice = 0d;
+                zone.IsBroken = false;
+                zone.IsHidden = false;
+                zone.EndBar = 0;
+                LowerZones[zoneBar].Add(zone);
+            }
+
+            foreach (KeyValuePair<int, List<Zone>> zoneList in LowerZones)
+            {
+                foreach (Zone zone in zoneList.Value)
+                {
+                    if (zone.IsBroken || zone.EndBar != 0) continue;
+                    if (CurrentBars[0] <= zoneList.Key) continue;
+
+                    if (Highs[0][0] >= zone.BottomPrice)
+                    {
+                        if (zone.TestedPrice != 0d)
+                            zone.TestedPrice = Math.Max(zone.TestedPrice, Highs[0][0]);
+                        else
+                            zone.TestedPrice = Highs[0][0];
+                    }
+
+                    if (Highs[0][0] > zone.TopPrice)
+                    {
+                        zone.EndBar = CurrentBars[0];
+                        zone.IsBroken = true;
+                        if (zone.TestedPrice != 0d) zone.TestedPrice = 0d;
+                    }
+                }
+            }
+
+            foreach (KeyValuePair<int, List<Zone>> zoneList in ExtraZones)
+            {
+                foreach (Zone zone in zoneList.Value)
+                {
+                    if (zone.IsBroken) continue;
+                    if (zone.EndBar != 0) continue;
+                    if (CurrentBars[0] <= zoneList.Key) continue;
+
+                    if (Lows[0][0] <= zone.TopPrice)
+                    {
+                        if (zone.TestedPrice != 0d)
+                            zone.TestedPrice = Math.Min(zone.TestedPrice, Lows[0][0]);
+                        else
+                            zone.TestedPrice = Lows[0][0];
+                    }
+
+                    if (Lows[0][0] < zone.BottomPrice)
+                    {
+                        zone.EndBar = CurrentBars[0];
+                        zone.IsBroken = true;
+                        if (zone.TestedPrice != 0d) zone.TestedPrice = 0d;
+                    }
+                }
+            }
+            #endregion
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,82 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Xml.XPath;
+using System.Xml.Serialization;
+using NinjaTrader.Cbi;
+using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
+namespace NinjaTrader.Indicator {
+	public partial class ZenmeNo : Indicator {
+		#region Methods
+			#region GetSettingFlag
+		private bool GetSettingFlag(string name) {
+			if (name == (string)BoxValue(1610))
+				return IsFillEnabled;
+			if (name == (string)BoxValue(1898))
+				return depthEnabled;
+			if (name == (string)BoxValue(1934))
+				return UrK1regX1R;
+			if (name == (string)BoxValue(1984))
+				return ribbonEnabled;
+			if (name == (string)BoxValue(2006))
+				return highlightBars;
+			if (name == (string)BoxValue(2048))
+				return compAllLevelsEnabled;
+			if (name == Localization.LocalizedStrings.Ys0oAfU4g1(2098))
+				return showHighLine;
+			if (name == Localization.LocalizedStrings.Ys0oAfU4g1(2144))
+				return defaultStyle;
+			if (name == Localization.LocalizedStrings.Ys0oAfU4g1(1826))
+				return showGridLines;
+			if (name == Localization.LocalizedStrings.Ys0oAfU4g1(1856))
+				return showBorder;
+			if (name == Localization.LocalizedStrings.Ys0oAfU4g1(1802))
+				return alertOnLower || defaultSignal;
+			if (name == (string)BoxValue(1754))
+				return alertOnUpper || hideAxes;
+			return false;
+		}
+			#endregion
+
+			#region TextColor
+		public Color TextColor(Color bg) { 	
+			int num = 0;
+			double num2 = 1.0 - ((0.299 * ((double) bg.R)) + ((0.587 * ((double) bg.G)) + (0.114 * ((double) bg.B)))) / 255.0;
+			return ((num2 >= 0.5) ? Color.FromArgb(0xff, 0xff, 0xff) : Color.FromArgb(num, num, num));
+		}
+			#endregion
+		#endregion
+		
+	
+						#region Reflection
+			private string ReadDrawObjectTag()
+			{
+				try {
+					Type type = typeof(NinjaTrader.Gui.Chart.ChartControl);
+					
+					var privatePropAttachedTo = type.GetField("attachedTo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+					if (privatePropAttachedTo != null)
+					{
+						if(this.ChartControl != null)
+						{
+							var attachedTo = (object)privatePropAttachedTo.GetValue(this.ChartControl);
+
+							if(attachedTo != null)
+							{
+								var type2 = attachedTo.GetType();
+
+		 						if (type2 == typeof(NinjaTrader.Gui.Chart.IRectangle))
+									return ((NinjaTrader.Gui.Chart.IRectangle)attachedTo).Tag;
+							}
+						}
+					}
+				
+				}
+				catch {}
+					
+				return string.Empty;
+			}
+						#endregion
+	}
+}

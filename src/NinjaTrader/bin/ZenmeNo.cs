@@ -1,0 +1,338 @@
+#region Using declarations
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using NinjaTrader.Gui.Chart;
+#endregion
+
+// This namespace holds Indicators in this folder and is required. Do not change it. 
+namespace NinjaTrader.Indicator
+{
+	public partial class ZenmeNo : Indicator
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ProcessMouseInput(object e)
+		{
+			MouseEventArgs mouse = (MouseEventArgs)e;
+			if (mouse.Button == MouseButtons.Right)
+			{
+				ChartControl.StayInDrawMode = false;
+				isDrawing = false;
+			}
+			if (lastClickTime.AddMilliseconds(500d).Ticks > GetNow().Ticks)
+				clickStep++;
+			else
+				clickStep = 1;
+
+			if (clickedItemText == StringPool.StringTable.GetString(1610))
+			{
+				IsFillEnabled = !IsFillEnabled;
+				ApplyChartColors();
+			}
+			else if (clickedItemText == StringPool.StringTable.GetString(1630))
+			{
+				offsetTicks++;
+				RecalculateBands();
+			}
+			else if (clickedItemText == (string)BoxValue(1678))
+			{
+				offsetTicks--;
+				RecalculateBands();
+			}
+			else if (clickedItemText == (string)BoxValue(1718))
+			{
+				rightSideMarginMin -= clickStep;
+				rightSideMarginMin = Math.Min(1000, Math.Max(rightSideMarginMin, 1));
+			}
+			else if (clickedItemText == StringPool.StringTable.GetString(1684))
+			{
+				rightSideMarginMin += clickStep;
+				rightSideMarginMin = Math.Min(1000, Math.Max(rightSideMarginMin, 1));
+			}
+			else if (clickedItemText == StringPool.StringTable.GetString(1334))
+			{
+				bandWidthTicks += clickStep;
+				RecalculateBands();
+			}
+			else if (clickedItemText == StringPool.StringTable.GetString(1748))
+			{
+				bandWidthTicks -= clickStep;
+				RecalculateBands();
+			}
+			else if (clickedItemText == (string)BoxValue(2144))
+			{
+				defaultStyle = !defaultStyle;
+				SetMenuItemsChecked((string)BoxValue(3462), defaultStyle);
+			}
+			else if (clickedItemText == StringPool.StringTable.GetString(2098))
+			{
+				showHighLine = !showHighLine;
+				SetMenuItemsChecked((string)BoxValue(3432), showHighLine);
+			}
+			else if (clickedItemText == StringPool.StringTable.GetString(2006))
+			{
+				highlightBars = !highlightBars;
+				SetMenuItemsChecked((string)BoxValue(3252), highlightBars);
+			}
+			else if (clickedItemText == (string)BoxValue(1898))
+			{
+				depthEnabled = !depthEnabled;
+				SetMenuItemsChecked((string)BoxValue(4692), depthEnabled);
+			}
+			else if (clickedItemText == (string)BoxValue(1934))
+			{
+				labelsEnabled = !labelsEnabled;
+				SetMenuItemsChecked((string)BoxValue(4722), labelsEnabled);
+			}
+			else if (clickedItemText == StringPool.StringTable.GetString(1984))
+			{
+				ribbonEnabled = !ribbonEnabled;
+				SetMenuItemsChecked((string)BoxValue(2796), ribbonEnabled);
+			}
+			else if (clickedItemText == (string)BoxValue(2048))
+			{
+				compAllLevelsEnabled = !compAllLevelsEnabled;
+				SetMenuItemsChecked((string)BoxValue(3026), compAllLevelsEnabled);
+			}
+			else if (clickedItemText == (string)BoxValue(1856))
+			{
+				showBorder = !showBorder;
+				SetMenuItemsChecked((string)BoxValue(5896), showBorder);
+			}
+			else if (clickedItemText == StringPool.StringTable.GetString(1826))
+			{
+				if (showGridLines && netDMode == (string)BoxValue(7144))
+				{
+					showGridLines = true;
+					netDMode = (string)BoxValue(7162);
+				}
+				else if (showGridLines && netDMode == (string)BoxValue(7162))
+				{
+					showGridLines = false;
+					netDMode = StringPool.StringTable.GetString(7162);
+				}
+				else
+				{
+					showGridLines = true;
+					netDMode = (string)BoxValue(7144);
+				}
+				SetMenuItemsChecked(StringPool.StringTable.GetString(5396), showGridLines);
+			}
+			else if (clickedItemText == StringPool.StringTable.GetString(1802))
+			{
+				if (alertOnLower && defaultSignal)
+				{
+					alertOnLower = false;
+					defaultSignal = false;
+				}
+				else if (alertOnLower)
+				{
+					alertOnLower = false;
+					defaultSignal = true;
+				}
+				else if (!defaultSignal)
+				{
+					alertOnLower = true;
+					defaultSignal = false;
+				}
+				else
+				{
+					alertOnLower = true;
+					defaultSignal = true;
+				}
+				SetMenuItemsChecked((string)BoxValue(4178), alertOnLower);
+				SetMenuItemsChecked((string)BoxValue(4236), defaultSignal);
+			}
+			else if (clickedItemText == StringPool.StringTable.GetString(1754))
+			{
+				if (alertOnUpper && hideAxes)
+				{
+					alertOnUpper = false;
+					hideAxes = false;
+				}
+				else if (alertOnUpper)
+				{
+					alertOnUpper = false;
+					hideAxes = true;
+				}
+				else if (!hideAxes)
+				{
+					alertOnUpper = true;
+					hideAxes = false;
+				}
+				else
+				{
+					alertOnUpper = true;
+					hideAxes = true;
+				}
+				SetMenuItemsChecked((string)BoxValue(4264), alertOnUpper);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(4346), hideAxes);
+			}
+
+			lastClickTime = GetNow();
+
+			if (lockToggleRequested)
+				isLocked = !isLocked;
+
+			if (barToggleRequested)
+			{
+				if (barsBackOffset == 0)
+					currentBarEnabled = !currentBarEnabled;
+				else
+				{
+					int bar = CurrentBars[0] - barsBackOffset;
+					if (highlightedBars.Contains(bar))
+						highlightedBars.Remove(bar);
+					else
+						highlightedBars.Add(bar);
+				}
+			}
+
+			if (profileToggleRequested)
+			{
+				if (barsBackOffset == 0)
+					currentBarProfileEnabled = !currentBarProfileEnabled;
+				else
+				{
+					int bar = CurrentBars[0] - barsBackOffset;
+					if (profileBars.Contains(bar))
+						profileBars.Remove(bar);
+					else
+						profileBars.Add(bar);
+				}
+			}
+
+			foreach (KeyValuePair<int, List<Zone>> entry in LowerZones)
+			{
+				if (entry.Key != selectedZoneBar) continue;
+				foreach (Zone zone in entry.Value)
+				{
+					if (zone.TopPrice == selectedZoneTop && zone.BottomPrice == selectedZoneBottom)
+					{
+						zone.IsHidden = true;
+						break;
+					}
+				}
+			}
+			foreach (KeyValuePair<int, List<Zone>> entry in ExtraZones)
+			{
+				if (entry.Key != selectedZoneBar) continue;
+				foreach (Zone zone in entry.Value)
+				{
+					if (zone.TopPrice == selectedZoneTop && zone.BottomPrice == selectedZoneBottom)
+					{
+						zone.IsHidden = true;
+						break;
+					}
+				}
+			}
+			foreach (KeyValuePair<int, List<Zone>> entry in UpperZones)
+			{
+				if (entry.Key != selectedZoneBar) continue;
+				foreach (Zone zone in entry.Value)
+				{
+					if (zone.TopPrice == selectedZoneTop && zone.BottomPrice == selectedZoneBottom)
+					{
+						zone.IsHidden = true;
+						break;
+					}
+				}
+			}
+			foreach (KeyValuePair<int, List<Zone>> entry in MiddleZones)
+			{
+				if (entry.Key != selectedZoneBar) continue;
+				foreach (Zone zone in entry.Value)
+				{
+					if (zone.TopPrice == selectedZoneTop && zone.BottomPrice == selectedZoneBottom)
+					{
+						zone.IsHidden = true;
+						break;
+					}
+				}
+			}
+
+			if (selectedProfileKey != string.Empty)
+			{
+				if (profileAction == 4)
+				{
+					SendKeystrokes(BoxValue(7176));
+					ClearHorizontalLines(horizontalLines);
+					foreach (IDrawObject drawObject in DrawObjects)
+					{
+						if (drawObject.DrawType != DrawType.HorizontalLine) continue;
+						IHorizontalLine line = (IHorizontalLine)drawObject;
+						if (line.Tag == selectedProfileKey)
+							horizontalLines.Add(line);
+					}
+					foreach (IHorizontalLine horizontalLine in horizontalLines)
+						RemoveDrawObject(horizontalLine);
+				}
+
+				if (profileAction == 2)
+				{
+					foreach (KeyValuePair<string, VolumeProfileS> profile in volumeProfiles)
+					{
+						if (profile.Key != selectedProfileKey) continue;
+						if (!profileClickCounts.ContainsKey(selectedProfileKey))
+						{
+							profileClickCounts.Add(selectedProfileKey, 1);
+							continue;
+						}
+						profileClickCounts[selectedProfileKey]++;
+						if (profileClickCounts[selectedProfileKey] > 2)
+							profileClickCounts.Remove(selectedProfileKey);
+					}
+				}
+
+				if (profileAction == 1)
+				{
+					foreach (KeyValuePair<string, VolumeProfileS> profile in volumeProfiles)
+					{
+						if (profile.Key != selectedProfileKey) continue;
+						if (!profileExtendCounts.ContainsKey(selectedProfileKey))
+						{
+							profileExtendCounts.Add(selectedProfileKey, 1);
+							continue;
+						}
+						profileExtendCounts[selectedProfileKey]++;
+						if (profileExtendCounts[selectedProfileKey] > 3)
+							profileExtendCounts.Remove(selectedProfileKey);
+					}
+				}
+
+				if (profileAction == 3)
+				{
+					foreach (KeyValuePair<string, VolumeProfileS> profile in volumeProfiles)
+					{
+						if (profile.Key != selectedProfileKey) continue;
+						if (extendedProfiles.ContainsKey(selectedProfileKey))
+							extendedProfiles.Remove(selectedProfileKey);
+						else
+							extendedProfiles.Add(selectedProfileKey, 1);
+					}
+					foreach (IDrawObject drawObject in DrawObjects)
+					{
+						if (!extendedProfiles.ContainsKey(selectedProfileKey)) continue;
+						if (drawObject.DrawType != DrawType.Rectangle) continue;
+						IRectangle rectangle = (IRectangle)drawObject;
+						if (rectangle.Pen.Color != Color.Transparent) continue;
+						int startBar = CurrentBars[0] - rectangle.StartBarsAgo;
+						int endBar = CurrentBars[0] - rectangle.EndBarsAgo;
+						int firstBar = Math.Min(startBar, endBar);
+						if (!extendedProfiles.ContainsKey(rectangle.Tag)) continue;
+						double high = MAX(High, CurrentBars[0] - firstBar)[0];
+						double low = MIN(Low, CurrentBars[0] - firstBar)[0];
+						if (high != rectangle.StartY)
+							rectangle.StartY = high;
+						if (low != rectangle.EndY)
+							rectangle.EndY = low;
+					}
+				}
+			}
+
+			InvalidateControl(ChartControl.ChartPanel);
+		}
+	}
+}

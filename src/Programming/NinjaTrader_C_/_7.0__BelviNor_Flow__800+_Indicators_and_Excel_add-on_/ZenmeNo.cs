@@ -1,0 +1,100 @@
+#region Using declarations
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using NinjaTrader.Cbi;
+using NinjaTrader.Gui.Chart;
+#endregion
+
+namespace NinjaTrader.Indicator {
+    public partial class ZenmeNo : Indicator {
+        #region Misc
+        public override void GetMinMaxValues(ChartControl chartControl, ref double min, ref double max) {
+            try {
+                min = MinValue;
+                max = MaxValue;
+            } catch { }
+        }
+        #endregion
+
+        #region Updates
+        private void UpdateSeriesValues() {
+            FastValue = (int)GetSeriesValueAt(FlowSeries, BarIndex);
+            SecondaryValue = GetSeriesValueAt(SecondarySeries, BarIndex);
+            SlowValue = (int)GetSeriesValueAt(FlowSeries, BarIndex);
+            PrimaryValue = GetSeriesValueAt(PrimarySeries, BarIndex);
+        }
+
+        private void ResetZoneVisibility() {
+            foreach (KeyValuePair<int, List<Zone>> entry in UpperZones)
+                foreach (Zone zone in entry.Value)
+                    zone.IsHidden = false;
+
+            foreach (KeyValuePair<int, List<Zone>> entry in MiddleZones)
+                foreach (Zone zone in entry.Value)
+                    zone.IsHidden = false;
+
+            foreach (KeyValuePair<int, List<Zone>> entry in LowerZones)
+                foreach (Zone zone in entry.Value)
+                    SetZoneHidden(zone, false);
+
+            foreach (KeyValuePair<int, List<Zone>> entry in ExtraZones)
+                foreach (Zone zone in entry.Value)
+                    SetZoneHidden(zone, false);
+        }
+
+        private void ApplyChartColors() {
+            if (IsFillEnabled) {
+                SetPenColor(((ChartStyle)GetChartStyle(GetChartControl(this))).Pen, GetTransparentColor());
+                SetPenColor(GetStylePen2(((ChartControl)GetChartControl(this)).ChartStyle), Color.Transparent);
+                SetUpColor(GetChartStyle(GetChartControl(this)), Color.Transparent);
+                ChartControl.ChartStyle.DownColor = GetTransparentColor();
+                return;
+            }
+
+            if (IsOutlineEnabled) {
+                SetPenColor(GetStylePen(GetChartStyle(GetChartControl(this))), Color.FromArgb(1, BorderColor));
+                SetPenColor(GetStylePen2(GetChartStyle(ChartControl)), ColorFromArgb(1, HighlightColor));
+                SetUpColor(((ChartControl)GetChartControl(this)).ChartStyle, Color.FromArgb(1, FillColor));
+                ((ChartStyle)GetChartStyle(ChartControl)).DownColor = Color.FromArgb(1, DownBarColor);
+            } else {
+                ((Pen)GetStylePen(GetChartStyle(ChartControl))).Color = Color.FromArgb((int)(LineOpacity / 100d * 255d), LineColor);
+                SetPenColor(((ChartControl)GetChartControl(this)).ChartStyle.Pen2, Color.FromArgb((int)(LineOpacity / 100d * 255d), LineColor));
+                SetUpColor(((ChartControl)GetChartControl(this)).ChartStyle, ColorFromArgb((int)(AccentOpacity / 100d * 255d), AccentColor));
+                SetDownColor(((ChartControl)GetChartControl(this)).ChartStyle, ColorFromArgb((int)(ZoneOpacity / 100d * 255d), ZoneColor));
+            }
+
+            ((Pen)GetStylePen(GetChartStyle(ChartControl))).Color = Color.FromArgb(1, BorderColor);
+            ((Pen)GetStylePen2(((ChartControl)GetChartControl(this)).ChartStyle)).Color = ColorFromArgb(1, HighlightColor);
+            SetUpColor(ChartControl.ChartStyle, ColorFromArgb(1, FillColor));
+            SetDownColor(GetChartStyle(GetChartControl(this)), ColorFromArgb(1, DownBarColor));
+        }
+        #endregion
+
+        #region Helpers
+        private double NormalizeToTick(double price) {
+            return RoundToTickSize(((Instrument)GetInstrument(this)).MasterInstrument, price);
+        }
+
+        private bool IsPointWithinBounds(Rectangle bounds, int marginX, int marginY) {
+            if (CurrentPoint.pendingCount < bounds.Left - marginX)
+                return false;
+            if (CurrentPoint.pendingCount > bounds.Right + marginX)
+                return false;
+            if (CurrentPoint.bidLevel < bounds.Top - marginY)
+                return false;
+            if (CurrentPoint.bidLevel > bounds.Bottom + marginY)
+                return false;
+            return true;
+        }
+
+        private double ClampToPercent(double value) {
+            double result = value;
+            result = Math.Max(0d, Math.Min(result, 100d));
+            if (double.IsNaN(result))
+                result = 0d;
+            return result;
+        }
+        #endregion
+    }
+}

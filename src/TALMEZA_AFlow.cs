@@ -1,0 +1,160 @@
+#region Using declarations
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Xml.Serialization;
+using NinjaTrader.Cbi;
+using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
+#endregion
+
+// This namespace holds all indicators and is required. Do not change it.
+namespace NinjaTrader.Indicator
+{
+	public partial class ZenmeNo : Indicator
+	{
+		/// <summary>
+		/// This method is used to configure the indicator and is called once before any bar data is loaded.
+		/// </summary>
+		protected override void Initialize()
+		{
+			sessionStart = DateTime.Now;
+
+			if (modeLabel == (string)BoxValue(1274))
+				Add(PeriodType.Tick, 1);
+			else if (modeLabel == StringPool.StringTable.GetString(1286))
+				Add(PeriodType.Second, 1);
+			else
+				Add(PeriodType.Minute, 1);
+
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1302)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1318)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1334)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1340)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1358)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1374)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1390)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1334)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1406)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1424)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1440)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1464)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1488)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1512)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1536)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1560)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.DarkGray), PlotStyle.Line, (string)BoxValue(1584)));
+
+			Overlay = true;
+			PlotsConfigurable = false;
+			CalculateOnBarClose			= false;
+			DisplayInDataBox = false;
+			Name = indicatorName;
+
+			upBrush = new SolidBrush(upColor);
+			downBrush = new SolidBrush(downColor);
+			neutralBrush = new SolidBrush(neutralColor);
+			linePen = new Pen(lineColor);
+			defaultBrush = new SolidBrush(fillColor);
+
+			firstLabel = "";
+			secondLabel = "";
+
+			leftFormat = new StringFormat();
+			leftFormat.Alignment = StringAlignment.Near;
+			centerFormat = new StringFormat();
+			centerFormat.Alignment = StringAlignment.Center;
+			labelFont2 = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Regular, GraphicsUnit.Pixel);
+			titleFont = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Bold, GraphicsUnit.Pixel);
+
+			lastBarIndex = -1;
+			hasPlots = true;
+			labelPosition = TextPosition.BottomLeft;
+			labelVisible = true;
+			lookbackCount = 100;
+			isReady = true;
+			showGrid = false;
+			alertsEnabled = true;
+			overlayEnabled = true;
+			T9fnW4Stiy = 10;
+
+			buySeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			pocSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			clusterTopOffsetSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			clusterTopSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			balanceSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			pressureSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			pocShortAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			ivburi6qlR = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			clusterTopShortAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			clusterBottomShortAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			signalLineSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			crossSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			clusterTopOffsetLongAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			clusterTopLongAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			bodySeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			wickSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			openSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			closeSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			bullSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			bearSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			divergenceSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			normalizedSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			medianSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			muauUR1NEA = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			cumulativeDelta = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			accumulationSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			deltaSeries2 = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			cumulativeSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			askTotalSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			bidTotalSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			deltaSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			trailSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			stopSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			upFlowSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			downFlowSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			U1vuXgAsck = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			smoothedSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			signalSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			momentumSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			rateSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			gainSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			lossSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			averageGainSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			DBgusXPoip = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			oscillatorSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			ratioSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			PrimarySeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			SecondarySeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			FlowSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			trapMarkerSeries = new DataSeries(this);
+			changeSeries = new DataSeries(this);
+			trapShortSeries = new DataSeries(this);
+			baselineSeries = new DataSeries(this);
+			HG8ZSkBUBE = new DataSeries(this);
+			longSignalsSeries = new DataSeries(this);
+			breakoutSeries = new DataSeries(this);
+			longSignalAllSeries = new DataSeries(this);
+			exitSeries = new DataSeries(this);
+			entrySeries = new DataSeries(this);
+			confirmSeries = new DataSeries(this);
+
+			MaximumBarsLookBack = MaximumBarsLookBack.Infinite;
+
+			leftSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			rightSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			highLevelSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			lowLevelSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			centerSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			pointSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			barIndexSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			lowerSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			volumeSeries = new DataSeries(this);
+			highSeries = new DataSeries(this);
+			lowSeries = new DataSeries(this);
+			midSeries = new DataSeries(this);
+			rangeSeries = new DataSeries(this);
+			flowSeries = new DataSeries(this);
+		}
+	}
+}

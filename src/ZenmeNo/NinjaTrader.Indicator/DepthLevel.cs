@@ -1,0 +1,15 @@
+using NinjaTrader.Cbi;
+using NinjaTrader.Indicator;
+namespace NinjaTrader.Indicator
+{
+    public partial class ZenmeNo
+    {
+
+        private class DepthLevel
+        {
+            public string Label;
+            public double Weight;
+            public long Volume;
+        }
+    }
+}

@@ -1,0 +1,194 @@
+#region Using declarations
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using NinjaTrader.Data;
+#endregion
+
+namespace NinjaTrader.Indicator
+{
+    public partial class ZenmeNo : Indicator
+    {
+        protected override void OnStartUp()
+        {
+            upperLevels = new ArrayList();
+            sessionLevels = new ArrayList();
+            lowerLevels = new ArrayList();
+            pivotLevels = new ArrayList();
+            BarsRequired = 1;
+            CalculateOnBarClose = false;
+            AutoScale = true;
+
+            isTargetInstrument = EvaluateFlows((string)GetMachineId(), instrumentFilter);
+            if (!isTargetInstrument)
+                return;
+
+            bool defaultState = false;
+            AddLevel(StringPool.StringTable.Ys0oAfU4g1(1610), (string)BoxValue(1616), 0, IsFillEnabled);
+            AddLevel((string)BoxValue(1630), (string)BoxValue(1636), 1, defaultState);
+            AddLevel(StringPool.StringTable.Ys0oAfU4g1(1678), (string)BoxValue(1636), 1, defaultState);
+            AddLevel(StringPool.StringTable.Ys0oAfU4g1(1684), StringPool.StringTable.Ys0oAfU4g1(1690), 1, defaultState);
+            AddLevel(StringPool.StringTable.Ys0oAfU4g1(1718), (string)BoxValue(1690), 1, defaultState);
+            AddLevel((string)BoxValue(1334), StringPool.StringTable.Ys0oAfU4g1(1724), 1, defaultState);
+            AddLevel((string)BoxValue(1748), (string)BoxValue(1724), 1, defaultState);
+            AddLevel((string)BoxValue(1754), (string)BoxValue(1760), 0, alertOnUpper);
+            AddLevel((string)BoxValue(1802), (string)BoxValue(1808), 0, alertOnLower);
+            AddLevel(StringPool.StringTable.Ys0oAfU4g1(1826), StringPool.StringTable.Ys0oAfU4g1(1834), 0, alertOnLower);
+            AddLevel((string)BoxValue(1856), StringPool.StringTable.Ys0oAfU4g1(1864), 0, showBorder);
+            AddLevel((string)BoxValue(1898), (string)BoxValue(1906), 0, depthEnabled);
+            AddLevel((string)BoxValue(1934), (string)BoxValue(1942), 0, UrK1regX1R);
+            AddLevel((string)BoxValue(1984), (string)BoxValue(1990), 0, ribbonEnabled);
+            AddLevel(StringPool.StringTable.Ys0oAfU4g1(2006), (string)BoxValue(2014), 0, highlightBars);
+            AddLevel(StringPool.StringTable.Ys0oAfU4g1(2048), StringPool.StringTable.Ys0oAfU4g1(2056), 0, compAllLevelsEnabled);
+            AddLevel((string)BoxValue(2098), StringPool.StringTable.Ys0oAfU4g1(2106), 0, showHighLine);
+            AddLevel((string)BoxValue(2144), (string)BoxValue(2152), 0, defaultStyle);
+
+            Plots[10].Pen.Width = compositeLineWidth;
+            Plots[11].Pen.Width = compositeLineWidth;
+            Plots[12].Pen.Width = compositeLineWidth;
+            Plots[13].Pen.Width = compositeLineWidth;
+            Plots[14].Pen.Width = compositeLineWidth;
+            Plots[15].Pen.Width = compositeLineWidth;
+            Plots[10].Pen.Color = compositeHistogramPocColor;
+            Plots[11].Pen.Color = histogramVwapColor;
+            Plots[12].Pen.Color = histogramVahColor;
+            Plots[13].Pen.Color = histogramValColor;
+
+            if (modeLabel == StringPool.StringTable.Ys0oAfU4g1(2188))
+            {
+                IsOutlineEnabled = false;
+                barCompositeEnabled = false;
+                currentBarEnabled = false;
+                currentBarProfileEnabled = false;
+            }
+
+            string tickText = TickSize.ToString();
+            if (tickText.Contains(StringPool.StringTable.Ys0oAfU4g1(2204)))
+            {
+                tickText = tickText.Substring(tickText.IndexOf((string)BoxValue(2204)) + 2);
+                parsedPeriod = int.Parse(tickText);
+            }
+            else
+            {
+                parsedPeriod = Math.Max(0, tickText.Length - 2);
+            }
+            periodLabel = string.Concat(BoxValue(2212), parsedPeriod);
+            isDailyPeriod = BarsArray[0].Period.Id == PeriodType.Minute;
+
+            if (ChartControl != null)
+            {
+                Plots[16].Pen.Color = markerColor;
+                ChartControl.BackColor = chartBackColor;
+                ChartControl.AxisColor = chartAxisColor;
+                ChartControl.HorizontalGridLinesPen.Color = chartGridColor;
+                ChartControl.VerticalGridLinesPen.Color = chartGridColor;
+                ApplyChartColors();
+
+                Plots[9].Pen.Color = midLineColor;
+                Plots[9].Pen.DashStyle = dashStyleOne;
+                Plots[9].Pen.Width = plotWidthOne;
+
+                Plots[8].Pen.Color = set2VwapColor;
+                Plots[8].Pen.DashStyle = bandDashStyle;
+                Plots[8].Pen.Width = bandWidth;
+
+                Plots[7].Pen.Color = set2ClusterColor;
+                Plots[7].Pen.DashStyle = set2ClusterDashStyle;
+                Plots[7].Pen.Width = set2ClusterWidth;
+
+                Plots[6].Pen.Color = set2ClusterColor;
+                Plots[6].Pen.DashStyle = set2ClusterDashStyle;
+                Plots[6].Pen.Width = set2ClusterWidth;
+
+                Plots[5].Pen.Color = set2ClusterColor;
+                Plots[5].Pen.DashStyle = set2ClusterDashStyle;
+                Plots[5].Pen.Width = set2ClusterWidth;
+
+                Plots[4].Pen.Color = lowerBandColor;
+                Plots[4].Pen.DashStyle = lowerDashStyle;
+                Plots[4].Pen.Width = lowerWidth;
+
+                Plots[3].Pen.Color = centerLineColor;
+                Plots[3].Pen.DashStyle = centerDashStyle;
+                Plots[3].Pen.Width = centerWidth;
+
+                Plots[2].Pen.Color = set1ClusterColor;
+                Plots[2].Pen.DashStyle = set1ClusterDashStyle;
+                Plots[2].Pen.Width = set1ClusterWidth;
+
+                Plots[1].Pen.Color = set1ClusterColor;
+                Plots[1].Pen.DashStyle = set1ClusterDashStyle;
+                Plots[1].Pen.Width = set1ClusterWidth;
+
+                Plots[0].Pen.Color = set1ClusterColor;
+                Plots[0].Pen.DashStyle = set1ClusterDashStyle;
+                Plots[0].Pen.Width = set1ClusterWidth;
+            }
+
+            atrIndicator = ATR(14);
+            percentValue = percentInput / 100d;
+
+            showFirstLevel = true;
+            AMKE80yMap = false;
+            jAyEdellsT = false;
+            showFourthLevel = false;
+            esBEJefopi = false;
+            alertOnTouch = false;
+            isFirstBar = false;
+            hasLastBar = false;
+            barCounter = 0;
+            labelIndex = 0;
+
+            bannerTextFormat = new StringFormat(StringFormatFlags.NoClip);
+            bannerTextFormat.Alignment = StringAlignment.Center;
+            bannerTextFormat.LineAlignment = StringAlignment.Center;
+
+            leftTextFormat = new StringFormat(StringFormatFlags.NoClip);
+            leftTextFormat.Alignment = StringAlignment.Near;
+            leftTextFormat.LineAlignment = StringAlignment.Center;
+
+            rightTextFormat = new StringFormat(StringFormatFlags.NoClip);
+            rightTextFormat.Alignment = StringAlignment.Far;
+            rightTextFormat.LineAlignment = StringAlignment.Center;
+
+            centerTextFormat = new StringFormat(StringFormatFlags.NoClip);
+            centerTextFormat.Alignment = StringAlignment.Near;
+            centerTextFormat.LineAlignment = StringAlignment.Center;
+
+            if (ChartControl == null)
+                return;
+
+            BuildContextMenu();
+            ChartControl.AllowDrop = false;
+            ChartControl.ChartPanel.KeyUp += new KeyEventHandler(QIdl9DFROE);
+            ChartControl.ChartPanel.MouseUp += new MouseEventHandler(OnMouseDown);
+            ChartControl.ChartPanel.MouseMove += new MouseEventHandler(OnMouseUp);
+            ChartControl.ChartPanel.MouseDown += new MouseEventHandler(OnMouseMove);
+            ChartControl.ChartPanel.MouseLeave += new EventHandler(JEVln0Nmeg);
+            CurrentPoint = new ChartPoint();
+
+            backgroundBrush = new SolidBrush(Color.LightGray);
+            crosshairPen = new Pen(ChartControl.AxisColor, 1f);
+            axisBrush = new SolidBrush(ChartControl.AxisColor);
+            axisPen = new Pen(Color.FromArgb(153, TextColor(ChartControl.BackColor)), 3f);
+
+            if (ChartControl.BackColor == Color.Black)
+            {
+                backgroundBrush.Color = Color.FromArgb(50, 50, 50);
+                crosshairPen.Color = ChartControl.AxisColor;
+                axisBrush.Color = ChartControl.AxisColor;
+            }
+        }
+
+        private void AddLevel(string text, string name, int width, bool enabled)
+        {
+            ButtonZ buttonZ = new ButtonZ();
+            SetButtonText(buttonZ, text);
+            SetButtonName(buttonZ, name);
+            SetButtonWidth(buttonZ, width);
+            SetButtonSwitch(buttonZ, enabled);
+            levelsByIndex.Add(levelsByIndex.Count + 1.0, buttonZ);
+        }
+    }
+}
