@@ -54,8 +54,8 @@ namespace NinjaTrader.Indicator
 			upBrush = new SolidBrush(upColor);
 			downBrush = new SolidBrush(downColor);
 			neutralBrush = new SolidBrush(neutralColor);
-			linePen = new Pen(lineColor);
-			defaultBrush = new SolidBrush(fillColor);
+			linePen = new Pen(LineColor);
+			defaultBrush = new SolidBrush(FillColor);
 
 			firstLabel = "";
 			secondLabel = "";
@@ -64,7 +64,7 @@ namespace NinjaTrader.Indicator
 			leftFormat.Alignment = StringAlignment.Near;
 			centerFormat = new StringFormat();
 			centerFormat.Alignment = StringAlignment.Center;
-			labelFont2 = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Regular, GraphicsUnit.Pixel);
+			labelFont = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Regular, GraphicsUnit.Pixel);
 			titleFont = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Bold, GraphicsUnit.Pixel);
 
 			lastBarIndex = -1;
@@ -95,13 +95,13 @@ namespace NinjaTrader.Indicator
 			bodySeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			wickSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			openSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			closeSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			bullSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			bearSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			divergenceSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			normalizedSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			medianSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			muauUR1NEA = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			closeSeries = Values[10];
+			bullSeries = Values[11];
+			bearSeries = Values[12];
+			divergenceSeries = Values[13];
+			normalizedSeries = Values[14];
+			medianSeries = Values[15];
+			volumeSumSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			cumulativeDelta = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			accumulationSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			deltaSeries2 = new DataSeries(this, MaximumBarsLookBack.Infinite);
@@ -121,7 +121,7 @@ namespace NinjaTrader.Indicator
 			gainSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			lossSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			averageGainSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			DBgusXPoip = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			minimumSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			oscillatorSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			ratioSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			PrimarySeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
@@ -131,7 +131,7 @@ namespace NinjaTrader.Indicator
 			changeSeries = new DataSeries(this);
 			trapShortSeries = new DataSeries(this);
 			baselineSeries = new DataSeries(this);
-			HG8ZSkBUBE = new DataSeries(this);
+			testSeries = new DataSeries(this);
 			longSignalsSeries = new DataSeries(this);
 			breakoutSeries = new DataSeries(this);
 			longSignalAllSeries = new DataSeries(this);

@@ -453,8 +453,8 @@ namespace NinjaTrader.Indicator
 
                         result[priceplus].AskImbalance = 0;
                         result[myitem.Key].BidImbalance = 0;
-                        double totalaskperlevel = (double)totalAsk / newinput.Count / 100 * TPdfLUeTV7;
-                        double totalbidperlevel = (double)totalBid / newinput.Count / 100 * TPdfLUeTV7;
+                        double totalaskperlevel = (double)totalAsk / newinput.Count / 100 * volumeQualifier;
+                        double totalbidperlevel = (double)totalBid / newinput.Count / 100 * volumeQualifier;
 
                         if (vv1 > imbalanceOffset && v2 >= totalbidperlevel)
                         {

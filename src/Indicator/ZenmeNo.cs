@@ -9,7 +9,7 @@ namespace NinjaTrader.Indicator
 	{
 		private void RefreshControls(object e, EventArgs o)
 		{
-			selectedPeriod = periodItem.Editor.ComboBox.SelectedItem.ToString();
+			selectedPeriod = periodItem.SettingsPanel.ComboBox.SelectedItem.ToString();
 			longMaType = GetSelectedItem(((ChoiceSettingsPanel)GetComboItemHolderValue(longMaTypeItem)).ComboBox).ToString();
 			compositeType = GetSelectedItem(((ChoiceSettingsPanel)GetComboItemHolderValue(compositeTypeItem)).ComboBox).ToString();
 			if (StringEquals(compositeType, BoxValue(3494)))

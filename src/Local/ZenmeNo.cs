@@ -114,7 +114,7 @@ namespace NinjaTrader.Indicator
 
 		internal static object GetComboItemHolderValue(object e)
 		{
-		    return((ComboBoxHost) e).GetComboBox();
+		    return((ComboBoxHost) e).SettingsPanel;
 		}
 
 		internal static void SetSelectedItem(object e, object o)

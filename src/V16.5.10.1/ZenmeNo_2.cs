@@ -56,7 +56,7 @@ namespace NinjaTrader.Indicator
                 (string) BoxValue(7426),
                 textFont);
 
-            foreach (KeyValuePair<int, ZenmeNo.VolumeProfileS> profileEntry in cyNd192OCJ)
+            foreach (KeyValuePair<int, ZenmeNo.VolumeProfileS> profileEntry in profiles)
             {
                 bool isCurrentProfile = profileEntry.Key == profileStartBar;
                 if ((historicalProfilesEnabled || isCurrentProfile))
@@ -169,8 +169,8 @@ namespace NinjaTrader.Indicator
                                 KeyValuePair<double, ZenmeNo.VolumeAtBA> levelEntry in
                                     profileEntry.Value.AllVolume)
                             {
-                                if (levelEntry.Key >= P7L9tJFAKs &&
-                                    levelEntry.Key <= kkR94R44YS)
+                                if (levelEntry.Key >= minPrice &&
+                                    levelEntry.Key <= maxPrice)
                                 {
                                     double levelVolume = GetVolumeAskSize(levelEntry.Value) + GetVolumeBidSize(levelEntry.Value);
                                     maxVolume = Math.Max(maxVolume, levelVolume);

@@ -372,7 +372,7 @@ namespace NinjaTrader.Indicator {
 
         [Browsable(false)]
 		[XmlIgnore()]
-		public DataSeries ShortSignal { get { return HG8ZSkBUBE; } }
+		public DataSeries ShortSignal { get { return testSeries; } }
 
         [Browsable(false)]
 		[XmlIgnore()]

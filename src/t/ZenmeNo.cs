@@ -23,7 +23,12 @@ namespace NinjaTrader.Indicator
             isTargetInstrument = EvaluateFlows((string)GetMachineId(), instrumentFilter);
             if (!isTargetInstrument)
                 return;
+            StartUpLicensed();
+        }
 
+        // OnStartUp's work on a licensed machine.
+        private void StartUpLicensed()
+        {
             bool defaultState = false;
             AddLevel(StringPool.StringTable.Ys0oAfU4g1(1610), (string)BoxValue(1616), 0, IsFillEnabled);
             AddLevel((string)BoxValue(1630), (string)BoxValue(1636), 1, defaultState);
@@ -161,11 +166,11 @@ namespace NinjaTrader.Indicator
 
             BuildContextMenu();
             ChartControl.AllowDrop = false;
-            ChartControl.ChartPanel.KeyUp += new KeyEventHandler(QIdl9DFROE);
+            ChartControl.ChartPanel.KeyUp += new KeyEventHandler(OnKeyDown);
             ChartControl.ChartPanel.MouseUp += new MouseEventHandler(OnMouseDown);
             ChartControl.ChartPanel.MouseMove += new MouseEventHandler(OnMouseUp);
             ChartControl.ChartPanel.MouseDown += new MouseEventHandler(OnMouseMove);
-            ChartControl.ChartPanel.MouseLeave += new EventHandler(JEVln0Nmeg);
+            ChartControl.ChartPanel.MouseLeave += new EventHandler(OnMouseLeave);
             CurrentPoint = new ChartPoint();
 
             backgroundBrush = new SolidBrush(Color.LightGray);

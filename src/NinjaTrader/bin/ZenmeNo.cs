@@ -83,8 +83,8 @@ namespace NinjaTrader.Indicator
 			}
 			else if (clickedItemText == (string)BoxValue(1934))
 			{
-				labelsEnabled = !labelsEnabled;
-				SetMenuItemsChecked((string)BoxValue(4722), labelsEnabled);
+				UrK1regX1R = !UrK1regX1R;
+				SetMenuItemsChecked((string)BoxValue(4722), UrK1regX1R);
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(1984))
 			{

@@ -38,7 +38,7 @@ namespace NinjaTrader.Indicator
                 this.ChartControl.ChartPanel.MouseMove -= new MouseEventHandler(this.OnMouseUp);
                 this.ChartControl.ChartPanel.MouseDown -= new MouseEventHandler(this.OnMouseMove);
                 this.ChartControl.ChartPanel.MouseLeave -= new EventHandler(this.OnMouseLeave);
-                this.ChartControl.ChartPanel.KeyUp -= new KeyEventHandler(this.OnKeyUp);
+                this.ChartControl.ChartPanel.KeyUp -= new KeyEventHandler(this.OnKeyDown);
             }
 
             backgroundBrush2.Dispose();

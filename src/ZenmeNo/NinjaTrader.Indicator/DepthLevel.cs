@@ -10,6 +10,13 @@ namespace NinjaTrader.Indicator
             public string Label;
             public double Weight;
             public long Volume;
+
+            public DepthLevel(double price, long volume, string marketMaker)
+            {
+                Weight = price;
+                Volume = volume;
+                Label = marketMaker;
+            }
         }
     }
 }

@@ -26,8 +26,8 @@ namespace NinjaTrader.Indicator
             public override System.ComponentModel.TypeConverter.StandardValuesCollection GetStandardValues(System.ComponentModel.ITypeDescriptorContext e)
             {
                 string[] items = new string[2];
-                items[0] = "100";
-                items[1] = "5cea";
+                items[0] = "SMA";
+                items[1] = "EMA";
                 return new System.ComponentModel.TypeConverter.StandardValuesCollection(items);
             }
         }

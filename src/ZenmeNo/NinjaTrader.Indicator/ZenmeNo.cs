@@ -15,6 +15,26 @@ namespace NinjaTrader.Indicator
     {
         public partial class VolumeProfileS
         {
+            private double profileLow;
+            private int startBar;
+            private int endBar;
+            private int maxLevels;
+            private bool extendRight;
+            private SortedDictionary<double, double> priceToAskValue;
+            private SortedDictionary<double, double> priceToBidValue;
+            private SortedDictionary<double, VolumeAtBA> allVolumeValue;
+
+            public SortedDictionary<double, VolumeAtBA> AllVolume { get { return allVolumeValue; } set { allVolumeValue = value; } }
+            public double      VWAP { get; set; }
+            public double      POC { get; set; }
+            public double      POCV { get; set; }
+            public double      VAH { get; set; }
+            public double      VAL { get; set; }
+            public double      VAH2 { get; set; }
+            public double      VAL2 { get; set; }
+            public double      Thigh { get; set; }
+            public double      ClusterTop { get; set; }
+            public double      ClusterBottom { get; set; }
             public double      Tlow { get { return profileLow; } set { profileLow = value; } }
             public int         Tstart { get { return startBar; } set { startBar = value; } }
             public int         Tend { get { return endBar; } set { endBar = value; } }

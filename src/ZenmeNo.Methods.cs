@@ -1,0 +1,465 @@
+#region Using declarations
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using NinjaTrader.Cbi;
+using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
+#endregion
+
+// This namespace holds all indicators and is required. Do not change it.
+namespace NinjaTrader.Indicator
+{
+    public partial class ZenmeNo : Indicator
+    {
+        #region Menu
+        private void BuildContextMenu()
+        {
+            toolStrip = (ToolStrip)GetControlByName(GetControls(ChartControl.Parent), "tsrTool");
+            contextMenu = new ToolStripMenuItem();
+            SetItemName(contextMenu, StringPool.StringTable.GetString(2218));
+            SetItemText(contextMenu, StringPool.StringTable.GetString(2218));
+
+            ToolStripMenuItem settingsItem = new ToolStripMenuItem();
+            SetItemName(settingsItem, "PriceWidth");
+            SetItemText(settingsItem, "PriceWidth");
+            AddItem(GetDropDownItems(contextMenu), settingsItem);
+
+            periodItem = NewComboItem(settingsItem, selectedPeriod, StringPool.StringTable.GetString(3822), "EMA");
+            longMaTypeItem = NewComboItem(settingsItem, longMaType, StringPool.StringTable.GetString(3822), "EMA");
+            compositeTypeItem = NewComboItem(settingsItem, compositeType, BoxValue(3494), BoxValue(3504));
+            percentItem = NewNumericItem(settingsItem, 100, percentInput);
+            startHourItem = NewNumericItem(settingsItem, 23, startHour);
+            endMinuteItem = NewNumericItem(settingsItem, 1000, endMinute);
+            durationItem = NewNumericItem(settingsItem, 1000, durationMinutes);
+            resetHourItem = NewNumericItem(settingsItem, 23, resetTimeSpan.Hours);
+            resetMinuteItem = NewNumericItem(settingsItem, 59, resetTimeSpan.Minutes);
+            endHourItem = NewNumericItem(settingsItem, 1440, endHour);
+            RefreshControls(null, EventArgs.Empty);
+            foreach (ComboBoxHost host in new ComboBoxHost[] { periodItem, longMaTypeItem, compositeTypeItem })
+                host.SelectionChanged += new EventHandler(RefreshControls);
+            foreach (NumericMenuItem host in new NumericMenuItem[] { percentItem, startHourItem, endMinuteItem, durationItem, resetHourItem, resetMinuteItem, endHourItem })
+                host.ValueChanged += new EventHandler(LoadSettings);
+
+            // chart button text, its name, menu item name; flags[i] is its state
+            int[,] toggles = { { 1984, 1990, 2796 }, { 2048, 2056, 3026 }, { 2006, 2014, 3252 }, { 2098, 2106, 3432 }, { 2144, 2152, 3462 },
+                { 1802, 1808, 4178 }, { 1802, 1808, 4236 }, { 1754, 1760, 4264 }, { 1754, 1760, 4346 }, { 1898, 1906, 4692 },
+                { 1934, 1942, 4722 }, { 1826, 1834, 5396 }, { 1856, 1864, 5896 } };
+            bool[] flags = { ribbonEnabled, compAllLevelsEnabled, highlightBars, showHighLine, defaultStyle, alertOnLower, defaultSignal,
+                alertOnUpper, hideAxes, depthEnabled, UrK1regX1R, showGridLines, showBorder };
+            for (int i = 0; i < flags.Length; i++)
+            {
+                string groupName = (string)BoxValue(toggles[i, 1]);
+                ToolStripMenuItem group = (ToolStripMenuItem)GetItemByName(GetDropDownItems(contextMenu), groupName);
+                if (group == null)
+                {
+                    group = new ToolStripMenuItem();
+                    SetItemName(group, groupName);
+                    SetItemText(group, groupName);
+                    AddItem(GetDropDownItems(contextMenu), group);
+                }
+                ToolStripMenuItem item = new ToolStripMenuItem();
+                SetItemName(item, BoxValue(toggles[i, 2]));
+                SetItemText(item, BoxValue(toggles[i, 2]));
+                item.Tag = BoxValue(toggles[i, 0]);
+                AddItemClickHandler(item, new EventHandler(OnMenuItemClick));
+                AddItem(GetDropDownItems(group), item);
+                SetMenuItemsChecked((string)BoxValue(toggles[i, 2]), flags[i]);
+            }
+            AddItem(toolStrip.Items, contextMenu);
+        }
+
+        private ComboBoxHost NewComboItem(ToolStripMenuItem parent, string value, object first, object second)
+        {
+            ChoiceSettingsPanel panel = new ChoiceSettingsPanel();
+            AddComboItem(GetComboItems(panel.ComboBox), first);
+            AddComboItem(GetComboItems(panel.ComboBox), second);
+            SetSelectedItem(panel.ComboBox, value);
+            ComboBoxHost host = new ComboBoxHost(panel);
+            AddItem(GetDropDownItems(parent), host);
+            return host;
+        }
+
+        private NumericMenuItem NewNumericItem(ToolStripMenuItem parent, int maximum, int value)
+        {
+            NumericBoxHost box = new NumericBoxHost();
+            SetMinimum(box.UpDown, ToDecimal(0));
+            SetMaximum(box.UpDown, ToDecimal(maximum));
+            SetNumericValue(box.UpDown, ToDecimal(value));
+            NumericMenuItem host = new NumericMenuItem(box);
+            AddItem(GetDropDownItems(parent), host);
+            return host;
+        }
+
+        private void OnMenuItemClick(object sender, EventArgs e)
+        {
+            string hovered = clickedItemText;
+            clickedItemText = (string)((ToolStripItem)sender).Tag;
+            TriggerCustomEvent(new CustomEvent(ProcessMouseInput), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            clickedItemText = hovered;
+            ChartControl.ChartPanel.Invalidate();
+        }
+
+        private void OnMouseLeave(object sender, EventArgs e)
+        {
+            CurrentPoint.pendingCount = -1;
+            CurrentPoint.bidLevel = -1;
+            ChartControl.ChartPanel.Invalidate();
+        }
+        #endregion
+
+        #region Scaling
+        private double MinValue { get { return lowerSeries.Get(ChartControl.LastBarPainted); } }
+
+        private double MaxValue { get { return barIndexSeries.Get(ChartControl.LastBarPainted); } }
+        #endregion
+
+        #region Licence
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetMachineId()
+        {
+            return License.MachineId;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool EvaluateFlows(object machineId, object filter)
+        {
+            if (machineId == null || filter == null)
+                return false;
+            return Array.IndexOf(((string)filter).Split(new char[] { ',', ';', ' ' }, StringSplitOptions.RemoveEmptyEntries), (string)machineId) >= 0;
+        }
+        #endregion
+
+        #region Proxies
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object BoxValue(int id)
+        {
+            return StringPool.StringTable.GetString(id);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void InitializeUpDown(object upDown)
+        {
+            ((NumericUpDown)upDown).Minimum = 0;
+            ((NumericUpDown)upDown).Maximum = 8;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ClearHorizontalLines(object list)
+        {
+            ((List<IHorizontalLine>)list).Clear();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ClearPointList(object list)
+        {
+            ((List<Point>)list).Clear();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int CountPointList(object list)
+        {
+            return ((List<Point>)list).Count;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color ColorFromArgb(int alpha, Color baseColor)
+        {
+            return Color.FromArgb(alpha, baseColor);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object ConcatThree(object a, object b, object c)
+        {
+            return string.Concat((string)a, (string)b, (string)c);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void DisposeBrush(object brush)
+        {
+            ((Brush)brush).Dispose();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void DrawTextInRectangle(object graphics, object text, object font, object brush, RectangleF rect, object format)
+        {
+            ((Graphics)graphics).DrawString((string)text, (Font)font, (Brush)brush, rect, (StringFormat)format);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void FillRectangle2(object graphics, object brush, Rectangle rect)
+        {
+            ((Graphics)graphics).FillRectangle((Brush)brush, rect);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static SizeF I22lkKKE2gepkRDIQUt(object graphics, object text, object font)
+        {
+            return ((Graphics)graphics).MeasureString((string)text, (Font)font);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static RectangleF ToRectangleF(Rectangle rect)
+        {
+            return rect;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetAbsoluteValue(int value)
+        {
+            return Math.Abs(value);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int MaxInt(int a, int b)
+        {
+            return Math.Max(a, b);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int MinOfInts(int a, int b)
+        {
+            return Math.Min(a, b);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool StringEquals(object a, object b)
+        {
+            return (string)a == (string)b;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static DateTime GetNow()
+        {
+            return DateTime.Now;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color GetBlackColor()
+        {
+            return Color.Black;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color GetGrayColor()
+        {
+            return Color.Gray;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color GetTransparentColor()
+        {
+            return Color.Transparent;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetFontFamily(object font)
+        {
+            return ((Font)font).FontFamily;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static float GetFontSize(object font)
+        {
+            return ((Font)font).Size;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetBrushColor(object brush, Color color)
+        {
+            ((SolidBrush)brush).Color = color;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetPenColor(object pen, Color color)
+        {
+            ((Pen)pen).Color = color;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetBarsArray(object indicator)
+        {
+            return ((IndicatorBase)indicator).BarsArray;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetChartControl(object indicator)
+        {
+            return ((IndicatorBase)indicator).ChartControl;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetInstrument(object indicator)
+        {
+            return ((IndicatorBase)indicator).Instrument;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool IsInHitTest(object indicator)
+        {
+            return ((IndicatorBase)indicator).InHitTest;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static double RoundToTickSize(object masterInstrument, double price)
+        {
+            return ((MasterInstrument)masterInstrument).Round2TickSize(price);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetChartPanel(object chartControl)
+        {
+            return ((ChartControl)chartControl).ChartPanel;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetChartStyle(object chartControl)
+        {
+            return ((ChartControl)chartControl).ChartStyle;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetChartXByBarIndex(object chartControl, object bars, int barIndex)
+        {
+            return ((ChartControl)chartControl).GetXByBarIdx((Bars)bars, barIndex);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetChartYByValue(object chartControl, object bars, double value)
+        {
+            return ((ChartControl)chartControl).GetYByValue((Bars)bars, value);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetStylePen(object chartStyle)
+        {
+            return ((ChartStyle)chartStyle).Pen;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetStylePen2(object chartStyle)
+        {
+            return ((ChartStyle)chartStyle).Pen2;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetUpColor(object chartStyle, Color color)
+        {
+            ((ChartStyle)chartStyle).UpColor = color;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetDownColor(object chartStyle, Color color)
+        {
+            ((ChartStyle)chartStyle).DownColor = color;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static double GetProfileHighPrice(object profile)
+        {
+            return ((VolumeProfileS)profile).Thigh;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static double GetProfileLowPrice(object profile)
+        {
+            return ((VolumeProfileS)profile).Tlow;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static double GetProfilePocVolume(object profile)
+        {
+            return ((VolumeProfileS)profile).POCV;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static double GetProfilePointOfControl(object profile)
+        {
+            return ((VolumeProfileS)profile).POC;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetProfileStartBar(object profile)
+        {
+            return ((VolumeProfileS)profile).Tstart;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static double GetProfileValueAreaHigh(object profile)
+        {
+            return ((VolumeProfileS)profile).VAH;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static double GetProfileValueAreaLow(object profile)
+        {
+            return ((VolumeProfileS)profile).VAL;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static double GetProfileVwap(object profile)
+        {
+            return ((VolumeProfileS)profile).VWAP;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetButtonText(object button, object text)
+        {
+            ((ButtonZ)button).Text = (string)text;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetButtonName(object button, object name)
+        {
+            ((ButtonZ)button).Name = (string)name;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetButtonWidth(object button, int width)
+        {
+            ((ButtonZ)button).Width = width;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetButtonSwitch(object button, bool value)
+        {
+            ((ButtonZ)button).Switch = value;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetZoneHidden(object zone, bool value)
+        {
+            ((Zone)zone).IsHidden = value;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetZoneTicksWidth(object zone, long value)
+        {
+            ((Zone)zone).TicksWidth = value;
+        }
+
+        // key selectors of priceLevels (price -> volume)
+        private static double GetLevelValue(KeyValuePair<double, double> level)
+        {
+            return level.Value;
+        }
+
+        private static double GetPriceValue(KeyValuePair<double, double> level)
+        {
+            return level.Key;
+        }
+
+        private static double GetVolumeValue(KeyValuePair<double, double> level)
+        {
+            return level.Value;
+        }
+
+        private static double GetTotalValue(KeyValuePair<double, double> level)
+        {
+            return level.Value;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,35 @@
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.Drawing.Drawing2D;
+using System.Xml.Serialization;
+using NinjaTrader.Cbi;
+using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
+namespace NinjaTrader.Indicator
+{
+    public partial class ZenmeNo
+    {
+
+        internal class DotModeConverter : StringConverter
+        {
+
+            public override bool GetStandardValuesSupported(ITypeDescriptorContext e)
+            {
+                return true;
+            }
+
+            public override bool GetStandardValuesExclusive(ITypeDescriptorContext e)
+            {
+                return true;
+            }
+
+            public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext e)
+            {
+                string[] items = new string[2];
+                items[0] = "Dot";
+                items[1] = "Triangle";
+                return new StandardValuesCollection(items);
+            }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.ComponentModel;
+namespace NinjaTrader.Indicator
+{
+    public partial class ZenmeNo
+    {
+
+        internal partial class HorizontalDisplayConverter : StringConverter
+        {
+
+            public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext e)
+            {
+                string[] items = new string[2];
+                items[0] = "Right";
+                items[1] = "Left";
+                return new StandardValuesCollection(items);
+            }
+        }
+    }
+}
