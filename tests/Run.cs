@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using NinjaTrader.Cbi;
+using NinjaTrader.Data;
+using NinjaTrader.Indicator;
+
+namespace ZenmeNoTests
+{
+    // Runs ZenmeNo in the NinjaTrader stand-in on trades written as "HHmmss[.fff];price;volume" (2026-12-01).
+    static class Run
+    {
+        public static List<MarketEvent> Events(IEnumerable<string> lines, string date = "20261201")
+        {
+            return MarketReplay.Parse(lines.Select(l => l.Length > 8 && l[8] == ' ' ? l : date + " " + l));
+        }
+
+        public static ScriptRunner Start(ZenmeNo z, IEnumerable<string> lines, Period period = null, DateTime? realTime = null)
+        {
+            var runner = new ScriptRunner(new Instrument("ES 12-26", 0.25), period ?? new Period(PeriodType.Minute, 1), Events(lines), realTime);
+            runner.Add(z);
+            runner.Start();
+            return runner;
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+    }
+}
