@@ -574,7 +574,7 @@ namespace NinjaTrader.Indicator
         private DateTime nextResetTime = DateTime.MinValue;
         private DateTime sessionStartTime = DateTime.MinValue;
         private DateTime sessionStart = DateTime.MinValue;
-        private bool trackingHigh = false;
+        private bool trackingHigh = true;
         private bool trackingLow = false;
         private int swingHighBar = 0;
         private int swingLowBar = 0;

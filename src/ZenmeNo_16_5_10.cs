@@ -272,7 +272,7 @@ namespace NinjaTrader.Indicator
                     {
                         Values[8][0] = signalLineSeries[0];
                     }
-                    if (set1ClusterEnabled)
+                    if (set2ClusterEnabled)
                     {
                         Values[6][0] = clusterTopLongAverage[0];
                         Values[5][0] = bodySeries[0];

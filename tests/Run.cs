@@ -26,7 +26,21 @@ namespace ZenmeNoTests
 
         public static T Field<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+            for (Type t = target.GetType(); ; t = t.BaseType)   // private fields of a base type too (Licensed)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (f != null) return (T)f.GetValue(target);
+            }
+        }
+    }
+
+    // ZenmeNo started as on a licensed machine: OnStartUp, then the lines behind its licence check.
+    class Licensed : ZenmeNo
+    {
+        protected override void OnStartUp()
+        {
+            base.OnStartUp();
+            typeof(ZenmeNo).GetMethod("StartUpLicensed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
         }
     }
 }

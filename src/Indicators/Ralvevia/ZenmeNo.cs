@@ -15,9 +15,8 @@ namespace NinjaTrader.Indicator
         {
             if (BarsInProgress == 0)
             {
-                if (Bars.Period.Id == PeriodType.Range)
+                if (Bars.Period.Id == PeriodType.Range && !periodChecked)
                 {
-                    if (periodChecked) return;
                     if (BarsArray == null || BarsArray.Length == 0) return;
                     if (BarsArray[0].BarsType.BuiltFrom == PeriodType.Tick
                         && BarsArray[0].Period.ToString().IndexOf((string)BoxValue(7130)) >= 0)

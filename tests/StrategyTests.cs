@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Xunit;
+using NinjaTrader.Cbi;
+using NinjaTrader.Data;
+using NinjaTrader.Indicator;
+
+namespace ZenmeNoTests
+{
+    // Job 11: a strategy reading ZenmeNo through NinjaTrader's generated Strategy.ZenmeNo(...) wrapper.
+    public class StrategyTests
+    {
+        static readonly string[] Trades =
+        {
+            "093010;101.00;1", "093110;101.00;25", "093130;100.75;10", "093210;101.25;10", "093230;101.50;20",
+            "093310;101.75;15", "093320;102.00;10", "093330;102.25;10", "093410;101.00;5",
+        };
+
+        // Calls the 268-argument wrapper on each bar with the settings of a fresh ZenmeNo, VAPercent 100.
+        class Reader : NinjaTrader.Strategy.Strategy
+        {
+            static readonly MethodInfo Wrapper = typeof(NinjaTrader.Strategy.Strategy).GetMethods().Single(m => m.Name == "ZenmeNo" && m.GetParameters().Length == 268);
+            static readonly ZenmeNo Fresh = new ZenmeNo();
+            readonly object[] args = Wrapper.GetParameters().Select(p => p.Name == "vAPercent" ? 100
+                : typeof(ZenmeNo).GetProperty(p.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase).GetValue(Fresh)).ToArray();
+            public readonly List<ZenmeNo> Got = new List<ZenmeNo>();
+            public readonly List<string> Read = new List<string>();
+
+            protected override void OnBarUpdate()
+            {
+                ZenmeNo z = (ZenmeNo)Wrapper.Invoke(this, args);
+                Got.Add(z);
+                Read.Add(z.Values[13][0] + "-" + z.Values[12][0] + " " + z.LongSignal[0] + "/" + z.ShortSignal[0]);   // VAL-VAH long/short
+            }
+        }
+
+        [Fact]
+        public void TheStrategyReadsOneZenmeNoWithItsSettingsKeptUpToDate()
+        {
+            var strategy = new Reader();
+            var realTime = new DateTime(2026, 12, 1, 9, 33, 0);
+            var runner = new ScriptRunner(new Instrument("ES 12-26", 0.25), new Period(PeriodType.Minute, 1), Run.Events(Trades), realTime);
+            runner.Add(strategy);
+            runner.Start();
+            runner.RunRealTime();
+
+            var chart = new ZenmeNo { VAPercent = 100 };   // the same settings on a chart, the same replay
+            Run.Start(chart, Trades, null, realTime).RunRealTime();
+            ZenmeNo z = strategy.Got[0];
+            Assert.All(strategy.Got, g => Assert.Same(z, g));
+            Assert.Equal(100, z.VAPercent);
+            Assert.Same(strategy.Input, z.Input);
+            Assert.Equal(Enumerable.Range(0, 4).Select(i => chart.Values[13].Get(i) + "-" + chart.Values[12].Get(i) + " " + chart.LongSignal.Get(i) + "/" + chart.ShortSignal.Get(i)), strategy.Read);
+            Assert.Equal("100.75-101.75 0/0", strategy.Read[3]);   // VAPercent 70 would give 101-101.5
+        }
+    }
+}
