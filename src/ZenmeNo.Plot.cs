@@ -1,0 +1,67 @@
+#region Using declarations
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using NinjaTrader.Cbi;
+using NinjaTrader.Gui.Chart;
+#endregion
+
+// This namespace holds all indicators and is required. Do not change it.
+namespace NinjaTrader.Indicator
+{
+    public partial class ZenmeNo : Indicator
+    {
+        #region Plot
+        public override void Plot(Graphics graphics, Rectangle bounds, double min, double max)
+        {
+            base.Plot(graphics, bounds, min, max);
+            chartBounds = bounds;
+            minPrice = min;
+            maxPrice = max;
+            PWc9JVOqoR = GetLastBarIndexPainted(this);
+            isTerminated = false;   // the repaint OnMarketDepth asked for is done
+
+            // pixel box of every tick price on screen
+            priceBoxes.Clear();
+            double tickSize = GetTickSize2(((Instrument)GetInstrument(this)).MasterInstrument);
+            for (double price = NormalizeToTick(min); tickSize > 0d && price <= max; price = NormalizeToTick(price + tickSize))
+            {
+                PriceBox box = new PriceBox();
+                box.Top = GetChartYByValue(GetChartControl(this), ((object[])GetBarsArray(this))[0], price + tickSize / 2d);
+                box.Bottom = GetChartYByValue(GetChartControl(this), ((object[])GetBarsArray(this))[0], price - tickSize / 2d);
+                box.Height = box.Bottom - box.Top;
+                priceBoxes[price] = box;
+            }
+
+            u0WEmfGcMW = 0;
+            DrawVolumeProfile(graphics);
+            SetChartBarMarginRight(GetChartControl(this), MaxInt(rightSideMarginMin, u0WEmfGcMW));
+
+            // chart buttons in a row at the top left; the one under the mouse is the one a click works on
+            clickedItemText = string.Empty;
+            Font buttonFont = new Font((FontFamily)GetFontFamily(textFont), MaxInt(1, buttonTextSize));
+            int left = bounds.Left + 2;
+            foreach (KeyValuePair<double, ButtonZ> level in levelsByIndex)
+            {
+                string text = level.Value.Text;
+                SetButtonSwitch(level.Value, GetSettingFlag(text));
+                int width = MaxInt(chartButtonSize, (int)I22lkKKE2gepkRDIQUt(graphics, text, buttonFont).Width + 2);
+                Rectangle button = new Rectangle(left, bounds.Top + 2, width, chartButtonSize);
+                SolidBrush buttonBrush = new SolidBrush(level.Value.Switch ? checkedColor : backgroundBrush.Color);
+                FillRectangle2(graphics, buttonBrush, button);
+                graphics.DrawRectangle(crosshairPen, button);
+                if (IsPointWithinBounds(button, 0, 0))
+                {
+                    clickedItemText = text;
+                    graphics.DrawRectangle(axisPen, button);
+                }
+                SetBrushColor(buttonBrush, TextColor(buttonBrush.Color));
+                DrawTextInRectangle(graphics, text, buttonFont, buttonBrush, ToRectangleF(button), bannerTextFormat);
+                DisposeBrush(buttonBrush);
+                left += width + 2;
+            }
+            buttonFont.Dispose();
+        }
+        #endregion
+    }
+}
