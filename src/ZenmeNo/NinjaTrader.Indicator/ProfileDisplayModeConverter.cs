@@ -1,10 +1,4 @@
 using System.ComponentModel;
-using System.Drawing.Design;
-using System.Drawing.Drawing2D;
-using System.Xml.Serialization;
-using NinjaTrader.Cbi;
-using NinjaTrader.Data;
-using NinjaTrader.Gui.Chart;
 namespace NinjaTrader.Indicator
 {
     public partial class ZenmeNo
