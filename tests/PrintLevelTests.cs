@@ -96,5 +96,21 @@ namespace ZenmeNoTests
             Assert.Equal("100.25:0/5* 100.5:4/0", Levels(z, 3));
             Assert.Equal("100:0/6*", Levels(z, 4));
         }
+
+        [Fact]
+        public void InRealTimeTheCumulativeDeltaRestartsAtTheSessionBreak()
+        {
+            var z = new Licensed();
+            var runner = Run.Start(z, new[]
+            {
+                "093030;100.00;1", "093130;100.00;1", "093210;100.25;3", "093220;100.00;8",
+                "20261202 093010;100.25;2", "20261202 093020;100.50;4", "20261202 093110;100.25;1",
+            }, null, new DateTime(2026, 12, 2, 9, 30, 0));
+            runner.Step();
+            runner.Step();
+
+            Assert.Equal(-5, Run.Field<DataSeries>(z, "cumulativeDelta").Get(2));
+            Assert.Equal(6, Run.Field<DataSeries>(z, "cumulativeDelta").Get(3));   // bar 3 opens the second session
+        }
     }
 }

@@ -187,7 +187,7 @@ namespace NinjaTrader.Indicator
             #region Session profile reset
             if (BarsInProgress == 0)
             {
-                if (CurrentBars[0] > 0)
+                if (CurrentBars[0] > 0 && FirstTickOfBar)
                     cumulativeSeries[0] = cumulativeSeries[1];
 
                 bool timedReset = compositeType == StringPool.StringTable.Ys0oAfU4g1(3504);
