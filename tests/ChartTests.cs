@@ -26,7 +26,7 @@ namespace ZenmeNoTests
             "093410;102.25;3",
         };
 
-        static ScriptRunner Start(ZenmeNo z, ChartWindow w, string[] trades = null, DateTime? realTime = null)
+        internal static ScriptRunner Start(ZenmeNo z, ChartWindow w, string[] trades = null, DateTime? realTime = null)
         {
             var runner = new ScriptRunner(new Instrument("ES 12-26", 0.25), new Period(PeriodType.Minute, 1), Run.Events(trades ?? Trades), realTime);
             runner.ChartControl = w.ChartControl;
@@ -35,7 +35,7 @@ namespace ZenmeNoTests
             return runner;
         }
 
-        static Bitmap Paint(ChartWindow w)
+        internal static Bitmap Paint(ChartWindow w)
         {
             var bitmap = new Bitmap(600, 400);
             using (Graphics g = Graphics.FromImage(bitmap)) w.ChartControl.PaintChart(g, new Rectangle(0, 0, 600, 400));
@@ -264,6 +264,7 @@ namespace ZenmeNoTests
             ToolStripItem menu = w.tsrTool.Items["ZenmeNo"];
             var timer = Run.Field<System.Windows.Forms.Timer>(z, "refreshTimer");
             runner.Terminate();
+            Paint(w).Dispose();   // no longer on the chart, so its Plot does not run with disposed brushes
 
             Assert.Null(w.tsrTool.Items["ZenmeNo"]);
             Assert.True(menu.IsDisposed);

@@ -189,10 +189,11 @@ namespace ZenmeNoTests
             var z = new Licensed { VAPeriod = 2, VA2Period = 3 };
             Run.Start(z, ThreeBars);
 
-            // plots 0, 1, 3, 4: SMA(2) of cluster low, cluster high, VWAP, POC of bars 2 and 3
+            // plots 0, 1, 3, 4: SMA(2) of cluster low, cluster high, VWAP, POC; bar 0 sets none: each reads its Close, 99
+            Assert.Equal(new[] { 99.375, 99.625, 99.5, 99.375 }, Plots(z, 1, 0, 1, 3, 4));
             Assert.Equal(new[] { 101.25, 101.75, 101.5, 101.25 }, Plots(z, 3, 0, 1, 3, 4));
-            // plots 5, 6, 8, 9: EMA(3) of the same from bar 0 (no VWAP there: 0); VWAP 0, 100, 101, 102 -> 88.75
-            Assert.Equal(new[] { 88.53125, 88.96875, 88.75, 88.53125 }, Plots(z, 3, 5, 6, 8, 9));
+            // plots 5, 6, 8, 9: EMA(3) of the same from bar 0; VWAP 99, 100, 101, 102 -> 101.125
+            Assert.Equal(new[] { 100.90625, 101.34375, 101.125, 100.90625 }, Plots(z, 3, 5, 6, 8, 9));
         }
 
         [Fact]
@@ -201,7 +202,7 @@ namespace ZenmeNoTests
             var z = new Licensed { VAPeriod = 2, VA2Period = 3, VAMode = "EMA", VA2Mode = "SMA" };
             Run.Start(z, ThreeBars);
 
-            Assert.Equal(97.85185, z.Values[3].Get(3), 5);   // EMA(2) of VWAP 0, 100, 101, 102
+            Assert.Equal(101.51852, z.Values[3].Get(3), 5);   // EMA(2) of VWAP 99, 100, 101, 102
             Assert.Equal(101, z.Values[8].Get(3));           // SMA(3) of 100, 101, 102
         }
 

@@ -59,7 +59,8 @@ namespace ZenmeNoTests
             Assert.Equal(new double[] { 9, 5, 2, 4 }, Bars2To5(z, "askTotalSeries"));
             Assert.Equal(new double[] { 7, 8, 1, 0 }, Bars2To5(z, "bidTotalSeries"));
             Assert.Equal(new double[] { 2, -3, 1, 4 }, Bars2To5(z, "deltaSeries2"));
-            Assert.Equal(new double[] { 2, -1, 1, 5 }, Bars2To5(z, "cumulativeDelta"));
+            // the first session adds up from bar 1's unset slot, which reads NinjaTrader's dummy value: its Close, 100
+            Assert.Equal(new double[] { 102, 99, 1, 5 }, Bars2To5(z, "cumulativeDelta"));
         }
 
         [Fact]
@@ -98,19 +99,22 @@ namespace ZenmeNoTests
         }
 
         [Fact]
-        public void InRealTimeTheCumulativeDeltaRestartsAtTheSessionBreak()
+        public void OnATickChartEachSessionsFirstTradeOpensABarWhereTheCumulativeDeltaRestartsInHistoryAndRealTime()
         {
             var z = new Licensed();
             var runner = Run.Start(z, new[]
             {
-                "093030;100.00;1", "093130;100.00;1", "093210;100.25;3", "093220;100.00;8",
-                "20261202 093010;100.25;2", "20261202 093020;100.50;4", "20261202 093110;100.25;1",
-            }, null, new DateTime(2026, 12, 2, 9, 30, 0));
-            runner.Step();
-            runner.Step();
+                "093010;100.00;1", "093020;100.25;3", "093030;100.00;8", "093040;100.25;2", "093050;100.50;1",
+                "20261202 093010;100.25;2", "20261202 093020;100.50;4", "20261202 093030;100.25;1", "20261202 093040;100.00;5",
+                "20261203 093010;100.25;2", "20261203 093020;100.50;4", "20261203 093030;100.25;1",   // real time
+            }, new Period(PeriodType.Tick, 3), new DateTime(2026, 12, 3, 9, 30, 0));
+            runner.RunRealTime();
 
-            Assert.Equal(-5, Run.Field<DataSeries>(z, "cumulativeDelta").Get(2));
-            Assert.Equal(6, Run.Field<DataSeries>(z, "cumulativeDelta").Get(3));   // bar 3 opens the second session
+            // bar 1 holds the first session's last two trades; bars 2 and 4 open the next sessions
+            Assert.Equal(new[] { 130, 150, 230, 240, 330 }, Enumerable.Range(0, 5).Select(i => runner.Bars.GetTime(i)).Select(t => t.Day * 100 + t.Second));
+            DataSeries delta = Run.Field<DataSeries>(z, "deltaSeries2"), cumulative = Run.Field<DataSeries>(z, "cumulativeDelta");
+            Assert.Equal(new[] { 1d, 0 }, new[] { delta.Get(2), delta.Get(4) });
+            Assert.Equal(new[] { 1d, 0 }, new[] { cumulative.Get(2), cumulative.Get(4) });
         }
     }
 }

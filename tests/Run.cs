@@ -35,7 +35,7 @@ namespace ZenmeNoTests
     }
 
     // ZenmeNo started as on a licensed machine: OnStartUp, then the lines behind its licence check.
-    class Licensed : ZenmeNo
+    public class Licensed : ZenmeNo
     {
         protected override void OnStartUp()
         {

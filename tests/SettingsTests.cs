@@ -2,11 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
 using System.Linq;
-using System.Reflection;
+using System.Xml.Serialization;
 using Xunit;
-using NinjaTrader.Gui.Design;
+using NinjaTrader.Gui.Chart;
 using NinjaTrader.Indicator;
 
 namespace ZenmeNoTests
@@ -15,25 +16,23 @@ namespace ZenmeNoTests
     public class SettingsTests
     {
         [Fact]
-        public void EverySerializerRoundTripsItsColourOrFontThroughTheSavedString()
+        public void SettingsSavedWithXmlSerializerComeBackInANewZenmeNoAndTakeEffectInARun()
         {
-            var z = new ZenmeNo();
-            var serializers = typeof(ZenmeNo).GetProperties()
-                .Where(p => p.PropertyType == typeof(string) && p.GetCustomAttribute<BrowsableAttribute>()?.Browsable == false).ToList();
+            var saved = new ZenmeNo { CPHistogramVWAPColor = Color.Blue, TextFont = new Font("Arial", 16), VAMode = "EMA", VAPeriod = 2, VAS1DashStyle = DashStyle.Dot };
+            var xml = new StringWriter();
+            new XmlSerializer(typeof(ZenmeNo)).Serialize(xml, saved);   // as NinjaTrader saves a template or workspace
+            // read into a new ZenmeNo that starts behind the licence check, as the chart tests start it
+            var z = (Licensed)new XmlSerializer(typeof(Licensed), new XmlRootAttribute("ZenmeNo")).Deserialize(new StringReader(xml.ToString()));
+            Assert.Equal(new object[] { Color.Blue.ToArgb(), 16f, "EMA", 2, DashStyle.Dot },
+                new object[] { z.CPHistogramVWAPColor.ToArgb(), z.TextFont.Size, z.VAMode, z.VAPeriod, z.VAS1DashStyle });
 
-            // A string of its own to each: "A,R,G,B" or "family;size;style;unit" as NinjaTrader saves them.
-            var saved = new Dictionary<string, string>();
-            foreach (PropertyInfo p in serializers)
-            {
-                string[] font = ((string)p.GetValue(z)).Split(';');
-                p.SetValue(z, saved[p.Name] = font.Length == 4 ? font[0] + ";" + (6 + saved.Count) + ";Bold;Point" : "255," + saved.Count + ",128,7");
-            }
-
-            Assert.Equal(93, saved.Count);
-            Assert.Equal(saved, serializers.ToDictionary(p => p.Name, p => (string)p.GetValue(z)));
-            var shown = typeof(ZenmeNo).GetProperties().Where(p => p.PropertyType == typeof(Color) || p.PropertyType == typeof(Font)).Select(p => p.GetValue(z))
-                .Select(v => v is Color ? SerializableColor.ToString((Color)v) : SerializableFont.ToString((Font)v)).ToList();
-            Assert.All(saved.Values, v => Assert.Contains(v, shown));   // each reached the Color or Font the grid shows
+            var w = new ChartWindow();
+            ChartTests.Start(z, w);
+            Assert.Equal(100.77778, z.Values[3].Get(2), 5);   // EMA(2) of the VWAPs 100 (bar 0's Close), 100.5, 101
+            Assert.Equal(DashStyle.Dot, z.Plots[9].Pen.DashStyle);
+            ChartTests.Paint(w);
+            ChartControl cc = w.ChartControl;   // the VWAP label in its colour, as wide as the 16 point font needs
+            Assert.Equal(Color.Blue.ToArgb(), ChartTests.Paint(w).GetPixel(cc.GetXByBarIdx(cc.Bars, 0) + 100, cc.GetYByValue(cc.Bars, 101.00) + 8).ToArgb());
         }
 
         [Fact]

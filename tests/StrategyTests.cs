@@ -18,7 +18,7 @@ namespace ZenmeNoTests
             "093310;101.75;15", "093320;102.00;10", "093330;102.25;10", "093410;101.00;5",
         };
 
-        // Calls the 268-argument wrapper on each bar with the settings of a fresh ZenmeNo, VAPercent 100.
+        // Calls the 268-argument wrapper on each bar and real-time trade with the settings of a fresh ZenmeNo, VAPercent 100.
         class Reader : NinjaTrader.Strategy.Strategy
         {
             static readonly MethodInfo Wrapper = typeof(NinjaTrader.Strategy.Strategy).GetMethods().Single(m => m.Name == "ZenmeNo" && m.GetParameters().Length == 268);
@@ -32,28 +32,41 @@ namespace ZenmeNoTests
             {
                 ZenmeNo z = (ZenmeNo)Wrapper.Invoke(this, args);
                 Got.Add(z);
-                Read.Add(z.Values[13][0] + "-" + z.Values[12][0] + " " + z.LongSignal[0] + "/" + z.ShortSignal[0]);   // VAL-VAH long/short
+                Read.Add(Plots(z, p => p[0]));
             }
+        }
+
+        // plot 3 (SMA of the VWAP), VAL-VAH, long/short
+        static string Plots(ZenmeNo z, Func<DataSeries, double> at)
+        {
+            return at(z.Values[3]) + " " + at(z.Values[13]) + "-" + at(z.Values[12]) + " " + at(z.LongSignal) + "/" + at(z.ShortSignal);
         }
 
         [Fact]
         public void TheStrategyReadsOneZenmeNoWithItsSettingsKeptUpToDate()
         {
-            var strategy = new Reader();
+            var strategy = new Reader { CalculateOnBarClose = false };   // reads on every real-time trade
             var realTime = new DateTime(2026, 12, 1, 9, 33, 0);
             var runner = new ScriptRunner(new Instrument("ES 12-26", 0.25), new Period(PeriodType.Minute, 1), Run.Events(Trades), realTime);
             runner.Add(strategy);
             runner.Start();
-            runner.RunRealTime();
-
             var chart = new ZenmeNo { VAPercent = 100 };   // the same settings on a chart, the same replay
-            Run.Start(chart, Trades, null, realTime).RunRealTime();
+            ScriptRunner chartRunner = Run.Start(chart, Trades, null, realTime);
+
             ZenmeNo z = strategy.Got[0];
+            Assert.Equal(new[] { 0, 1 }.Select(i => Plots(chart, p => p.Get(i))), new[] { 0, 1 }.Select(i => Plots(z, p => p.Get(i))));   // history
+            var expected = new List<string>();
+            var read = new List<string>();
+            while (runner.Step() & chartRunner.Step())   // each real-time trade: what the strategy read last, the chart's forming bar
+            {
+                read.Add(strategy.Read.Last());
+                expected.Add(Plots(chart, p => p.Get(chartRunner.Bars.Count - 1)));
+            }
+            Assert.Equal(expected, read);
+            Assert.EndsWith(" 100.75-101.75 0/0", read[2]);   // bar 3 complete; VAPercent 70 would give 101-101.5
             Assert.All(strategy.Got, g => Assert.Same(z, g));
             Assert.Equal(100, z.VAPercent);
             Assert.Same(strategy.Input, z.Input);
-            Assert.Equal(Enumerable.Range(0, 4).Select(i => chart.Values[13].Get(i) + "-" + chart.Values[12].Get(i) + " " + chart.LongSignal.Get(i) + "/" + chart.ShortSignal.Get(i)), strategy.Read);
-            Assert.Equal("100.75-101.75 0/0", strategy.Read[3]);   // VAPercent 70 would give 101-101.5
         }
     }
 }

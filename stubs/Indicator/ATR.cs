@@ -8,7 +8,8 @@ namespace NinjaTrader.Indicator
 {
     public class ATR : Indicator
     {
-        public int Period { get; set; } = 14;
+        int period = 14;
+        public int Period { get { return period; } set { period = Math.Max(1, value); } }
 
         protected override void Initialize()
         {
@@ -31,7 +32,7 @@ namespace NinjaTrader.Indicator
 
         public ATR ATR(IDataSeries input, int period)
         {
-            return HostBuiltIn<ATR>(input, x => x.Period == period, x => x.Period = period);
+            return HostBuiltIn<ATR>(input, x => x.Period == Math.Max(1, period), x => x.Period = period);
         }
     }
 }

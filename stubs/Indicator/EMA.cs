@@ -1,4 +1,5 @@
 // Stand-in for NinjaTrader 7: built-in indicator EMA, exponential average with k = 2 / (1 + Period). Not NinjaTrader's code.
+using System;
 using System.Drawing;
 using NinjaTrader.Data;
 using NinjaTrader.Gui.Chart;
@@ -7,7 +8,8 @@ namespace NinjaTrader.Indicator
 {
     public class EMA : Indicator
     {
-        public int Period { get; set; } = 14;
+        int period = 14;
+        public int Period { get { return period; } set { period = Math.Max(1, value); } }
 
         protected override void Initialize()
         {
@@ -26,7 +28,7 @@ namespace NinjaTrader.Indicator
     {
         public EMA EMA(IDataSeries input, int period)
         {
-            return HostBuiltIn<EMA>(input, x => x.Period == period, x => x.Period = period);
+            return HostBuiltIn<EMA>(input, x => x.Period == Math.Max(1, period), x => x.Period = period);
         }
     }
 }

@@ -8,7 +8,8 @@ namespace NinjaTrader.Indicator
 {
     public class SMA : Indicator
     {
-        public int Period { get; set; } = 14;
+        int period = 14;
+        public int Period { get { return period; } set { period = Math.Max(1, value); } }
 
         protected override void Initialize()
         {
@@ -29,7 +30,7 @@ namespace NinjaTrader.Indicator
     {
         public SMA SMA(IDataSeries input, int period)
         {
-            return HostBuiltIn<SMA>(input, x => x.Period == period, x => x.Period = period);
+            return HostBuiltIn<SMA>(input, x => x.Period == Math.Max(1, period), x => x.Period = period);
         }
     }
 }

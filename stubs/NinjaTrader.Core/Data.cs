@@ -169,6 +169,8 @@ namespace NinjaTrader.Data
                     break;
                 default: barTime = BarEnd(time); newBar = n < 0 || times[n] != barTime; break;
             }
+            if (n >= 0 && !Period.IsTimeBased && Period.Id != PeriodType.Day && Session.SessionDate(time) != SessionDate(n))
+                newBar = true;   // tick, volume and range bars: a session's first trade opens a bar too
             LastTradeTime = time;
             if (newBar)
             {
@@ -258,7 +260,7 @@ namespace NinjaTrader.Data
         public double Get(int barIndex)
         {
             if (barIndex < 0 || barIndex >= Count) throw new ArgumentOutOfRangeException("barIndex", barIndex, "No such bar.");
-            return barIndex < values.Count && isSet[barIndex] ? values[barIndex] : 0;
+            return barIndex < values.Count && isSet[barIndex] ? values[barIndex] : script.PrimaryInput.Get(barIndex);   // unset: the dummy value
         }
 
         void Write(int i, double value, bool set)

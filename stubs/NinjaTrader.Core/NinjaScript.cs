@@ -1,7 +1,9 @@
 // Stand-in for NinjaTrader 7: the script bases IndicatorBase and StrategyBase and how the host drives them. Not NinjaTrader's code.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
+using System.Xml.Serialization;
 using NinjaTrader.Cbi;
 using NinjaTrader.Data;
 using NinjaTrader.Gui.Chart;
@@ -50,35 +52,35 @@ namespace NinjaTrader.Indicator
             EnsureSeries();
         }
 
-        public ChartControl ChartControl { get { return chartControl; } internal set { chartControl = value; } }
-        public int BarsInProgress { get; internal set; }
-        public bool FirstTickOfBar { get; private set; }
-        public bool Historical { get; private set; } = true;
+        [XmlIgnore, Browsable(false)] public ChartControl ChartControl { get { return chartControl; } internal set { chartControl = value; } }
+        [XmlIgnore, Browsable(false)] public int BarsInProgress { get; internal set; }
+        [XmlIgnore, Browsable(false)] public bool FirstTickOfBar { get; private set; }
+        [XmlIgnore, Browsable(false)] public bool Historical { get; private set; } = true;
         public bool InHitTest { get { return false; } }
 
-        public Bars[] BarsArray { get { return BarsList.ToArray(); } }
+        [XmlIgnore, Browsable(false)] public Bars[] BarsArray { get { return BarsList.ToArray(); } }
         public Bars Bars { get { return BarsAt(BarsInProgress); } }
         public int[] CurrentBars { get { return currentBars; } }
         public int CurrentBar { get { return CurrentBarsOf(BarsInProgress); } }
         public Instrument Instrument { get { Bars b = Bars; return b != null ? b.Instrument : Runner != null ? Runner.Instrument : null; } }
-        public Instrument[] Instruments { get { return Array.ConvertAll(BarsArray, b => b.Instrument); } }
+        [XmlIgnore, Browsable(false)] public Instrument[] Instruments { get { return Array.ConvertAll(BarsArray, b => b.Instrument); } }
         public double TickSize { get { Instrument i = Instrument; return i == null ? 0 : i.MasterInstrument.TickSize; } }
 
-        public IDataSeries Input { get { return input ?? closes[Math.Min(BarsInProgress, closes.Length - 1)]; } set { input = value; } }
+        [XmlIgnore, Browsable(false)] public IDataSeries Input { get { return input ?? closes[Math.Min(BarsInProgress, closes.Length - 1)]; } set { input = value; } }
         public IDataSeries Open { get { return opens[BarsInProgress]; } }
         public IDataSeries High { get { return highs[BarsInProgress]; } }
         public IDataSeries Low { get { return lows[BarsInProgress]; } }
         public IDataSeries Close { get { return closes[BarsInProgress]; } }
         public IDataSeries Volume { get { return volumes[BarsInProgress]; } }
         public ITimeSeries Time { get { return times[BarsInProgress]; } }
-        public IDataSeries[] Opens { get { return opens; } }
-        public IDataSeries[] Highs { get { return highs; } }
-        public IDataSeries[] Lows { get { return lows; } }
-        public IDataSeries[] Closes { get { return closes; } }
-        public IDataSeries[] Volumes { get { return volumes; } }
-        public ITimeSeries[] Times { get { return times; } }
+        [XmlIgnore, Browsable(false)] public IDataSeries[] Opens { get { return opens; } }
+        [XmlIgnore, Browsable(false)] public IDataSeries[] Highs { get { return highs; } }
+        [XmlIgnore, Browsable(false)] public IDataSeries[] Lows { get { return lows; } }
+        [XmlIgnore, Browsable(false)] public IDataSeries[] Closes { get { return closes; } }
+        [XmlIgnore, Browsable(false)] public IDataSeries[] Volumes { get { return volumes; } }
+        [XmlIgnore, Browsable(false)] public ITimeSeries[] Times { get { return times; } }
 
-        public DrawObjectCollection DrawObjects { get { return chartControl != null ? chartControl.DrawObjects : ownDrawObjects; } }
+        [XmlIgnore, Browsable(false)] public DrawObjectCollection DrawObjects { get { return chartControl != null ? chartControl.DrawObjects : ownDrawObjects; } }
         public void RemoveDrawObject(IDrawObject drawObject) { DrawObjects.Remove(drawObject); }
         public void RemoveDrawObject(string tag) { DrawObjects.Remove(tag); }
 
@@ -102,6 +104,7 @@ namespace NinjaTrader.Indicator
         // ---- host side ----
 
         internal Bars PrimaryBars { get { return BarsList.Count > 0 ? BarsList[0] : null; } }
+        internal IDataSeries PrimaryInput { get { return input ?? closes[0]; } }   // the Input of the primary series
         internal Bars BarsAt(int series) { return series < BarsList.Count ? BarsList[series] : null; }
         internal int CurrentBarsOf(int series) { return series < currentBars.Length ? currentBars[series] : -1; }
 
@@ -173,10 +176,10 @@ namespace NinjaTrader.Indicator
             else if (!PendingChildren.Contains(child)) PendingChildren.Add(child);
         }
 
-        // A registered indicator is brought up to date before its values are read.
+        // A registered indicator is brought up to date before its owner reads its values.
         internal void PullForRead()
         {
-            if (Owner != null && Runner != null && !busy) CatchUp();
+            if (Owner != null && Runner != null && !busy && active == Owner) CatchUp();   // not while a child of it is the one running
         }
 
         struct Step { public DateTime Time; public int Series, Index; }
@@ -260,8 +263,8 @@ namespace NinjaTrader.Indicator
         public bool DisplayInDataBox { get; set; } = true;
         public bool Overlay { get; set; }
         public bool PlotsConfigurable { get; set; } = true;
-        public Plot[] Plots { get { return plots; } }
-        public DataSeries[] Values { get { return values; } }
+        [XmlIgnore, Browsable(false)] public Plot[] Plots { get { return plots; } }
+        [XmlIgnore, Browsable(false)] public DataSeries[] Values { get { return values; } }
         public int LastBarIndexPainted { get { return ChartControl != null ? ChartControl.LastBarPainted : CurrentBar; } }
 
         public double this[int barsAgo] { get { return values[0][barsAgo]; } }
@@ -302,7 +305,7 @@ namespace NinjaTrader.Indicator
                 Point? previous = null;
                 for (int i = cc.FirstBarPainted; i <= last; i++)
                 {
-                    if (!series.IsValidPlot(i)) { previous = null; continue; }
+                    if (!series.IsValidPlot(i) || double.IsNaN(series.Get(i)) || double.IsInfinity(series.Get(i))) { previous = null; continue; }
                     var pt = new Point(cc.GetXByBarIdx(bars, i), (int)Math.Round(bounds.Bottom - (series.Get(i) - min) / range * bounds.Height));
                     if (previous != null) graphics.DrawLine(plots[p].Pen, previous.Value, pt);
                     previous = pt;

@@ -227,7 +227,11 @@ namespace NinjaTrader.Data
         {
             if (terminated) return;
             terminated = true;
-            foreach (NinjaScriptBase s in scripts.ToArray()) s.Terminate();
+            foreach (NinjaScriptBase s in scripts.ToArray())
+            {
+                if (ChartControl != null) ChartControl.Indicators.Remove(s as IndicatorBase);   // no longer on the chart
+                s.Terminate();
+            }
         }
 
         void Invalidate()
