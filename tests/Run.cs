@@ -6,6 +6,9 @@ using NinjaTrader.Cbi;
 using NinjaTrader.Data;
 using NinjaTrader.Indicator;
 
+// WinForms and GDI+ under Mono are not safe to drive from several threads at once: the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ZenmeNoTests
 {
     // Runs ZenmeNo in the NinjaTrader stand-in on trades written as "HHmmss[.fff];price;volume" (2026-12-01).
