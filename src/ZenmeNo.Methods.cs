@@ -95,10 +95,24 @@ namespace NinjaTrader.Indicator
 
         private void OnMenuItemClick(object sender, EventArgs e)
         {
-            string hovered = clickedItemText;
-            clickedItemText = (string)((ToolStripItem)sender).Tag;
-            TriggerCustomEvent(new CustomEvent(ProcessMouseInput), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            clickedItemText = hovered;
+            string name = ((ToolStripItem)sender).Name;
+            if (name == (string)BoxValue(4178))
+                SetMenuItemsChecked(name, alertOnLower = !alertOnLower);
+            else if (name == (string)BoxValue(4236))
+                SetMenuItemsChecked(name, defaultSignal = !defaultSignal);
+            else if (name == (string)BoxValue(4264))
+                SetMenuItemsChecked(name, alertOnUpper = !alertOnUpper);
+            else if (name == (string)BoxValue(4346))
+                SetMenuItemsChecked(name, hideAxes = !hideAxes);
+            else if (name == (string)BoxValue(5396))
+                SetMenuItemsChecked(name, showGridLines = !showGridLines);
+            else
+            {
+                string hovered = clickedItemText;
+                clickedItemText = (string)((ToolStripItem)sender).Tag;
+                TriggerCustomEvent(new CustomEvent(ProcessMouseInput), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                clickedItemText = hovered;
+            }
             ChartControl.ChartPanel.Invalidate();
         }
 

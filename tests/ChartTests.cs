@@ -191,6 +191,14 @@ namespace ZenmeNoTests
             depth.PerformClick();
             Assert.False(z.DepthEnabled);
             Assert.False(depth.Checked);
+
+            ToolStripItemCollection magnets = ((ToolStripMenuItem)menu.DropDownItems["Magnets"]).DropDownItems;
+            Func<bool[]> state = () => new[] { z.MAGEnabled, ((ToolStripMenuItem)magnets["MagnetsEnabled"]).Checked, z.MAGEnabled2, ((ToolStripMenuItem)magnets["MagnetsExtend"]).Checked };
+            Assert.Equal(new[] { true, true, false, false }, state());
+            magnets["MagnetsEnabled"].PerformClick();
+            Assert.Equal(new[] { false, false, false, false }, state());
+            magnets["MagnetsExtend"].PerformClick();
+            Assert.Equal(new[] { false, false, true, true }, state());
         }
 
         [Fact]
