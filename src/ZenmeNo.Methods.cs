@@ -27,16 +27,16 @@ namespace NinjaTrader.Indicator
             SetItemText(settingsItem, "PriceWidth");
             AddItem(GetDropDownItems(contextMenu), settingsItem);
 
-            periodItem = NewComboItem(settingsItem, selectedPeriod, StringPool.StringTable.GetString(3822), "EMA");
-            longMaTypeItem = NewComboItem(settingsItem, longMaType, StringPool.StringTable.GetString(3822), "EMA");
-            compositeTypeItem = NewComboItem(settingsItem, compositeType, BoxValue(3494), BoxValue(3504));
-            percentItem = NewNumericItem(settingsItem, 100, percentInput);
-            startHourItem = NewNumericItem(settingsItem, 23, startHour);
-            endMinuteItem = NewNumericItem(settingsItem, 1000, endMinute);
-            durationItem = NewNumericItem(settingsItem, 1000, durationMinutes);
-            resetHourItem = NewNumericItem(settingsItem, 23, resetTimeSpan.Hours);
-            resetMinuteItem = NewNumericItem(settingsItem, 59, resetTimeSpan.Minutes);
-            endHourItem = NewNumericItem(settingsItem, 1440, endHour);
+            periodItem = NewComboItem(settingsItem, selectedPeriod, StringPool.StringTable.GetString(3822), "EMA", "VAMode");
+            longMaTypeItem = NewComboItem(settingsItem, longMaType, StringPool.StringTable.GetString(3822), "EMA", "VA2Mode");
+            compositeTypeItem = NewComboItem(settingsItem, compositeType, BoxValue(3494), BoxValue(3504), "YCompositeType");
+            percentItem = NewNumericItem(settingsItem, 100, percentInput, "percentInput");
+            startHourItem = NewNumericItem(settingsItem, 23, startHour, "startHour");
+            endMinuteItem = NewNumericItem(settingsItem, 1000, endMinute, "VAPeriod");
+            durationItem = NewNumericItem(settingsItem, 1000, durationMinutes, "VA2Period");
+            resetHourItem = NewNumericItem(settingsItem, 23, resetTimeSpan.Hours, "ResetTime1 (hours)");
+            resetMinuteItem = NewNumericItem(settingsItem, 59, resetTimeSpan.Minutes, "ResetTime1 (minutes)");
+            endHourItem = NewNumericItem(settingsItem, 1440, endHour, "ResetMinutes");
             RefreshControls(null, EventArgs.Empty);
             foreach (ComboBoxHost host in new ComboBoxHost[] { periodItem, longMaTypeItem, compositeTypeItem })
                 host.SelectionChanged += new EventHandler(RefreshControls);
@@ -71,9 +71,9 @@ namespace NinjaTrader.Indicator
             AddItem(toolStrip.Items, contextMenu);
         }
 
-        private ComboBoxHost NewComboItem(ToolStripMenuItem parent, string value, object first, object second)
+        private ComboBoxHost NewComboItem(ToolStripMenuItem parent, string value, object first, object second, string caption)
         {
-            ChoiceSettingsPanel panel = new ChoiceSettingsPanel();
+            ChoiceSettingsPanel panel = new ChoiceSettingsPanel(caption);
             AddComboItem(GetComboItems(panel.ComboBox), first);
             AddComboItem(GetComboItems(panel.ComboBox), second);
             SetSelectedItem(panel.ComboBox, value);
@@ -82,9 +82,9 @@ namespace NinjaTrader.Indicator
             return host;
         }
 
-        private NumericMenuItem NewNumericItem(ToolStripMenuItem parent, int maximum, int value)
+        private NumericMenuItem NewNumericItem(ToolStripMenuItem parent, int maximum, int value, string caption)
         {
-            NumericBoxHost box = new NumericBoxHost();
+            NumericBoxHost box = new NumericBoxHost(caption);
             SetMinimum(box.UpDown, ToDecimal(0));
             SetMaximum(box.UpDown, ToDecimal(maximum));
             SetNumericValue(box.UpDown, ToDecimal(value));

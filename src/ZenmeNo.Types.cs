@@ -37,11 +37,12 @@ namespace NinjaTrader.Indicator
         {
             public NumericUpDown UpDown { get; private set; }
 
-            public NumericBoxHost()
+            public NumericBoxHost(string caption)
             {
                 UpDown = new NumericUpDown();
                 Controls.Add(UpDown);
-                Size = UpDown.Size;
+                Controls.Add(new Label { Text = caption, AutoSize = true, Left = UpDown.Width });
+                Size = new System.Drawing.Size(Controls[1].Right, UpDown.Height);
             }
         }
 
@@ -49,12 +50,13 @@ namespace NinjaTrader.Indicator
         {
             public ComboBox ComboBox { get; private set; }
 
-            public ChoiceSettingsPanel()
+            public ChoiceSettingsPanel(string caption)
             {
                 ComboBox = new ComboBox();
                 ComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
                 Controls.Add(ComboBox);
-                Size = ComboBox.Size;
+                Controls.Add(new Label { Text = caption, AutoSize = true, Left = ComboBox.Width });
+                Size = new System.Drawing.Size(Controls[1].Right, ComboBox.Height);
             }
         }
 
