@@ -125,9 +125,9 @@ namespace NinjaTrader.Indicator
         #endregion
 
         #region Scaling
-        private double MinValue { get { return lowerSeries.Get(ChartControl.LastBarPainted); } }
+        private double MinValue { get { return lowerSeries.Get(Math.Min(ChartControl.LastBarPainted, CurrentBars[0])); } }
 
-        private double MaxValue { get { return barIndexSeries.Get(ChartControl.LastBarPainted); } }
+        private double MaxValue { get { return barIndexSeries.Get(Math.Min(ChartControl.LastBarPainted, CurrentBars[0])); } }
         #endregion
 
         #region Licence

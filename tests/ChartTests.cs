@@ -227,8 +227,10 @@ namespace ZenmeNoTests
         {
             var w = new ChartWindow();
             var z = new ZenmeNo { ScaleMarginTicks = 4, ScaleTicks = 20 };
-            ScriptRunner runner = Start(z, w, Trades.Concat(new[] { "093420;97.00;1" }).ToArray(), new DateTime(2026, 12, 1, 9, 34, 5));
-            Assert.Equal(new[] { 98.00, 103.00 }, Band(z, w));   // high 102.00 + 4 ticks, 20 ticks high
+            ScriptRunner runner = Start(z, w, Trades.Concat(new[] { "093420;97.00;1" }).ToArray(), new DateTime(2026, 12, 1, 9, 33, 25));
+            Assert.Equal(new[] { 97.25, 102.25 }, Band(z, w));   // history ends mid-bar: the last bar processed, high 101.25 + 4 ticks, 20 ticks high
+            runner.Step();                                        // 102.00
+            Assert.Equal(new[] { 98.00, 103.00 }, Band(z, w));
             runner.Step();                                        // 102.25: the top follows
             Assert.Equal(new[] { 98.25, 103.25 }, Band(z, w));
             runner.Step();                                        // 97.00: the bottom follows
