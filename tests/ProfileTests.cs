@@ -66,6 +66,10 @@ namespace ZenmeNoTests
 
             // Resets on the first bar after 09:33, 09:35 and 09:37.
             Assert.Equal(new[] { 0, 3, 5, 7 }, Run.Field<Dictionary<int, ZenmeNo.VolumeProfileS>>(z, "profiles").Keys.OrderBy(k => k));
+
+            z = new ZenmeNo { YCompositeType = "Time", ResetTime1 = "09:31", ResetMinutes = 0 };   // the mistake is taken as 1
+            Run.Start(z, Enumerable.Range(0, 8).Select(i => "093" + i + "30;100.00;1"));
+            Assert.Equal(new[] { 0, 2, 3, 4, 5, 6, 7 }, Run.Field<Dictionary<int, ZenmeNo.VolumeProfileS>>(z, "profiles").Keys.OrderBy(k => k));
         }
 
         [Fact]

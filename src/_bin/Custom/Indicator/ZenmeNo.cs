@@ -91,7 +91,7 @@ namespace NinjaTrader.Indicator
         [NinjaTrader.Gui.Design.DisplayName("\r\r\r\r\r\r\r\r\r\r\r\r\r\rTime Interval (Minutes)")]
         [Description("Minutes To Reset")]
         [GridCategory("\tProfile (Composite)")]
-        public int ResetMinutes { get { return endHour; } set { endHour = Math.Min(1440, Math.Max(value, 0)); } }
+        public int ResetMinutes { get { return endHour; } set { endHour = Math.Min(1440, Math.Max(value, 1)); } }
         #endregion 
 
         #region Profile - bar
