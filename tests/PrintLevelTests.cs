@@ -85,7 +85,7 @@ namespace ZenmeNoTests
             var runner = Run.Start(z, new[]
             {
                 "093030;100.00;1", "093130;100.25;1", "093210;100.50;2", "093220;100.25;3",
-                "093310;100.50;4", "093320;100.25;5", "093410;100.00;6",
+                "093310;100.50;4", "093320;100.25;5", "093410;100.00;9",   // bar 4 opens with a trade as large as bar 3
             }, null, new DateTime(2026, 12, 1, 9, 33, 5));   // history ends with bar 2
             Assert.Equal("100.25:0/3* 100.5:2/0", Levels(z, 2));
 
@@ -95,7 +95,7 @@ namespace ZenmeNoTests
             Assert.Equal("100.25:0/5* 100.5:4/0", Levels(z, 3));
             runner.Step();
             Assert.Equal("100.25:0/5* 100.5:4/0", Levels(z, 3));
-            Assert.Equal("100:0/6*", Levels(z, 4));
+            Assert.Equal("100:0/9*", Levels(z, 4));
         }
 
         [Fact]

@@ -55,6 +55,7 @@ namespace NinjaTrader.Indicator
 
             if (isAtLastBar)
             {
+                if (BarsInProgress == 0 && FirstTickOfBar) lastTotalVolume = 0d;
                 if (Volumes[0][0] == lastTotalVolume) return;
                 if (BarsInProgress == 1) lastTotalVolume = Volumes[0][0];
             }
