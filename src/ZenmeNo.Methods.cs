@@ -37,6 +37,7 @@ namespace NinjaTrader.Indicator
             resetHourItem = NewNumericItem(settingsItem, 23, resetTimeSpan.Hours, "ResetTime1 (hours)");
             resetMinuteItem = NewNumericItem(settingsItem, 59, resetTimeSpan.Minutes, "ResetTime1 (minutes)");
             endHourItem = NewNumericItem(settingsItem, 1440, endHour, "ResetMinutes");
+            SetMinimum(endHourItem.Editor.UpDown, ToDecimal(1));   // as the ResetMinutes setter: 0 would never reach the next reset
             RefreshControls(null, EventArgs.Empty);
             foreach (ComboBoxHost host in new ComboBoxHost[] { periodItem, longMaTypeItem, compositeTypeItem })
                 host.SelectionChanged += new EventHandler(RefreshControls);
