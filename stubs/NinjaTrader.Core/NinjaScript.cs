@@ -305,8 +305,9 @@ namespace NinjaTrader.Indicator
                 Point? previous = null;
                 for (int i = cc.FirstBarPainted; i <= last; i++)
                 {
-                    if (!series.IsValidPlot(i) || double.IsNaN(series.Get(i)) || double.IsInfinity(series.Get(i))) { previous = null; continue; }
-                    var pt = new Point(cc.GetXByBarIdx(bars, i), (int)Math.Round(bounds.Bottom - (series.Get(i) - min) / range * bounds.Height));
+                    double value = series.IsValidPlot(i) ? series.Get(i) : double.NaN;
+                    if (double.IsNaN(value) || double.IsInfinity(value)) { previous = null; continue; }
+                    var pt = new Point(cc.GetXByBarIdx(bars, i), (int)Math.Round(bounds.Bottom - (value - min) / range * bounds.Height));
                     if (previous != null) graphics.DrawLine(plots[p].Pen, previous.Value, pt);
                     previous = pt;
                 }
