@@ -26,13 +26,13 @@ namespace ZenmeNoTests
             readonly object[] args = Wrapper.GetParameters().Select(p => p.Name == "vAPercent" ? 100
                 : typeof(ZenmeNo).GetProperty(p.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase).GetValue(Fresh)).ToArray();
             public readonly List<ZenmeNo> Got = new List<ZenmeNo>();
-            public readonly List<string> Read = new List<string>();
+            public string Read;   // what it read last
 
             protected override void OnBarUpdate()
             {
                 ZenmeNo z = (ZenmeNo)Wrapper.Invoke(this, args);
                 Got.Add(z);
-                Read.Add(Plots(z, p => p[0]));
+                Read = Plots(z, p => p[0]);
             }
         }
 
@@ -59,7 +59,7 @@ namespace ZenmeNoTests
             var read = new List<string>();
             while (runner.Step() & chartRunner.Step())   // each real-time trade: what the strategy read last, the chart's forming bar
             {
-                read.Add(strategy.Read.Last());
+                read.Add(strategy.Read);
                 expected.Add(Plots(chart, p => p.Get(chartRunner.Bars.Count - 1)));
             }
             Assert.Equal(expected, read);
