@@ -106,15 +106,17 @@ namespace ZenmeNoTests
             {
                 "093010;100.00;1", "093020;100.25;3", "093030;100.00;8", "093040;100.25;2", "093050;100.50;1",
                 "20261202 093010;100.25;2", "20261202 093020;100.50;4", "20261202 093030;100.25;1", "20261202 093040;100.00;5",
+                "20261202 093050;100.25;3",
                 "20261203 093010;100.25;2", "20261203 093020;100.50;4", "20261203 093030;100.25;1",   // real time
             }, new Period(PeriodType.Tick, 3), new DateTime(2026, 12, 3, 9, 30, 0));
             runner.RunRealTime();
 
-            // bar 1 holds the first session's last two trades; bars 2 and 4 open the next sessions
-            Assert.Equal(new[] { 130, 150, 230, 240, 330 }, Enumerable.Range(0, 5).Select(i => runner.Bars.GetTime(i)).Select(t => t.Day * 100 + t.Second));
+            // bars 1 and 3 hold each session's last two trades; bars 2 and 4 open the next sessions
+            Assert.Equal(new[] { 130, 150, 230, 250, 330 }, Enumerable.Range(0, 5).Select(i => runner.Bars.GetTime(i)).Select(t => t.Day * 100 + t.Second));
+            Assert.Equal("100:0/5* 100.25:3/0", Levels(z, 3));
             DataSeries delta = Run.Field<DataSeries>(z, "deltaSeries2"), cumulative = Run.Field<DataSeries>(z, "cumulativeDelta");
-            Assert.Equal(new[] { 1d, 0 }, new[] { delta.Get(2), delta.Get(4) });
-            Assert.Equal(new[] { 1d, 0 }, new[] { cumulative.Get(2), cumulative.Get(4) });
+            Assert.Equal(new[] { 1d, -2, 5 }, new[] { delta.Get(2), delta.Get(3), delta.Get(4) });
+            Assert.Equal(new[] { 1d, 5 }, new[] { cumulative.Get(2), cumulative.Get(4) });
         }
     }
 }

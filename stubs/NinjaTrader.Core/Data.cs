@@ -189,6 +189,8 @@ namespace NinjaTrader.Data
         {
             int n = Count - 1;
             if (n < 0) return true;
+            if (!Period.IsTimeBased && Period.Id != PeriodType.Day && Session.SessionDate(time) != SessionDate(n))
+                return true;   // tick, volume and range bars: a later session's start completes the last bar
             switch (Period.Id)
             {
                 case PeriodType.Tick: return ticks[n] >= Period.Value;
