@@ -146,6 +146,12 @@ namespace NinjaTrader.Data
             return Session.SessionDate(Period.IsTimeBased ? times[i].AddTicks(-1) : times[i]);
         }
 
+        // Tick, volume and range bars end with their session: whether bar i's session is not that of `time`.
+        bool EndsBeforeSessionOf(int i, DateTime time)
+        {
+            return !Period.IsTimeBased && Period.Id != PeriodType.Day && Session.SessionDate(time) != SessionDate(i);
+        }
+
         DateTime BarEnd(DateTime t)
         {
             if (Period.Id == PeriodType.Day) return t.Date;
@@ -169,7 +175,7 @@ namespace NinjaTrader.Data
                     break;
                 default: barTime = BarEnd(time); newBar = n < 0 || times[n] != barTime; break;
             }
-            if (n >= 0 && !Period.IsTimeBased && Period.Id != PeriodType.Day && Session.SessionDate(time) != SessionDate(n))
+            if (n >= 0 && EndsBeforeSessionOf(n, time))
                 newBar = true;   // tick, volume and range bars: a session's first trade opens a bar too
             LastTradeTime = time;
             if (newBar)
@@ -188,9 +194,7 @@ namespace NinjaTrader.Data
         internal bool LastBarComplete(DateTime time)
         {
             int n = Count - 1;
-            if (n < 0) return true;
-            if (!Period.IsTimeBased && Period.Id != PeriodType.Day && Session.SessionDate(time) != SessionDate(n))
-                return true;   // tick, volume and range bars: a later session's start completes the last bar
+            if (n < 0 || EndsBeforeSessionOf(n, time)) return true;
             switch (Period.Id)
             {
                 case PeriodType.Tick: return ticks[n] >= Period.Value;
