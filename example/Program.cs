@@ -48,7 +48,7 @@ static class Program
         printClosedBars();
 
         int next = events.FindIndex(e => e.Time >= realTime);
-        DateTime clock = next < 0 ? DateTime.MaxValue : events[next].Time, last = DateTime.Now;
+        DateTime clock = next < 0 ? realTime : events[next].Time, last = DateTime.Now;
         var timer = new Timer { Interval = 50 };
         timer.Tick += (s, e) =>
         {

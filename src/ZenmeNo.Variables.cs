@@ -483,7 +483,7 @@ namespace NinjaTrader.Indicator
         private StringFormat bannerTextFormat = new StringFormat(StringFormatFlags.NoClip) { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
         private StringFormat leftTextFormat = new StringFormat(StringFormatFlags.NoClip) { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Center };
         private StringFormat rightTextFormat = new StringFormat(StringFormatFlags.NoClip) { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Center };
-        private StringFormat centerTextFormat = new StringFormat(StringFormatFlags.NoClip) { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Center };
+        private StringFormat centerTextFormat = new StringFormat(StringFormatFlags.NoClip) { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
         private Brush[] levelBrushes = new Brush[0];
         private SolidBrush defaultBrush = null;
         private SolidBrush upBrush = null;

@@ -38,7 +38,7 @@ namespace NinjaTrader.Indicator
             try
             {
                 int askCount = e.MarketDepth.Ask.Count;
-                MarketDepthRow askRow = e.MarketDepth.Ask[0];
+                MarketDepthRow askRow = null;
                 int maxRows = 10;
                 int minRow = 1;
                 for (int i = 0; i < askCount; i++)

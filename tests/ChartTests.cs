@@ -20,7 +20,7 @@ namespace ZenmeNoTests
         static readonly string[] Trades =
         {
             "093030;100.00;1",
-            "093110;100.00;40", "093120;100.25;4", "093130;100.50;6",
+            "093110;100.00;17", "093120;100.25;4", "093130;100.50;6",
             "093210;100.75;10", "093220;101.00;15", "093230;101.25;15",
             "093310;101.50;15", "093320;101.75;10", "093330;102.00;12",
             "093410;102.25;3",
@@ -94,6 +94,17 @@ namespace ZenmeNoTests
             Assert.Equal(Color.Magenta.ToArgb(), chart.GetPixel(labelX, y(101.00) + 8).ToArgb());
             Assert.Equal(Color.LimeGreen.ToArgb(), chart.GetPixel(labelX, y(101.75) + 8).ToArgb());
             Assert.Equal(Color.Red.ToArgb(), chart.GetPixel(labelX, y(100.25) + 8).ToArgb());
+
+            // each level shaded by its volume, also with the volume numbers off: 102.25 (3) paler than 101.00 (15)
+            z.DrawCText = false;
+            Paint(w);
+            chart = Paint(w);
+            Assert.True(chart.GetPixel(585, y(102.25)).R > chart.GetPixel(585, y(101.00)).R + 40);
+            // levels of equal volume are all shaded, none left blank
+            var equal = new ChartWindow();
+            Start(new Licensed { ScaleTicks = 16 }, equal, new[] { "093030;100.00;5", "093110;100.25;5", "093120;100.50;5", "093130;100.75;5" });
+            Paint(equal);
+            Assert.NotEqual(Color.Gainsboro.ToArgb(), Paint(equal).GetPixel(585, equal.ChartControl.GetYByValue(equal.ChartControl.Bars, 100.50)).ToArgb());
 
             z.CompositeEnabled = false;
             Paint(w);
@@ -220,6 +231,11 @@ namespace ZenmeNoTests
             Press(w, s);
             Assert.False(z.UseNewScaling);
             Assert.Equal(1, cc.ChartStyle.UpColor.A);
+
+            w = new ChartWindow();   // prints off: the bars keep their opacities
+            Start(new Licensed { PrintEnabled = false }, w);
+            cc = w.ChartControl;
+            Assert.Equal(new[] { 255, 255, 127, 127 }, new int[] { cc.ChartStyle.Pen.Color.A, cc.ChartStyle.Pen2.Color.A, cc.ChartStyle.UpColor.A, cc.ChartStyle.DownColor.A });
         }
 
         [Fact]
@@ -267,6 +283,11 @@ namespace ZenmeNoTests
         public void TerminationRemovesTheMenuRestoresTheChartAndUnhooksTheMouse()
         {
             var w = new ChartWindow();
+            ChartStyle style = w.ChartControl.ChartStyle;
+            style.Pen.Color = Color.Yellow;   // the user's own bar colours
+            style.Pen2.Color = Color.White;
+            style.UpColor = Color.Blue;
+            style.DownColor = Color.Orange;
             var z = new Licensed();
             ScriptRunner runner = Start(z, w);
             Point md = Buttons(z, w)["MD"];
@@ -279,8 +300,7 @@ namespace ZenmeNoTests
             Assert.Null(w.tsrTool.Items["ZenmeNo"]);
             Assert.True(menu.IsDisposed);
             Assert.False(timer.Enabled);
-            ChartStyle style = w.ChartControl.ChartStyle;
-            Assert.Equal(new[] { Color.White, Color.White, Color.LightGreen, Color.Red }.Select(c => c.ToArgb()),
+            Assert.Equal(new[] { Color.Yellow, Color.White, Color.Blue, Color.Orange }.Select(c => c.ToArgb()),
                 new[] { style.Pen.Color, style.Pen2.Color, style.UpColor, style.DownColor }.Select(c => c.ToArgb()));
             w.ChartControl.ChartPanel.RaiseMouseDown(new MouseEventArgs(MouseButtons.Left, 1, md.X, md.Y, 0));
             w.ChartControl.ChartPanel.RaiseMouseMove(new MouseEventArgs(MouseButtons.None, 0, 300, 300, 0));

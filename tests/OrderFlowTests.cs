@@ -51,6 +51,14 @@ namespace ZenmeNoTests
             Assert.Equal(new double[] { 0, 1, 0, 0 }, At(z.LongSignalAll, 2, 5));
             Assert.Equal(new double[] { 0, 1, 1, 1 }, At(z.LongSignalsAll, 2, 5));
             Assert.Equal(new double[] { 0, 0, 0, 0 }, At(z.ShortSignal, 2, 5));
+
+            // bar 4 makes a zone 101.50-102.00 above it, bar 5 breaks that and tests this one, bar 6 stays below 100.75:
+            // the level falls back to 100.75 with price already under it, no fresh cross down
+            z = new Licensed();
+            Run.Start(z, DemandZone.Concat(new[] { "093310;101.00;1",
+                "093410;101.50;10", "093415;101.25;2", "093420;101.75;10", "093425;101.50;2", "093430;102.00;10", "093435;101.75;2",
+                "093510;100.50;1", "093610;100.50;1", "093710;100.75;1" }));
+            Assert.Equal(new double[] { 0, 0, 0, 1, 0 }, At(z.LongSignalAll, 2, 6));
         }
 
         [Fact]

@@ -56,6 +56,12 @@ namespace ZenmeNoTests
             var profiles = Run.Field<Dictionary<int, ZenmeNo.VolumeProfileS>>(z, "profiles");
             Assert.Equal(new[] { 0, 2 }, profiles.Keys.OrderBy(k => k));
             Assert.Equal(99.00, profiles[0].POC);
+
+            // POC 101.00 (26) under the VWAP 101.25 (10), 91 in all: from the VWAP's own volume outwards,
+            // 70 % is 100.75-101.75 and 90 % takes 102.00 too
+            z = new ZenmeNo();
+            Run.Start(z, new[] { "093010;101.00;1", "093110;101.00;25", "093130;100.75;10", "093210;101.25;10", "093230;101.50;20", "093310;101.75;15", "093320;102.00;10" });
+            Assert.Equal(new[] { 101.00, 101.25, 101.75, 100.75, 102.00, 100.75 }, ProfilePlots(z));
         }
 
         [Fact]

@@ -63,7 +63,7 @@ namespace ZenmeNoTests
                 expected.Add(Plots(chart, p => p.Get(chartRunner.Bars.Count - 1)));
             }
             Assert.Equal(expected, read);
-            Assert.EndsWith(" 100.75-101.75 0/0", read[2]);   // bar 3 complete; VAPercent 70 would give 101-101.5
+            Assert.EndsWith(" 100.75-102 0/0", read[2]);   // bar 3 complete; VAPercent 70 would give 100.75-101.75
             Assert.All(strategy.Got, g => Assert.Same(z, g));
             Assert.Equal(100, z.VAPercent);
             Assert.Same(strategy.Input, z.Input);

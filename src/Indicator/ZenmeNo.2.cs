@@ -67,7 +67,7 @@ namespace NinjaTrader.Indicator
             double thresholddbl = totalvol * valueArea2Percent / 100;
             double thigh2 = thigh;
             double tlow2 = tlow;
-            double temptotal = maxVol;
+            double temptotal = result.AllVolume.ContainsKey(result.VWAP) ? result.AllVolume[result.VWAP].AskSize + result.AllVolume[result.VWAP].BidSize : 0;
             double tmplevel = pocbar;
             double tmplevelhigh = pocbar;
             double vavol = 0;
@@ -104,7 +104,7 @@ namespace NinjaTrader.Indicator
             result.VAL = System.Math.Max(tmplevelhigh, tlow2);
 
 
-            temptotal = maxVol;
+            temptotal = result.AllVolume.ContainsKey(result.VWAP) ? result.AllVolume[result.VWAP].AskSize + result.AllVolume[result.VWAP].BidSize : 0;
             tmplevel = pocbar;
             tmplevelhigh = pocbar;
             vavol = 0;
@@ -255,7 +255,7 @@ namespace NinjaTrader.Indicator
                     belowVol += result.AllVolume[probe].AskSize + result.AllVolume[probe].BidSize;
                 }
 
-                if (belowVol > aboveVol)
+                if (belowVol > aboveVol || upperLevel >= highPrice)
                 {
                     lowerLevel = NormalizeToTick(lowerLevel - 2 * TickSize);
                     temptotal += belowVol;
@@ -406,8 +406,8 @@ namespace NinjaTrader.Indicator
                     }
 
                     levelCount++;
-                    bool hhigh0 = levelCount == newinput.Count && (myitem.Key == this.Highs[0][0]);
-                    if (myitem.Key != this.Lows[0][0])
+                    bool hhigh0 = levelCount == newinput.Count && (myitem.Key == this.Highs[0][relbar]);
+                    if (myitem.Key != this.Lows[0][relbar])
                     {
                         atLow = false;
                     }

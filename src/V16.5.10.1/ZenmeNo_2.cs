@@ -163,7 +163,6 @@ namespace NinjaTrader.Indicator
                         double maxVolume = 0;
                         double minVolume = 99999999;
 
-                        if (drawVolumeNumbers)
                         {
                             foreach (
                                 KeyValuePair<double, ZenmeNo.VolumeAtBA> levelEntry in
@@ -175,6 +174,8 @@ namespace NinjaTrader.Indicator
                                     double levelVolume = GetVolumeAskSize(levelEntry.Value) + GetVolumeBidSize(levelEntry.Value);
                                     maxVolume = Math.Max(maxVolume, levelVolume);
                                     minVolume = Math.Min(minVolume, levelVolume);
+                                    if (!drawVolumeNumbers)
+                                        continue;
                                     NAJ8S7cl9n = textFont;
                                     NAJ8S7cl9n = new Font(
                                             (FontFamily) GetFontFamily(NAJ8S7cl9n),
@@ -186,6 +187,7 @@ namespace NinjaTrader.Indicator
                                             levelVolume.ToString(),
                                             NAJ8S7cl9n);
                                     maxNumberWidth = (int) Math.Max((float) maxNumberWidth, levelVolumeSize.Width);
+                                    NAJ8S7cl9n.Dispose();
                                 }
                             }
                         }
@@ -229,7 +231,7 @@ namespace NinjaTrader.Indicator
 
                             double minShade = 10d;
                             double maxShade = 90d;
-                            double shadeFactor = (maxShade - minShade) / (maxVolume - minVolume);
+                            double shadeFactor = (maxShade - minShade) / Math.Max(maxVolume - minVolume, 1d);
                             double shade = Math.Round(minShade + shadeFactor * (totalVolume - minVolume), 0);
                             shade = Math.Min(100d, Math.Max(shade, 0d));
 
@@ -242,17 +244,17 @@ namespace NinjaTrader.Indicator
                             Rectangle numberRect = new Rectangle(
                                     jhC9A9Vxwb,
                                     LTn9QMikx6,
-                                    askWidth,
+                                    numberAreaWidth,
                                     oSC9c1R3Kp);
 
                             Rectangle askRect = new Rectangle(
-                                    jhC9A9Vxwb,
+                                    jhC9A9Vxwb + numberAreaWidth,
                                     LTn9QMikx6,
                                     askWidth,
                                     oSC9c1R3Kp);
 
                             Rectangle bidRect = new Rectangle(
-                                    jhC9A9Vxwb + askWidth,
+                                    jhC9A9Vxwb + numberAreaWidth + askWidth,
                                     LTn9QMikx6,
                                     bidWidth,
                                     oSC9c1R3Kp);
@@ -415,23 +417,27 @@ namespace NinjaTrader.Indicator
                                         compositeHistogramFillColor);
                             }
 
+                            DisposeBrush(profileBrush);
                             profileBrush = new SolidBrush(
                                     ColorFromArgb(255,
                                         candleBackFill));
                             FillRectangle2(e, profileBrush, K3a8CG8aHN);
 
+                            DisposeBrush(profileBrush);
                             profileBrush = new SolidBrush(
                                     Color.FromArgb(
                                         (int) (ClampToPercent(shade) / 100d * 255d),
                                         compositeHistogramNumberColor));
                             e.FillRectangle(profileBrush, numberRect);
 
+                            DisposeBrush(profileBrush);
                             profileBrush = new SolidBrush(
                                     Color.FromArgb(
                                         (int) (ClampToPercent(shade) / 100d * 255d),
                                         histogramVahColor));
                             e.FillRectangle(profileBrush, askRect);
 
+                            DisposeBrush(profileBrush);
                             profileBrush = new SolidBrush(
                                     ColorFromArgb(
                                         (int) (ClampToPercent(shade) / 100d * 255d),
@@ -465,6 +471,7 @@ namespace NinjaTrader.Indicator
                                         K3a8CG8aHN,
                                         R3wWRflXu4);
                                 }
+                                NAJ8S7cl9n.Dispose();
                             }
 
                             if (IsInHitTest(this) || drawLabel == false)

@@ -88,6 +88,10 @@ namespace NinjaTrader.Indicator
                 ChartControl.AxisColor = chartAxisColor;
                 ChartControl.HorizontalGridLinesPen.Color = chartGridColor;
                 ChartControl.VerticalGridLinesPen.Color = chartGridColor;
+                BorderColor = ChartControl.ChartStyle.Pen.Color;
+                HighlightColor = ChartControl.ChartStyle.Pen2.Color;
+                FillColor = ChartControl.ChartStyle.UpColor;
+                DownBarColor = ChartControl.ChartStyle.DownColor;
                 ApplyChartColors();
 
                 Plots[9].Pen.Color = midLineColor;
@@ -158,7 +162,7 @@ namespace NinjaTrader.Indicator
             rightTextFormat.LineAlignment = StringAlignment.Center;
 
             centerTextFormat = new StringFormat(StringFormatFlags.NoClip);
-            centerTextFormat.Alignment = StringAlignment.Near;
+            centerTextFormat.Alignment = StringAlignment.Center;
             centerTextFormat.LineAlignment = StringAlignment.Center;
 
             if (ChartControl == null)

@@ -498,7 +498,7 @@ namespace NinjaTrader.Indicator
 
                     if (baselineSeries[0] == 1d)
                         longSignalAllSeries[0] = 1d;
-                    if (Lows[0][0] <= wickSeries[0] && Lows[0][1] < wickSeries[0] && wickSeries[0] != wickSeries[1])
+                    if (Lows[0][0] <= wickSeries[0] && Lows[0][1] > wickSeries[0] && wickSeries[0] != wickSeries[1])
                         longSignalAllSeries[0] = 1d;
                     if (Lows[0][0] <= wickSeries[0])
                         entrySeries[0] = 1d;
@@ -537,7 +537,6 @@ namespace NinjaTrader.Indicator
                 if (profileMode)
                 {
                     long volume = (long)Volumes[1][0];
-                    if (volume >= 100000L) volume /= 100000L;
                     tickPrices.Clear();
 
                     if (modeLabel == StringPool.StringTable.Ys0oAfU4g1(1286))
@@ -558,6 +557,7 @@ namespace NinjaTrader.Indicator
                     }
                     else if (modeLabel == StringPool.StringTable.Ys0oAfU4g1(1274))
                         tickPrices.Add(Closes[1][0]);
+                    if (volume >= 100000L) volume /= 100000L;
 
                     foreach (double price in tickPrices)
                     {

@@ -66,7 +66,7 @@ namespace NinjaTrader.Indicator {
 							{
 								var type2 = attachedTo.GetType();
 
-		 						if (type2 == typeof(NinjaTrader.Gui.Chart.IRectangle))
+		 						if (typeof(NinjaTrader.Gui.Chart.IRectangle).IsAssignableFrom(type2))
 									return ((NinjaTrader.Gui.Chart.IRectangle)attachedTo).Tag;
 							}
 						}

@@ -322,8 +322,8 @@ namespace NinjaTrader.Indicator
 						int endBar = CurrentBars[0] - rectangle.EndBarsAgo;
 						int firstBar = Math.Min(startBar, endBar);
 						if (!extendedProfiles.ContainsKey(rectangle.Tag)) continue;
-						double high = MAX(High, CurrentBars[0] - firstBar)[0];
-						double low = MIN(Low, CurrentBars[0] - firstBar)[0];
+						double high = MAX(High, CurrentBars[0] - firstBar + 1)[0];
+						double low = MIN(Low, CurrentBars[0] - firstBar + 1)[0];
 						if (high != rectangle.StartY)
 							rectangle.StartY = high;
 						if (low != rectangle.EndY)

@@ -24,15 +24,15 @@ namespace NinjaTrader.Indicator
                 axisBrush.Dispose();
                 axisPen.Dispose();
 
-                this.ChartControl.ChartStyle.Pen.Color = BorderColor;
-                this.ChartControl.ChartStyle.Pen2.Color = HighlightColor;
-                this.ChartControl.ChartStyle.UpColor = FillColor;
-                this.ChartControl.ChartStyle.DownColor = DownBarColor;
-
                 this.ChartControl.ChartStyle.Pen.Color = TextColor(this.ChartControl.BackColor);
                 this.ChartControl.ChartStyle.Pen2.Color = TextColor(this.ChartControl.BackColor);
                 this.ChartControl.ChartStyle.UpColor = Color.LightGreen;
                 this.ChartControl.ChartStyle.DownColor = Color.Red;
+
+                this.ChartControl.ChartStyle.Pen.Color = BorderColor;
+                this.ChartControl.ChartStyle.Pen2.Color = HighlightColor;
+                this.ChartControl.ChartStyle.UpColor = FillColor;
+                this.ChartControl.ChartStyle.DownColor = DownBarColor;
 
                 this.ChartControl.ChartPanel.MouseUp -= new MouseEventHandler(this.OnMouseDown);
                 this.ChartControl.ChartPanel.MouseMove -= new MouseEventHandler(this.OnMouseUp);

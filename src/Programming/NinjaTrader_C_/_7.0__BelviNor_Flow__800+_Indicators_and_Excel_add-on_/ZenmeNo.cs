@@ -62,6 +62,7 @@ namespace NinjaTrader.Indicator {
                 SetPenColor(((ChartControl)GetChartControl(this)).ChartStyle.Pen2, Color.FromArgb((int)(LineOpacity / 100d * 255d), LineColor));
                 SetUpColor(((ChartControl)GetChartControl(this)).ChartStyle, ColorFromArgb((int)(AccentOpacity / 100d * 255d), AccentColor));
                 SetDownColor(((ChartControl)GetChartControl(this)).ChartStyle, ColorFromArgb((int)(ZoneOpacity / 100d * 255d), ZoneColor));
+                return;
             }
 
             ((Pen)GetStylePen(GetChartStyle(ChartControl))).Color = Color.FromArgb(1, BorderColor);
