@@ -67,7 +67,8 @@ namespace NinjaTrader.Indicator
             double thresholddbl = totalvol * valueArea2Percent / 100;
             double thigh2 = thigh;
             double tlow2 = tlow;
-            double temptotal = result.AllVolume.ContainsKey(result.VWAP) ? result.AllVolume[result.VWAP].AskSize + result.AllVolume[result.VWAP].BidSize : 0;
+            double vwapVolume = result.AllVolume.ContainsKey(result.VWAP) ? result.AllVolume[result.VWAP].AskSize + result.AllVolume[result.VWAP].BidSize : 0;
+            double temptotal = vwapVolume;
             double tmplevel = pocbar;
             double tmplevelhigh = pocbar;
             double vavol = 0;
@@ -104,7 +105,7 @@ namespace NinjaTrader.Indicator
             result.VAL = System.Math.Max(tmplevelhigh, tlow2);
 
 
-            temptotal = result.AllVolume.ContainsKey(result.VWAP) ? result.AllVolume[result.VWAP].AskSize + result.AllVolume[result.VWAP].BidSize : 0;
+            temptotal = vwapVolume;
             tmplevel = pocbar;
             tmplevelhigh = pocbar;
             vavol = 0;
