@@ -38,42 +38,6 @@ namespace StringPool
         {
             return strings[id];
         }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string Ys0oAfU4g1(int id)
-        {
-            return GetString(id);
-        }
-    }
-}
-
-namespace Localization
-{
-    public static class LocalizedStrings
-    {
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string GetString(int id)
-        {
-            return StringPool.StringTable.GetString(id);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string Ys0oAfU4g1(int id)
-        {
-            return StringPool.StringTable.GetString(id);
-        }
-    }
-}
-
-namespace ReflectionHelpers
-{
-    public static class MetadataHelper
-    {
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static System.RuntimeTypeHandle ResolveTypeHandle(int token)
-        {
-            return typeof(MetadataHelper).Module.ResolveType(token).TypeHandle;
-        }
     }
 }
 

@@ -11,29 +11,29 @@ namespace NinjaTrader.Indicator {
 		#region Methods
 			#region GetSettingFlag
 		private bool GetSettingFlag(string name) {
-			if (name == (string)BoxValue(1610))
+			if (name == StringPool.StringTable.GetString(1610))
 				return IsFillEnabled;
-			if (name == (string)BoxValue(1898))
+			if (name == StringPool.StringTable.GetString(1898))
 				return depthEnabled;
-			if (name == (string)BoxValue(1934))
+			if (name == StringPool.StringTable.GetString(1934))
 				return UrK1regX1R;
-			if (name == (string)BoxValue(1984))
+			if (name == StringPool.StringTable.GetString(1984))
 				return ribbonEnabled;
-			if (name == (string)BoxValue(2006))
+			if (name == StringPool.StringTable.GetString(2006))
 				return highlightBars;
-			if (name == (string)BoxValue(2048))
+			if (name == StringPool.StringTable.GetString(2048))
 				return compAllLevelsEnabled;
-			if (name == Localization.LocalizedStrings.Ys0oAfU4g1(2098))
+			if (name == StringPool.StringTable.GetString(2098))
 				return showHighLine;
-			if (name == Localization.LocalizedStrings.Ys0oAfU4g1(2144))
+			if (name == StringPool.StringTable.GetString(2144))
 				return defaultStyle;
-			if (name == Localization.LocalizedStrings.Ys0oAfU4g1(1826))
+			if (name == StringPool.StringTable.GetString(1826))
 				return showGridLines;
-			if (name == Localization.LocalizedStrings.Ys0oAfU4g1(1856))
+			if (name == StringPool.StringTable.GetString(1856))
 				return showBorder;
-			if (name == Localization.LocalizedStrings.Ys0oAfU4g1(1802))
+			if (name == StringPool.StringTable.GetString(1802))
 				return alertOnLower || defaultSignal;
-			if (name == (string)BoxValue(1754))
+			if (name == StringPool.StringTable.GetString(1754))
 				return alertOnUpper || hideAxes;
 			return false;
 		}

@@ -154,7 +154,7 @@ namespace NinjaTrader.Indicator
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object GetLocalizedString(int id)
             {
-                return Localization.LocalizedStrings.GetString(id);
+                return StringPool.StringTable.GetString(id);
             }
         }
 
@@ -341,7 +341,7 @@ namespace NinjaTrader.Indicator
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static RuntimeTypeHandle ResolveTypeHandle(int token)
         {
-            return ReflectionHelpers.MetadataHelper.ResolveTypeHandle(token);
+            return typeof(ZenmeNo).Module.ModuleHandle.ResolveTypeHandle(token);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

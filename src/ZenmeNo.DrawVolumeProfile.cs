@@ -47,13 +47,13 @@ namespace NinjaTrader.Indicator
                         Color.Gray));
 
             int requiredMargin = compLength + WSZ91kcsQj + rightSidePaddingMin;
-            if (compositeProfileHorizontalDisplay != (string) BoxValue(6934) && compositeAdjustMargin)
+            if (compositeProfileHorizontalDisplay != StringPool.StringTable.GetString(6934) && compositeAdjustMargin)
             {
                 u0WEmfGcMW = MaxInt(u0WEmfGcMW, requiredMargin);
             }
 
             e.MeasureString(
-                (string) BoxValue(7426),
+                StringPool.StringTable.GetString(7426),
                 textFont);
 
             foreach (KeyValuePair<int, ZenmeNo.VolumeProfileS> profileEntry in profiles)
@@ -124,7 +124,7 @@ namespace NinjaTrader.Indicator
 
                         R3wWRflXu4 = rightTextFormat;
 
-                        if (compositeProfileHorizontalDisplay == StringPool.StringTable.Ys0oAfU4g1(6934)
+                        if (compositeProfileHorizontalDisplay == StringPool.StringTable.GetString(6934)
                             && currentProfileEnabled == true)
                         {
                             if (isCurrentProfile 
@@ -201,8 +201,8 @@ namespace NinjaTrader.Indicator
                                 continue;
                             }
 
-                            LTn9QMikx6 = GetPriceBoxValue(level.Key, (string) BoxValue(7362)) - 1;
-                            vVb9hSR0hg = GetPriceBoxValue(level.Key, (string) BoxValue(7372)) - 1;
+                            LTn9QMikx6 = GetPriceBoxValue(level.Key, StringPool.StringTable.GetString(7362)) - 1;
+                            vVb9hSR0hg = GetPriceBoxValue(level.Key, StringPool.StringTable.GetString(7372)) - 1;
                             oSC9c1R3Kp = vVb9hSR0hg - LTn9QMikx6;
                             Igv9sKGJYt = GetChartYByValue(
                                     GetChartControl(this),
@@ -211,7 +211,7 @@ namespace NinjaTrader.Indicator
                             L4a9C9lPNK = compLength - 1;
 
                             int numberAreaWidth = maxNumberWidth + 4;
-                            if (compositeProfileDisplayMode == StringPool.StringTable.Ys0oAfU4g1(6968))
+                            if (compositeProfileDisplayMode == StringPool.StringTable.GetString(6968))
                             {
                                 numberAreaWidth = 0;
                             }
@@ -277,7 +277,7 @@ namespace NinjaTrader.Indicator
                                         uSo9bJ0Sj0,
                                         oSC9c1R3Kp);
 
-                                if (StringEquals(compositeProfileHorizontalDisplay, StringPool.StringTable.Ys0oAfU4g1(6934)))
+                                if (StringEquals(compositeProfileHorizontalDisplay, StringPool.StringTable.GetString(6934)))
                                 {
                                     B9p9gqxb65 = chartBounds.Left;
                                     if (X6j9Ur4c7U > chartBounds.Left)
@@ -309,7 +309,7 @@ namespace NinjaTrader.Indicator
 
                             GVGENCbrI9 = K3a8CG8aHN.Left + K3a8CG8aHN.Width;
 
-                            if (isCurrentProfile && compositeProfileHorizontalDisplay == (string) BoxValue(6920))
+                            if (isCurrentProfile && compositeProfileHorizontalDisplay == StringPool.StringTable.GetString(6920))
                             {
                                 GVGENCbrI9 = K3a8CG8aHN.Left;
                             }
@@ -350,7 +350,7 @@ namespace NinjaTrader.Indicator
                                             compositeHistogramPocColor));
                                 SetPenColor(profileLinePen, compositeHistogramPocColor);
                                 labelBrush.Color = compositeHistogramPocColor;
-                                labelText = (string) BoxValue(3072);
+                                labelText = StringPool.StringTable.GetString(3072);
                             }
                             else if (level.Key == GetProfileVwap(profileEntry.Value))
                             {
@@ -360,7 +360,7 @@ namespace NinjaTrader.Indicator
                                             histogramVwapColor));
                                 profileLinePen.Color = histogramVwapColor;
                                 SetBrushColor(labelBrush, histogramVwapColor);
-                                labelText = (string) BoxValue(3116);
+                                labelText = StringPool.StringTable.GetString(3116);
                             }
                             else if (level.Key == GetProfileValueAreaHigh(profileEntry.Value))
                             {
@@ -370,7 +370,7 @@ namespace NinjaTrader.Indicator
                                             histogramVahColor));
                                 SetPenColor(profileLinePen, histogramVahColor);
                                 labelBrush.Color = histogramVahColor;
-                                labelText = (string) BoxValue(7432);
+                                labelText = StringPool.StringTable.GetString(7432);
                             }
                             else if (level.Key == profileEntry.Value.VAL)
                             {
@@ -380,7 +380,7 @@ namespace NinjaTrader.Indicator
                                         histogramValColor);
                                 SetPenColor(profileLinePen, histogramValColor);
                                 SetBrushColor(labelBrush, histogramValColor);
-                                labelText = StringPool.StringTable.Ys0oAfU4g1(7442);
+                                labelText = StringPool.StringTable.GetString(7442);
                             }
                             else if (level.Key >= GetClusterBottom(profileEntry.Value) &&
                                      level.Key <= GetClusterTop(profileEntry.Value))
@@ -444,13 +444,13 @@ namespace NinjaTrader.Indicator
                                         histogramValColor));
                             FillRectangle2(e, profileBrush, bidRect);
 
-                            if (StringsDiffer(compositeProfileDisplayMode, BoxValue(6968)))
+                            if (StringsDiffer(compositeProfileDisplayMode, StringPool.StringTable.GetString(6968)))
                             {
                                 SetBrushColor(textBrush, GetBlackColor());
                                 e.MeasureString(totalVolume.ToString(), textFont);
                                 R3wWRflXu4 = centerTextFormat;
 
-                                if (StringEquals(compositeProfileHorizontalDisplay, BoxValue(6920)))
+                                if (StringEquals(compositeProfileHorizontalDisplay, StringPool.StringTable.GetString(6920)))
                                 {
                                     R3wWRflXu4 = rightTextFormat;
                                 }
@@ -481,7 +481,7 @@ namespace NinjaTrader.Indicator
 
                             labelText = (string) ConcatThree(
                                     labelText,
-                                    StringPool.StringTable.Ys0oAfU4g1(7842),
+                                    StringPool.StringTable.GetString(7842),
                                     level.Key.ToString(periodLabel));
                             SizeF labelSize = I22lkKKE2gepkRDIQUt(e, labelText, textFont);
                             hEp9NfKDA2 =
@@ -495,7 +495,7 @@ namespace NinjaTrader.Indicator
                             }
 
                             if (isCurrentProfile
-                                && StringEquals(compositeProfileHorizontalDisplay, BoxValue(6934)))
+                                && StringEquals(compositeProfileHorizontalDisplay, StringPool.StringTable.GetString(6934)))
                             {
                                 hEp9NfKDA2 = chartBounds.Right;
                             }
@@ -539,11 +539,11 @@ namespace NinjaTrader.Indicator
                                 bannerTextFormat);
                         }
 
-                        if (compositeProfileDisplayMode == (string) BoxValue(6968))
+                        if (compositeProfileDisplayMode == StringPool.StringTable.GetString(6968))
                         {
                             int textXBaseLine = K3a8CG8aHN.Left;
 
-                            if (isCurrentProfile && StringEquals(compositeProfileHorizontalDisplay, BoxValue(6920)))
+                            if (isCurrentProfile && StringEquals(compositeProfileHorizontalDisplay, StringPool.StringTable.GetString(6920)))
                             {
                                 textXBaseLine = K3a8CG8aHN.Right;
                             }

@@ -20,30 +20,30 @@ namespace NinjaTrader.Indicator
 		{
 			sessionStart = DateTime.Now;
 
-			if (modeLabel == (string)BoxValue(1274))
+			if (modeLabel == StringPool.StringTable.GetString(1274))
 				Add(PeriodType.Tick, 1);
 			else if (modeLabel == StringPool.StringTable.GetString(1286))
 				Add(PeriodType.Second, 1);
 			else
 				Add(PeriodType.Minute, 1);
 
-			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1302)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1302)));
 			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1318)));
 			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1334)));
 			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1340)));
-			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1358)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1358)));
 			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1374)));
 			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1390)));
 			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1334)));
 			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1406)));
-			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1424)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1424)));
 			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1440)));
-			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1464)));
-			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1488)));
-			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1512)));
-			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1536)));
-			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, (string)BoxValue(1560)));
-			Add(new Plot(Color.FromKnownColor(KnownColor.DarkGray), PlotStyle.Line, (string)BoxValue(1584)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1464)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1488)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1512)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1536)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.Orange), PlotStyle.Line, StringPool.StringTable.GetString(1560)));
+			Add(new Plot(Color.FromKnownColor(KnownColor.DarkGray), PlotStyle.Line, StringPool.StringTable.GetString(1584)));
 
 			Overlay = true;
 			PlotsConfigurable = false;

@@ -12,7 +12,7 @@ namespace NinjaTrader.Indicator
 			selectedPeriod = periodItem.SettingsPanel.ComboBox.SelectedItem.ToString();
 			longMaType = GetSelectedItem(((ChoiceSettingsPanel)GetComboItemHolderValue(longMaTypeItem)).ComboBox).ToString();
 			compositeType = GetSelectedItem(((ChoiceSettingsPanel)GetComboItemHolderValue(compositeTypeItem)).ComboBox).ToString();
-			if (StringEquals(compositeType, BoxValue(3494)))
+			if (StringEquals(compositeType, StringPool.StringTable.GetString(3494)))
 			{
 				resetHourItem.Enabled = false;
 				resetMinuteItem.Enabled = false;

@@ -29,7 +29,7 @@ namespace NinjaTrader.Indicator
 
             periodItem = NewComboItem(settingsItem, selectedPeriod, StringPool.StringTable.GetString(3822), "EMA", "VAMode");
             longMaTypeItem = NewComboItem(settingsItem, longMaType, StringPool.StringTable.GetString(3822), "EMA", "VA2Mode");
-            compositeTypeItem = NewComboItem(settingsItem, compositeType, BoxValue(3494), BoxValue(3504), "YCompositeType");
+            compositeTypeItem = NewComboItem(settingsItem, compositeType, StringPool.StringTable.GetString(3494), StringPool.StringTable.GetString(3504), "YCompositeType");
             percentItem = NewNumericItem(settingsItem, 100, percentInput, "percentInput");
             startHourItem = NewNumericItem(settingsItem, 23, startHour, "startHour");
             endMinuteItem = NewNumericItem(settingsItem, 1000, endMinute, "VAPeriod");
@@ -52,7 +52,7 @@ namespace NinjaTrader.Indicator
                 alertOnUpper, hideAxes, depthEnabled, UrK1regX1R, showGridLines, showBorder };
             for (int i = 0; i < flags.Length; i++)
             {
-                string groupName = (string)BoxValue(toggles[i, 1]);
+                string groupName = StringPool.StringTable.GetString(toggles[i, 1]);
                 ToolStripMenuItem group = (ToolStripMenuItem)GetItemByName(GetDropDownItems(contextMenu), groupName);
                 if (group == null)
                 {
@@ -62,12 +62,12 @@ namespace NinjaTrader.Indicator
                     AddItem(GetDropDownItems(contextMenu), group);
                 }
                 ToolStripMenuItem item = new ToolStripMenuItem();
-                SetItemName(item, BoxValue(toggles[i, 2]));
-                SetItemText(item, BoxValue(toggles[i, 2]));
-                item.Tag = BoxValue(toggles[i, 0]);
+                SetItemName(item, StringPool.StringTable.GetString(toggles[i, 2]));
+                SetItemText(item, StringPool.StringTable.GetString(toggles[i, 2]));
+                item.Tag = StringPool.StringTable.GetString(toggles[i, 0]);
                 AddItemClickHandler(item, new EventHandler(OnMenuItemClick));
                 AddItem(GetDropDownItems(group), item);
-                SetMenuItemsChecked((string)BoxValue(toggles[i, 2]), flags[i]);
+                SetMenuItemsChecked(StringPool.StringTable.GetString(toggles[i, 2]), flags[i]);
             }
             AddItem(toolStrip.Items, contextMenu);
         }
@@ -97,15 +97,15 @@ namespace NinjaTrader.Indicator
         private void OnMenuItemClick(object sender, EventArgs e)
         {
             string name = ((ToolStripItem)sender).Name;
-            if (name == (string)BoxValue(4178))
+            if (name == StringPool.StringTable.GetString(4178))
                 SetMenuItemsChecked(name, alertOnLower = !alertOnLower);
-            else if (name == (string)BoxValue(4236))
+            else if (name == StringPool.StringTable.GetString(4236))
                 SetMenuItemsChecked(name, defaultSignal = !defaultSignal);
-            else if (name == (string)BoxValue(4264))
+            else if (name == StringPool.StringTable.GetString(4264))
                 SetMenuItemsChecked(name, alertOnUpper = !alertOnUpper);
-            else if (name == (string)BoxValue(4346))
+            else if (name == StringPool.StringTable.GetString(4346))
                 SetMenuItemsChecked(name, hideAxes = !hideAxes);
-            else if (name == (string)BoxValue(5396))
+            else if (name == StringPool.StringTable.GetString(5396))
                 SetMenuItemsChecked(name, showGridLines = !showGridLines);
             else
             {
@@ -148,12 +148,6 @@ namespace NinjaTrader.Indicator
         #endregion
 
         #region Proxies
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object BoxValue(int id)
-        {
-            return StringPool.StringTable.GetString(id);
-        }
-
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InitializeUpDown(object upDown)
         {

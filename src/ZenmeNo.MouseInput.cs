@@ -36,12 +36,12 @@ namespace NinjaTrader.Indicator
 				offsetTicks++;
 				RecalculateBands();
 			}
-			else if (clickedItemText == (string)BoxValue(1678))
+			else if (clickedItemText == StringPool.StringTable.GetString(1678))
 			{
 				offsetTicks--;
 				RecalculateBands();
 			}
-			else if (clickedItemText == (string)BoxValue(1718))
+			else if (clickedItemText == StringPool.StringTable.GetString(1718))
 			{
 				rightSideMarginMin -= clickStep;
 				rightSideMarginMin = Math.Min(1000, Math.Max(rightSideMarginMin, 1));
@@ -61,54 +61,54 @@ namespace NinjaTrader.Indicator
 				bandWidthTicks -= clickStep;
 				RecalculateBands();
 			}
-			else if (clickedItemText == (string)BoxValue(2144))
+			else if (clickedItemText == StringPool.StringTable.GetString(2144))
 			{
 				defaultStyle = !defaultStyle;
-				SetMenuItemsChecked((string)BoxValue(3462), defaultStyle);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(3462), defaultStyle);
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(2098))
 			{
 				showHighLine = !showHighLine;
-				SetMenuItemsChecked((string)BoxValue(3432), showHighLine);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(3432), showHighLine);
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(2006))
 			{
 				highlightBars = !highlightBars;
-				SetMenuItemsChecked((string)BoxValue(3252), highlightBars);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(3252), highlightBars);
 			}
-			else if (clickedItemText == (string)BoxValue(1898))
+			else if (clickedItemText == StringPool.StringTable.GetString(1898))
 			{
 				depthEnabled = !depthEnabled;
-				SetMenuItemsChecked((string)BoxValue(4692), depthEnabled);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(4692), depthEnabled);
 			}
-			else if (clickedItemText == (string)BoxValue(1934))
+			else if (clickedItemText == StringPool.StringTable.GetString(1934))
 			{
 				UrK1regX1R = !UrK1regX1R;
-				SetMenuItemsChecked((string)BoxValue(4722), UrK1regX1R);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(4722), UrK1regX1R);
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(1984))
 			{
 				ribbonEnabled = !ribbonEnabled;
-				SetMenuItemsChecked((string)BoxValue(2796), ribbonEnabled);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(2796), ribbonEnabled);
 			}
-			else if (clickedItemText == (string)BoxValue(2048))
+			else if (clickedItemText == StringPool.StringTable.GetString(2048))
 			{
 				compAllLevelsEnabled = !compAllLevelsEnabled;
-				SetMenuItemsChecked((string)BoxValue(3026), compAllLevelsEnabled);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(3026), compAllLevelsEnabled);
 			}
-			else if (clickedItemText == (string)BoxValue(1856))
+			else if (clickedItemText == StringPool.StringTable.GetString(1856))
 			{
 				showBorder = !showBorder;
-				SetMenuItemsChecked((string)BoxValue(5896), showBorder);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(5896), showBorder);
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(1826))
 			{
-				if (showGridLines && netDMode == (string)BoxValue(7144))
+				if (showGridLines && netDMode == StringPool.StringTable.GetString(7144))
 				{
 					showGridLines = true;
-					netDMode = (string)BoxValue(7162);
+					netDMode = StringPool.StringTable.GetString(7162);
 				}
-				else if (showGridLines && netDMode == (string)BoxValue(7162))
+				else if (showGridLines && netDMode == StringPool.StringTable.GetString(7162))
 				{
 					showGridLines = false;
 					netDMode = StringPool.StringTable.GetString(7162);
@@ -116,7 +116,7 @@ namespace NinjaTrader.Indicator
 				else
 				{
 					showGridLines = true;
-					netDMode = (string)BoxValue(7144);
+					netDMode = StringPool.StringTable.GetString(7144);
 				}
 				SetMenuItemsChecked(StringPool.StringTable.GetString(5396), showGridLines);
 			}
@@ -142,8 +142,8 @@ namespace NinjaTrader.Indicator
 					alertOnLower = true;
 					defaultSignal = true;
 				}
-				SetMenuItemsChecked((string)BoxValue(4178), alertOnLower);
-				SetMenuItemsChecked((string)BoxValue(4236), defaultSignal);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(4178), alertOnLower);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(4236), defaultSignal);
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(1754))
 			{
@@ -167,7 +167,7 @@ namespace NinjaTrader.Indicator
 					alertOnUpper = true;
 					hideAxes = true;
 				}
-				SetMenuItemsChecked((string)BoxValue(4264), alertOnUpper);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(4264), alertOnUpper);
 				SetMenuItemsChecked(StringPool.StringTable.GetString(4346), hideAxes);
 			}
 
@@ -257,7 +257,7 @@ namespace NinjaTrader.Indicator
 			{
 				if (profileAction == 4)
 				{
-					SendKeystrokes(BoxValue(7176));
+					SendKeystrokes(StringPool.StringTable.GetString(7176));
 					ClearHorizontalLines(horizontalLines);
 					foreach (IDrawObject drawObject in DrawObjects)
 					{

@@ -19,7 +19,7 @@ namespace NinjaTrader.Indicator
                 {
                     if (BarsArray == null || BarsArray.Length == 0) return;
                     if (BarsArray[0].BarsType.BuiltFrom == PeriodType.Tick
-                        && BarsArray[0].Period.ToString().IndexOf((string)BoxValue(7130)) >= 0)
+                        && BarsArray[0].Period.ToString().IndexOf(StringPool.StringTable.GetString(7130)) >= 0)
                         isTickPeriod = true;
                     periodChecked = true;
                 }
@@ -191,7 +191,7 @@ namespace NinjaTrader.Indicator
                 if (CurrentBars[0] > 0 && FirstTickOfBar)
                     cumulativeSeries[0] = cumulativeSeries[1];
 
-                bool timedReset = compositeType == StringPool.StringTable.Ys0oAfU4g1(3504);
+                bool timedReset = compositeType == StringPool.StringTable.GetString(3504);
                 if (timedReset)
                 {
                     if (nextResetTime == DateTime.MinValue)
@@ -219,7 +219,7 @@ namespace NinjaTrader.Indicator
                     }
                 }
 
-                if ((compositeType == (string)BoxValue(3494) || timedReset)
+                if ((compositeType == StringPool.StringTable.GetString(3494) || timedReset)
                     && BarsArray[0].FirstBarOfSession && FirstTickOfBar)
                 {
                     if (profileStartBar != 0)
@@ -257,7 +257,7 @@ namespace NinjaTrader.Indicator
             }
             #endregion
 
-            bool profileMode = modeLabel == (string)BoxValue(1274) || modeLabel == (string)BoxValue(1286);
+            bool profileMode = modeLabel == StringPool.StringTable.GetString(1274) || modeLabel == StringPool.StringTable.GetString(1286);
 
             if (profileMode)
             {
@@ -539,7 +539,7 @@ namespace NinjaTrader.Indicator
                     long volume = (long)Volumes[1][0];
                     tickPrices.Clear();
 
-                    if (modeLabel == StringPool.StringTable.Ys0oAfU4g1(1286))
+                    if (modeLabel == StringPool.StringTable.GetString(1286))
                     {
                         if (isAtLastBar)
                         {
@@ -555,7 +555,7 @@ namespace NinjaTrader.Indicator
                             volume = (int)(Volumes[1][0] / tickPrices.Count);
                         }
                     }
-                    else if (modeLabel == StringPool.StringTable.Ys0oAfU4g1(1274))
+                    else if (modeLabel == StringPool.StringTable.GetString(1274))
                         tickPrices.Add(Closes[1][0]);
                     if (volume >= 100000L) volume /= 100000L;
 

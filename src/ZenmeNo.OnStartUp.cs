@@ -30,24 +30,24 @@ namespace NinjaTrader.Indicator
         private void StartUpLicensed()
         {
             bool defaultState = false;
-            AddLevel(StringPool.StringTable.Ys0oAfU4g1(1610), (string)BoxValue(1616), 0, IsFillEnabled);
-            AddLevel((string)BoxValue(1630), (string)BoxValue(1636), 1, defaultState);
-            AddLevel(StringPool.StringTable.Ys0oAfU4g1(1678), (string)BoxValue(1636), 1, defaultState);
-            AddLevel(StringPool.StringTable.Ys0oAfU4g1(1684), StringPool.StringTable.Ys0oAfU4g1(1690), 1, defaultState);
-            AddLevel(StringPool.StringTable.Ys0oAfU4g1(1718), (string)BoxValue(1690), 1, defaultState);
-            AddLevel((string)BoxValue(1334), StringPool.StringTable.Ys0oAfU4g1(1724), 1, defaultState);
-            AddLevel((string)BoxValue(1748), (string)BoxValue(1724), 1, defaultState);
-            AddLevel((string)BoxValue(1754), (string)BoxValue(1760), 0, alertOnUpper);
-            AddLevel((string)BoxValue(1802), (string)BoxValue(1808), 0, alertOnLower);
-            AddLevel(StringPool.StringTable.Ys0oAfU4g1(1826), StringPool.StringTable.Ys0oAfU4g1(1834), 0, alertOnLower);
-            AddLevel((string)BoxValue(1856), StringPool.StringTable.Ys0oAfU4g1(1864), 0, showBorder);
-            AddLevel((string)BoxValue(1898), (string)BoxValue(1906), 0, depthEnabled);
-            AddLevel((string)BoxValue(1934), (string)BoxValue(1942), 0, UrK1regX1R);
-            AddLevel((string)BoxValue(1984), (string)BoxValue(1990), 0, ribbonEnabled);
-            AddLevel(StringPool.StringTable.Ys0oAfU4g1(2006), (string)BoxValue(2014), 0, highlightBars);
-            AddLevel(StringPool.StringTable.Ys0oAfU4g1(2048), StringPool.StringTable.Ys0oAfU4g1(2056), 0, compAllLevelsEnabled);
-            AddLevel((string)BoxValue(2098), StringPool.StringTable.Ys0oAfU4g1(2106), 0, showHighLine);
-            AddLevel((string)BoxValue(2144), (string)BoxValue(2152), 0, defaultStyle);
+            AddLevel(StringPool.StringTable.GetString(1610), StringPool.StringTable.GetString(1616), 0, IsFillEnabled);
+            AddLevel(StringPool.StringTable.GetString(1630), StringPool.StringTable.GetString(1636), 1, defaultState);
+            AddLevel(StringPool.StringTable.GetString(1678), StringPool.StringTable.GetString(1636), 1, defaultState);
+            AddLevel(StringPool.StringTable.GetString(1684), StringPool.StringTable.GetString(1690), 1, defaultState);
+            AddLevel(StringPool.StringTable.GetString(1718), StringPool.StringTable.GetString(1690), 1, defaultState);
+            AddLevel(StringPool.StringTable.GetString(1334), StringPool.StringTable.GetString(1724), 1, defaultState);
+            AddLevel(StringPool.StringTable.GetString(1748), StringPool.StringTable.GetString(1724), 1, defaultState);
+            AddLevel(StringPool.StringTable.GetString(1754), StringPool.StringTable.GetString(1760), 0, alertOnUpper);
+            AddLevel(StringPool.StringTable.GetString(1802), StringPool.StringTable.GetString(1808), 0, alertOnLower);
+            AddLevel(StringPool.StringTable.GetString(1826), StringPool.StringTable.GetString(1834), 0, alertOnLower);
+            AddLevel(StringPool.StringTable.GetString(1856), StringPool.StringTable.GetString(1864), 0, showBorder);
+            AddLevel(StringPool.StringTable.GetString(1898), StringPool.StringTable.GetString(1906), 0, depthEnabled);
+            AddLevel(StringPool.StringTable.GetString(1934), StringPool.StringTable.GetString(1942), 0, UrK1regX1R);
+            AddLevel(StringPool.StringTable.GetString(1984), StringPool.StringTable.GetString(1990), 0, ribbonEnabled);
+            AddLevel(StringPool.StringTable.GetString(2006), StringPool.StringTable.GetString(2014), 0, highlightBars);
+            AddLevel(StringPool.StringTable.GetString(2048), StringPool.StringTable.GetString(2056), 0, compAllLevelsEnabled);
+            AddLevel(StringPool.StringTable.GetString(2098), StringPool.StringTable.GetString(2106), 0, showHighLine);
+            AddLevel(StringPool.StringTable.GetString(2144), StringPool.StringTable.GetString(2152), 0, defaultStyle);
 
             Plots[10].Pen.Width = compositeLineWidth;
             Plots[11].Pen.Width = compositeLineWidth;
@@ -60,7 +60,7 @@ namespace NinjaTrader.Indicator
             Plots[12].Pen.Color = histogramVahColor;
             Plots[13].Pen.Color = histogramValColor;
 
-            if (modeLabel == StringPool.StringTable.Ys0oAfU4g1(2188))
+            if (modeLabel == StringPool.StringTable.GetString(2188))
             {
                 IsOutlineEnabled = false;
                 barCompositeEnabled = false;
@@ -69,16 +69,16 @@ namespace NinjaTrader.Indicator
             }
 
             string tickText = TickSize.ToString();
-            if (tickText.Contains(StringPool.StringTable.Ys0oAfU4g1(2204)))
+            if (tickText.Contains(StringPool.StringTable.GetString(2204)))
             {
-                tickText = tickText.Substring(tickText.IndexOf((string)BoxValue(2204)) + 2);
+                tickText = tickText.Substring(tickText.IndexOf(StringPool.StringTable.GetString(2204)) + 2);
                 parsedPeriod = int.Parse(tickText);
             }
             else
             {
                 parsedPeriod = Math.Max(0, tickText.Length - 2);
             }
-            periodLabel = string.Concat(BoxValue(2212), parsedPeriod);
+            periodLabel = string.Concat(StringPool.StringTable.GetString(2212), parsedPeriod);
             isDailyPeriod = BarsArray[0].Period.Id == PeriodType.Minute;
 
             if (ChartControl != null)

@@ -265,11 +265,11 @@ namespace NinjaTrader.Indicator {
 			if (!priceBoxes.ContainsKey(price))
 				return 0;
 
-			if (field == (string)BoxValue(7362))
+			if (field == StringPool.StringTable.GetString(7362))
 				return priceBoxes[price].Top;
-			if (field == (string)BoxValue(7372))
+			if (field == StringPool.StringTable.GetString(7372))
 				return GetPriceBandBottom(priceBoxes[price]);
-			if (field == (string)BoxValue(7458))
+			if (field == StringPool.StringTable.GetString(7458))
 				return priceBoxes[price].Height;
 
 			return 0;
