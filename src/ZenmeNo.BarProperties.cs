@@ -143,8 +143,8 @@ namespace NinjaTrader.Indicator
         [GridCategory("\t\t\t\t\t\t\tZones Display")]
         public int SupplyZOpacity3
         {
-            get { return V1cJ03Qnur; }
-            set { V1cJ03Qnur = Math.Min(100, MaxInt(value, 0)); }
+            get { return supplyBrokenFillOpacity; }
+            set { supplyBrokenFillOpacity = Math.Min(100, MaxInt(value, 0)); }
         }
 
         [NinjaTrader.Gui.Design.DisplayNameAttribute("Demand Fill Opacity (Fresh)")]
@@ -271,8 +271,8 @@ namespace NinjaTrader.Indicator
         [GridCategory("\t\t\t\t\tBid/Ask Imbalances")]
         public int IpButtonSizeI
         {
-            get { return hrxJDGecam; }
-            set { hrxJDGecam = MinOfInts(100, Math.Max(value, 0)); }
+            get { return textSizeIncrease; }
+            set { textSizeIncrease = MinOfInts(100, Math.Max(value, 0)); }
         }
 
         [NinjaTrader.Gui.Design.DisplayNameAttribute("Ask Fill Opacity (%)")]

@@ -16,7 +16,7 @@ namespace NinjaTrader.Indicator {
 			if (name == StringPool.StringTable.GetString(1898))
 				return depthEnabled;
 			if (name == StringPool.StringTable.GetString(1934))
-				return UrK1regX1R;
+				return compositeEnabled;
 			if (name == StringPool.StringTable.GetString(1984))
 				return ribbonEnabled;
 			if (name == StringPool.StringTable.GetString(2006))

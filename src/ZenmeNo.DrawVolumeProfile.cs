@@ -24,7 +24,7 @@ namespace NinjaTrader.Indicator
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void DrawVolumeProfile(Graphics e)
         {
-            if (UrK1regX1R == false)
+            if (compositeEnabled == false)
             {
                 return;
             }
@@ -46,10 +46,10 @@ namespace NinjaTrader.Indicator
                     Color.FromArgb(100,
                         Color.Gray));
 
-            int requiredMargin = compLength + WSZ91kcsQj + rightSidePaddingMin;
+            int requiredMargin = compLength + compositeMarginOffset + rightSidePaddingMin;
             if (compositeProfileHorizontalDisplay != StringPool.StringTable.GetString(6934) && compositeAdjustMargin)
             {
-                u0WEmfGcMW = MaxInt(u0WEmfGcMW, requiredMargin);
+                requiredRightMargin = MaxInt(requiredRightMargin, requiredMargin);
             }
 
             e.MeasureString(
@@ -63,66 +63,66 @@ namespace NinjaTrader.Indicator
                 {
                     if ((currentProfileEnabled || isCurrentProfile == false))
                     {
-                        oSC9c1R3Kp =
+                        levelHeight =
                             ((NinjaTrader.Gui.Chart.ChartControl) GetChartControl(this)).GetYByValue(
                                 base.BarsArray[0],
                                 GetProfileHighPrice(profileEntry.Value));
 
-                        Igv9sKGJYt =
+                        priceY =
                             GetChartYByValue(
                                 base.ChartControl,
                                 base.BarsArray[0],
                                 GetProfileLowPrice(profileEntry.Value));
 
-                        jhM96xMg4i = Math.Min(
-                                oSC9c1R3Kp,
-                                Igv9sKGJYt);
+                        profileTop = Math.Min(
+                                levelHeight,
+                                priceY);
 
-                        CHc9japlWD = GetAbsoluteValue(oSC9c1R3Kp - Igv9sKGJYt);
+                        profileHeight = GetAbsoluteValue(levelHeight - priceY);
 
-                        X6j9Ur4c7U =
+                        profileStartX =
                             base.ChartControl.GetXByBarIdx(
                                 (NinjaTrader.Data.Bars) ((object[]) GetBarsArray(this))[0],
                                 GetProfileStartBar(profileEntry.Value));
 
-                        hEp9NfKDA2 = GetChartXByBarIndex(
+                        profileEndX = GetChartXByBarIndex(
                                 GetChartControl(this),
                                 base.BarsArray[0],
                                 GetVolumeTend(profileEntry.Value));
 
-                        hEp9NfKDA2 = X6j9Ur4c7U + compLength;
-                        jhC9A9Vxwb = Math.Min(
-                                X6j9Ur4c7U,
-                                hEp9NfKDA2);
+                        profileEndX = profileStartX + compLength;
+                        profileLeft = Math.Min(
+                                profileStartX,
+                                profileEndX);
 
-                        L4a9C9lPNK = Math.Abs(
-                                hEp9NfKDA2 - X6j9Ur4c7U);
+                        profileWidth = Math.Abs(
+                                profileEndX - profileStartX);
 
-                        uSo9bJ0Sj0 = Math.Max(
-                                X6j9Ur4c7U,
-                                hEp9NfKDA2);
+                        levelWidth = Math.Max(
+                                profileStartX,
+                                profileEndX);
 
-                        K3a8CG8aHN = new Rectangle(
-                                jhC9A9Vxwb,
-                                jhM96xMg4i,
-                                L4a9C9lPNK,
-                                CHc9japlWD);
+                        drawRect = new Rectangle(
+                                profileLeft,
+                                profileTop,
+                                profileWidth,
+                                profileHeight);
 
                         int buttonWidth = 22;
                         int buttonMargin = 6;
-                        tY5nThlEiM = new Rectangle(
-                                K3a8CG8aHN.Left + mPH9nkSd1O,
-                                K3a8CG8aHN.Top - ejO9WLDdK1 - buttonMargin - chartButtonSize,
+                        profileButtonRect = new Rectangle(
+                                drawRect.Left + profileButtonOffsetX,
+                                drawRect.Top - profileButtonOffsetY - buttonMargin - chartButtonSize,
                                 buttonWidth,
                                 chartButtonSize);
 
-                        hklnwW7PIk = new Rectangle(
-                                K3a8CG8aHN.Left + mPH9nkSd1O + buttonWidth + 1 + 4,
-                                K3a8CG8aHN.Top - ejO9WLDdK1 - buttonMargin - chartButtonSize,
+                        profileButton2Rect = new Rectangle(
+                                drawRect.Left + profileButtonOffsetX + buttonWidth + 1 + 4,
+                                drawRect.Top - profileButtonOffsetY - buttonMargin - chartButtonSize,
                                 buttonWidth,
                                 chartButtonSize);
 
-                        R3wWRflXu4 = rightTextFormat;
+                        volumeTextFormat = rightTextFormat;
 
                         if (compositeProfileHorizontalDisplay == StringPool.StringTable.GetString(6934)
                             && currentProfileEnabled == true)
@@ -131,9 +131,9 @@ namespace NinjaTrader.Indicator
                                 && compositeAdjustMargin 
                                 && compositeDrawOnTop)
                             {
-                                R3wWRflXu4 = centerTextFormat;
+                                volumeTextFormat = centerTextFormat;
 
-                                if (X6j9Ur4c7U < chartBounds.Left)
+                                if (profileStartX < chartBounds.Left)
                                 {
                                     Rectangle bgrect =
                                         new Rectangle(
@@ -151,14 +151,14 @@ namespace NinjaTrader.Indicator
                                             bgrect);
                                     }
                                     DisposeBrush(bgBrush);
-                                    h6x9RUYnbI = true;
+                                    profileBackgroundDrawn = true;
                                 }
                             }
                         }
 
-                        H2RE2pdvRY.Clear();
-                        ClearPointList(HSfEi2HP52);
-                        ClearPointList(DsNEzCDB84);
+                        upperPoints.Clear();
+                        ClearPointList(valueAreaPoints);
+                        ClearPointList(lowerPoints);
                         int maxNumberWidth = 0;
                         double maxVolume = 0;
                         double minVolume = 99999999;
@@ -176,18 +176,18 @@ namespace NinjaTrader.Indicator
                                     minVolume = Math.Min(minVolume, levelVolume);
                                     if (!drawVolumeNumbers)
                                         continue;
-                                    NAJ8S7cl9n = textFont;
-                                    NAJ8S7cl9n = new Font(
-                                            (FontFamily) GetFontFamily(NAJ8S7cl9n),
-                                            GetFontSize(NAJ8S7cl9n) - GE2978nxoI,
-                                            NAJ8S7cl9n.Style);
+                                    volumeFont = textFont;
+                                    volumeFont = new Font(
+                                            (FontFamily) GetFontFamily(volumeFont),
+                                            GetFontSize(volumeFont) - volumeFontShrink,
+                                            volumeFont.Style);
                                     SizeF levelVolumeSize =
-                                        I22lkKKE2gepkRDIQUt(
+                                        MeasureText(
                                             e,
                                             levelVolume.ToString(),
-                                            NAJ8S7cl9n);
+                                            volumeFont);
                                     maxNumberWidth = (int) Math.Max((float) maxNumberWidth, levelVolumeSize.Width);
-                                    NAJ8S7cl9n.Dispose();
+                                    volumeFont.Dispose();
                                 }
                             }
                         }
@@ -196,19 +196,19 @@ namespace NinjaTrader.Indicator
                             KeyValuePair<double, ZenmeNo.VolumeAtBA> level in
                                 profileEntry.Value.AllVolume)
                         {
-                            if (GetProfileStartBar(profileEntry.Value) > PWc9JVOqoR)
+                            if (GetProfileStartBar(profileEntry.Value) > lastBarPainted)
                             {
                                 continue;
                             }
 
-                            LTn9QMikx6 = GetPriceBoxValue(level.Key, StringPool.StringTable.GetString(7362)) - 1;
-                            vVb9hSR0hg = GetPriceBoxValue(level.Key, StringPool.StringTable.GetString(7372)) - 1;
-                            oSC9c1R3Kp = vVb9hSR0hg - LTn9QMikx6;
-                            Igv9sKGJYt = GetChartYByValue(
+                            levelTop = GetPriceBoxValue(level.Key, StringPool.StringTable.GetString(7362)) - 1;
+                            levelBottom = GetPriceBoxValue(level.Key, StringPool.StringTable.GetString(7372)) - 1;
+                            levelHeight = levelBottom - levelTop;
+                            priceY = GetChartYByValue(
                                     GetChartControl(this),
                                     ((object[]) GetBarsArray(this))[0],
                                     level.Key);
-                            L4a9C9lPNK = compLength - 1;
+                            profileWidth = compLength - 1;
 
                             int numberAreaWidth = maxNumberWidth + 4;
                             if (compositeProfileDisplayMode == StringPool.StringTable.GetString(6968))
@@ -216,10 +216,10 @@ namespace NinjaTrader.Indicator
                                 numberAreaWidth = 0;
                             }
 
-                            int barAreaWidth = L4a9C9lPNK - numberAreaWidth;
+                            int barAreaWidth = profileWidth - numberAreaWidth;
                             double totalVolume = level.Value.AskSize + GetVolumeBidSize(level.Value);
                             double widthPerVolume = barAreaWidth / GetProfilePocVolume(profileEntry.Value);
-                            uSo9bJ0Sj0 =
+                            levelWidth =
                                 numberAreaWidth + (int) RoundTo((float) totalVolume * widthPerVolume,
                                                      0);
                             int askWidth =
@@ -235,108 +235,108 @@ namespace NinjaTrader.Indicator
                             double shade = Math.Round(minShade + shadeFactor * (totalVolume - minVolume), 0);
                             shade = Math.Min(100d, Math.Max(shade, 0d));
 
-                            K3a8CG8aHN = new Rectangle(
-                                    jhC9A9Vxwb,
-                                    LTn9QMikx6,
-                                    uSo9bJ0Sj0 - 1,
-                                    oSC9c1R3Kp);
+                            drawRect = new Rectangle(
+                                    profileLeft,
+                                    levelTop,
+                                    levelWidth - 1,
+                                    levelHeight);
 
                             Rectangle numberRect = new Rectangle(
-                                    jhC9A9Vxwb,
-                                    LTn9QMikx6,
+                                    profileLeft,
+                                    levelTop,
                                     numberAreaWidth,
-                                    oSC9c1R3Kp);
+                                    levelHeight);
 
                             Rectangle askRect = new Rectangle(
-                                    jhC9A9Vxwb + numberAreaWidth,
-                                    LTn9QMikx6,
+                                    profileLeft + numberAreaWidth,
+                                    levelTop,
                                     askWidth,
-                                    oSC9c1R3Kp);
+                                    levelHeight);
 
                             Rectangle bidRect = new Rectangle(
-                                    jhC9A9Vxwb + numberAreaWidth + askWidth,
-                                    LTn9QMikx6,
+                                    profileLeft + numberAreaWidth + askWidth,
+                                    levelTop,
                                     bidWidth,
-                                    oSC9c1R3Kp);
+                                    levelHeight);
 
                             if (isCurrentProfile)
                             {
                                 askRect = new Rectangle(
-                                        chartBounds.Right - uSo9bJ0Sj0,
-                                        LTn9QMikx6,
+                                        chartBounds.Right - levelWidth,
+                                        levelTop,
                                         askWidth,
-                                        oSC9c1R3Kp);
+                                        levelHeight);
                                 bidRect = new Rectangle(
-                                        chartBounds.Right - uSo9bJ0Sj0 + askWidth,
-                                        LTn9QMikx6,
+                                        chartBounds.Right - levelWidth + askWidth,
+                                        levelTop,
                                         bidWidth,
-                                        oSC9c1R3Kp);
-                                K3a8CG8aHN = new Rectangle(
-                                        chartBounds.Right - uSo9bJ0Sj0,
-                                        LTn9QMikx6,
-                                        uSo9bJ0Sj0,
-                                        oSC9c1R3Kp);
+                                        levelHeight);
+                                drawRect = new Rectangle(
+                                        chartBounds.Right - levelWidth,
+                                        levelTop,
+                                        levelWidth,
+                                        levelHeight);
 
                                 if (StringEquals(compositeProfileHorizontalDisplay, StringPool.StringTable.GetString(6934)))
                                 {
-                                    B9p9gqxb65 = chartBounds.Left;
-                                    if (X6j9Ur4c7U > chartBounds.Left)
+                                    leftDisplayX = chartBounds.Left;
+                                    if (profileStartX > chartBounds.Left)
                                     {
-                                        B9p9gqxb65 = MaxInt(chartBounds.Left, X6j9Ur4c7U);
+                                        leftDisplayX = MaxInt(chartBounds.Left, profileStartX);
                                     }
-                                    K3a8CG8aHN = new Rectangle(
-                                            B9p9gqxb65,
-                                            LTn9QMikx6,
-                                            uSo9bJ0Sj0 - 1,
-                                            oSC9c1R3Kp);
+                                    drawRect = new Rectangle(
+                                            leftDisplayX,
+                                            levelTop,
+                                            levelWidth - 1,
+                                            levelHeight);
                                     numberRect = new Rectangle(
-                                            B9p9gqxb65,
-                                            LTn9QMikx6,
+                                            leftDisplayX,
+                                            levelTop,
                                             numberAreaWidth,
-                                            oSC9c1R3Kp);
+                                            levelHeight);
                                     askRect = new Rectangle(
-                                            B9p9gqxb65 + numberAreaWidth,
-                                            LTn9QMikx6,
+                                            leftDisplayX + numberAreaWidth,
+                                            levelTop,
                                             askWidth,
-                                            oSC9c1R3Kp);
+                                            levelHeight);
                                     bidRect = new Rectangle(
-                                            B9p9gqxb65 + numberAreaWidth + askWidth,
-                                            LTn9QMikx6,
+                                            leftDisplayX + numberAreaWidth + askWidth,
+                                            levelTop,
                                             bidWidth,
-                                            oSC9c1R3Kp);
+                                            levelHeight);
                                 }
                             }
 
-                            GVGENCbrI9 = K3a8CG8aHN.Left + K3a8CG8aHN.Width;
+                            outlineX = drawRect.Left + drawRect.Width;
 
                             if (isCurrentProfile && compositeProfileHorizontalDisplay == StringPool.StringTable.GetString(6920))
                             {
-                                GVGENCbrI9 = K3a8CG8aHN.Left;
+                                outlineX = drawRect.Left;
                             }
 
                             if (level.Key >= profileEntry.Value.VAH)
                             {
-                                H2RE2pdvRY.Add(
+                                upperPoints.Add(
                                     new System.Drawing.Point(
-                                        GVGENCbrI9,
-                                        Igv9sKGJYt));
+                                        outlineX,
+                                        priceY));
                             }
 
                             if (level.Key <= GetProfileValueAreaLow(profileEntry.Value))
                             {
-                                DsNEzCDB84.Add(
+                                lowerPoints.Add(
                                     new System.Drawing.Point(
-                                        GVGENCbrI9,
-                                        Igv9sKGJYt));
+                                        outlineX,
+                                        priceY));
                             }
 
                             if (level.Key >= GetProfileValueAreaLow(profileEntry.Value) &&
                                 level.Key <= GetProfileValueAreaHigh(profileEntry.Value))
                             {
-                                HSfEi2HP52.Add(
+                                valueAreaPoints.Add(
                                     new System.Drawing.Point(
-                                        GVGENCbrI9,
-                                        Igv9sKGJYt));
+                                        outlineX,
+                                        priceY));
                             }
 
                             bool drawLabel = true;
@@ -346,7 +346,7 @@ namespace NinjaTrader.Indicator
                             {
                                 SetBrushColor(profileBrush, 
                                         ColorFromArgb(
-                                            (int) (YDLYq9jatr / 100d * 255d), 
+                                            (int) (compositeHistogramOpacity / 100d * 255d), 
                                             compositeHistogramPocColor));
                                 SetPenColor(profileLinePen, compositeHistogramPocColor);
                                 labelBrush.Color = compositeHistogramPocColor;
@@ -356,7 +356,7 @@ namespace NinjaTrader.Indicator
                             {
                                 SetBrushColor(profileBrush, 
                                         Color.FromArgb(
-                                            (int) (YDLYq9jatr / 100d * 255d), 
+                                            (int) (compositeHistogramOpacity / 100d * 255d), 
                                             histogramVwapColor));
                                 profileLinePen.Color = histogramVwapColor;
                                 SetBrushColor(labelBrush, histogramVwapColor);
@@ -366,7 +366,7 @@ namespace NinjaTrader.Indicator
                             {
                                 SetBrushColor(profileBrush, 
                                         Color.FromArgb(
-                                            (int) (YDLYq9jatr / 100d * 255d), 
+                                            (int) (compositeHistogramOpacity / 100d * 255d), 
                                             histogramVahColor));
                                 SetPenColor(profileLinePen, histogramVahColor);
                                 labelBrush.Color = histogramVahColor;
@@ -376,7 +376,7 @@ namespace NinjaTrader.Indicator
                             {
                                 profileBrush.Color =
                                     Color.FromArgb(
-                                        (int) (YDLYq9jatr / 100d * 255d),
+                                        (int) (compositeHistogramOpacity / 100d * 255d),
                                         histogramValColor);
                                 SetPenColor(profileLinePen, histogramValColor);
                                 SetBrushColor(labelBrush, histogramValColor);
@@ -387,7 +387,7 @@ namespace NinjaTrader.Indicator
                             {
                                 SetBrushColor(profileBrush,
                                         ColorFromArgb(
-                                            (int) (YDLYq9jatr / 100d * 255d),
+                                            (int) (compositeHistogramOpacity / 100d * 255d),
                                             compositeHistogramClusterColor));
                                 drawLabel = false;
                             }
@@ -400,7 +400,7 @@ namespace NinjaTrader.Indicator
                                         (int) (ClampToPercent(shade) / 100d * 255d),
                                         compositeHistogramFillColor);
 
-                                if (qAsY6D4HAy)
+                                if (useValueAreaColor)
                                 {
                                     profileBrush.Color =
                                         ColorFromArgb(
@@ -421,7 +421,7 @@ namespace NinjaTrader.Indicator
                             profileBrush = new SolidBrush(
                                     ColorFromArgb(255,
                                         candleBackFill));
-                            FillRectangle2(e, profileBrush, K3a8CG8aHN);
+                            FillRectangle2(e, profileBrush, drawRect);
 
                             DisposeBrush(profileBrush);
                             profileBrush = new SolidBrush(
@@ -448,30 +448,30 @@ namespace NinjaTrader.Indicator
                             {
                                 SetBrushColor(textBrush, GetBlackColor());
                                 e.MeasureString(totalVolume.ToString(), textFont);
-                                R3wWRflXu4 = centerTextFormat;
+                                volumeTextFormat = centerTextFormat;
 
                                 if (StringEquals(compositeProfileHorizontalDisplay, StringPool.StringTable.GetString(6920)))
                                 {
-                                    R3wWRflXu4 = rightTextFormat;
+                                    volumeTextFormat = rightTextFormat;
                                 }
 
-                                NAJ8S7cl9n = textFont;
-                                NAJ8S7cl9n = new Font(
-                                        NAJ8S7cl9n.FontFamily,
-                                        GetFontSize(NAJ8S7cl9n) - GE2978nxoI,
-                                        NAJ8S7cl9n.Style);
+                                volumeFont = textFont;
+                                volumeFont = new Font(
+                                        volumeFont.FontFamily,
+                                        GetFontSize(volumeFont) - volumeFontShrink,
+                                        volumeFont.Style);
 
                                 if (base.InHitTest == false)
                                 {
                                     DrawTextInRectangle(
                                         e,
                                         totalVolume.ToString(),
-                                        NAJ8S7cl9n,
+                                        volumeFont,
                                         textBrush,
-                                        K3a8CG8aHN,
-                                        R3wWRflXu4);
+                                        drawRect,
+                                        volumeTextFormat);
                                 }
-                                NAJ8S7cl9n.Dispose();
+                                volumeFont.Dispose();
                             }
 
                             if (IsInHitTest(this) || drawLabel == false)
@@ -483,26 +483,26 @@ namespace NinjaTrader.Indicator
                                     labelText,
                                     StringPool.StringTable.GetString(7842),
                                     level.Key.ToString(periodLabel));
-                            SizeF labelSize = I22lkKKE2gepkRDIQUt(e, labelText, textFont);
-                            hEp9NfKDA2 =
+                            SizeF labelSize = MeasureText(e, labelText, textFont);
+                            profileEndX =
                                 ((NinjaTrader.Gui.Chart.ChartControl) GetChartControl(this)).GetXByBarIdx(
                                     (NinjaTrader.Data.Bars) ((object[]) GetBarsArray(this))[0],
                                     GetVolumeTend(profileEntry.Value));
 
-                            if (K3a8CG8aHN.Right > hEp9NfKDA2)
+                            if (drawRect.Right > profileEndX)
                             {
-                                hEp9NfKDA2 = K3a8CG8aHN.Right;
+                                profileEndX = drawRect.Right;
                             }
 
                             if (isCurrentProfile
                                 && StringEquals(compositeProfileHorizontalDisplay, StringPool.StringTable.GetString(6934)))
                             {
-                                hEp9NfKDA2 = chartBounds.Right;
+                                profileEndX = chartBounds.Right;
                             }
 
                             if (compLineExtendEnabled)
                             {
-                                e.DrawLine(profileLinePen, K3a8CG8aHN.Right, Igv9sKGJYt, hEp9NfKDA2 - 1, Igv9sKGJYt);
+                                e.DrawLine(profileLinePen, drawRect.Right, priceY, profileEndX - 1, priceY);
                             }
 
                             int labelWidth = (int) labelSize.Width + 4;
@@ -513,74 +513,74 @@ namespace NinjaTrader.Indicator
                                 continue;
                             }
 
-                            K3a8CG8aHN = new Rectangle(
-                                    hEp9NfKDA2 - labelWidth,
-                                    Igv9sKGJYt - labelHalfHeight,
+                            drawRect = new Rectangle(
+                                    profileEndX - labelWidth,
+                                    priceY - labelHalfHeight,
                                     labelWidth,
                                     1 + labelHalfHeight + labelHalfHeight);
 
                             if (compLineExtendEnabled == false)
                             {
-                                K3a8CG8aHN = new Rectangle(
-                                        X6j9Ur4c7U,
-                                        Igv9sKGJYt - labelHalfHeight,
+                                drawRect = new Rectangle(
+                                        profileStartX,
+                                        priceY - labelHalfHeight,
                                         labelWidth,
                                         1 + labelHalfHeight + labelHalfHeight);
                             }
 
-                            e.FillRectangle(labelBrush, K3a8CG8aHN);
+                            e.FillRectangle(labelBrush, drawRect);
                             SetBrushColor(textBrush, TextColor(labelBrush.Color));
                             DrawTextInRectangle(
                                 e,
                                 labelText,
                                 textFont,
                                 textBrush,
-                                ToRectangleF(K3a8CG8aHN),
+                                ToRectangleF(drawRect),
                                 bannerTextFormat);
                         }
 
                         if (compositeProfileDisplayMode == StringPool.StringTable.GetString(6968))
                         {
-                            int textXBaseLine = K3a8CG8aHN.Left;
+                            int textXBaseLine = drawRect.Left;
 
                             if (isCurrentProfile && StringEquals(compositeProfileHorizontalDisplay, StringPool.StringTable.GetString(6920)))
                             {
-                                textXBaseLine = K3a8CG8aHN.Right;
+                                textXBaseLine = drawRect.Right;
                             }
 
                             e.SmoothingMode = SmoothingMode.AntiAlias;
 
                             SetBrushColor(profileBrush, ColorFromArgb(
-                                    (int) (YDLYq9jatr / 100d * 255d),
+                                    (int) (compositeHistogramOpacity / 100d * 255d),
                                     compositeHistogramFillColor));
                             if (IsInHitTest(this) == false
                                 &&
-                                H2RE2pdvRY.Count > 0
+                                upperPoints.Count > 0
                             )
                             {
-                                FillPolygonOnGraphics(e, profileBrush, BuildStepPoints(H2RE2pdvRY, textXBaseLine));
+                                FillPolygonOnGraphics(e, profileBrush, BuildStepPoints(upperPoints, textXBaseLine));
                             }
 
                             if (IsInHitTest(this) == false
                                 &&
-                                DsNEzCDB84.Count > 0
+                                lowerPoints.Count > 0
                             )
                             {
-                                FillPolygonOnGraphics(e, profileBrush, BuildStepPoints(DsNEzCDB84, textXBaseLine));
+                                FillPolygonOnGraphics(e, profileBrush, BuildStepPoints(lowerPoints, textXBaseLine));
                             }
 
-                            if (qAsY6D4HAy)
+                            if (useValueAreaColor)
                             {
                                 SetBrushColor(profileBrush, Color.FromArgb(
-                                        (int) (YDLYq9jatr / 100d * 255d),
+                                        (int) (compositeHistogramOpacity / 100d * 255d),
                                         compositeHistogramVaColor));
                             }
                             if (!(base.InHitTest) &&
-                                CountPointList(HSfEi2HP52) > 0)
+                                CountPointList(valueAreaPoints) > 0)
                             {
                                 e.FillPolygon(
                                     profileBrush,
-                                    BuildStepPoints(HSfEi2HP52, textXBaseLine));
+                                    BuildStepPoints(valueAreaPoints, textXBaseLine));
                             }
                             e.SmoothingMode = SmoothingMode.Default;
                         }

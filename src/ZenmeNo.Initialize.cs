@@ -76,7 +76,7 @@ namespace NinjaTrader.Indicator
 			showGrid = false;
 			alertsEnabled = true;
 			overlayEnabled = true;
-			T9fnW4Stiy = 10;
+			maxDepthLevels = 10;
 
 			buySeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			pocSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
@@ -85,7 +85,7 @@ namespace NinjaTrader.Indicator
 			balanceSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			pressureSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			pocShortAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			ivburi6qlR = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			clusterTopOffsetShortAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			clusterTopShortAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			clusterBottomShortAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			signalLineSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);

@@ -17,8 +17,8 @@ namespace NinjaTrader.Indicator
             [DisplayName("\r\r\rMax Levels")]
             public int MaxLevels
             {
-                get { return T9fnW4Stiy; }
-                set { T9fnW4Stiy = Math.Max(1,Math.Min(100, value)); }
+                get { return maxDepthLevels; }
+                set { maxDepthLevels = Math.Max(1,Math.Min(100, value)); }
             }
 
             [Browsable(false)]
@@ -222,8 +222,8 @@ namespace NinjaTrader.Indicator
             [GridCategory("\t\t\t\t\t\t\t\tPrint Display")]
             public int SignalsOpacity
             {
-                get { return WxXGI7ramu; }
-                set { WxXGI7ramu = Math.Min(100, Math.Max(value, 0)); }
+                get { return signalsMagOpacity; }
+                set { signalsMagOpacity = Math.Min(100, Math.Max(value, 0)); }
             }
 
             [Description("")]

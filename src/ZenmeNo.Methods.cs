@@ -49,7 +49,7 @@ namespace NinjaTrader.Indicator
                 { 1802, 1808, 4178 }, { 1802, 1808, 4236 }, { 1754, 1760, 4264 }, { 1754, 1760, 4346 }, { 1898, 1906, 4692 },
                 { 1934, 1942, 4722 }, { 1826, 1834, 5396 }, { 1856, 1864, 5896 } };
             bool[] flags = { ribbonEnabled, compAllLevelsEnabled, highlightBars, showHighLine, defaultStyle, alertOnLower, defaultSignal,
-                alertOnUpper, hideAxes, depthEnabled, UrK1regX1R, showGridLines, showBorder };
+                alertOnUpper, hideAxes, depthEnabled, compositeEnabled, showGridLines, showBorder };
             for (int i = 0; i < flags.Length; i++)
             {
                 string groupName = StringPool.StringTable.GetString(toggles[i, 1]);
@@ -204,7 +204,7 @@ namespace NinjaTrader.Indicator
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static SizeF I22lkKKE2gepkRDIQUt(object graphics, object text, object font)
+        internal static SizeF MeasureText(object graphics, object text, object font)
         {
             return ((Graphics)graphics).MeasureString((string)text, (Font)font);
         }

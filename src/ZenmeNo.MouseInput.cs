@@ -83,8 +83,8 @@ namespace NinjaTrader.Indicator
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(1934))
 			{
-				UrK1regX1R = !UrK1regX1R;
-				SetMenuItemsChecked(StringPool.StringTable.GetString(4722), UrK1regX1R);
+				compositeEnabled = !compositeEnabled;
+				SetMenuItemsChecked(StringPool.StringTable.GetString(4722), compositeEnabled);
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(1984))
 			{

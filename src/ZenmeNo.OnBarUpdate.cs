@@ -339,7 +339,7 @@ namespace NinjaTrader.Indicator
                             balanceSeries[0] = balanceSeries[1];
                             pressureSeries[0] = pressureSeries[1];
                             pocShortAverage[0] = pocShortAverage[1];
-                            ivburi6qlR[0] = ivburi6qlR[1];
+                            clusterTopOffsetShortAverage[0] = clusterTopOffsetShortAverage[1];
                             clusterTopShortAverage[0] = clusterTopShortAverage[1];
                             clusterBottomShortAverage[0] = clusterBottomShortAverage[1];
                             signalLineSeries[0] = signalLineSeries[1];

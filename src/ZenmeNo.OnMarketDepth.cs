@@ -216,7 +216,7 @@ namespace NinjaTrader.Indicator
                 {
                     pressureSeries[0] = this.SMA(buySeries, endMinute)[0];
                     pocShortAverage[0] = this.SMA(pocSeries, endMinute)[0];
-                    ivburi6qlR[0] = this.SMA(clusterTopOffsetSeries, endMinute)[0];
+                    clusterTopOffsetShortAverage[0] = this.SMA(clusterTopOffsetSeries, endMinute)[0];
                     clusterTopShortAverage[0] = this.SMA(clusterTopSeries, endMinute)[0];
                     clusterBottomShortAverage[0] = this.SMA(balanceSeries, endMinute)[0];
                 }
@@ -224,7 +224,7 @@ namespace NinjaTrader.Indicator
                 {
                     pressureSeries[0] = this.EMA(buySeries, endMinute)[0];
                     pocShortAverage[0] = this.EMA(pocSeries, endMinute)[0];
-                    ivburi6qlR[0] = this.EMA(clusterTopOffsetSeries, endMinute)[0];
+                    clusterTopOffsetShortAverage[0] = this.EMA(clusterTopOffsetSeries, endMinute)[0];
                     clusterTopShortAverage[0] = this.EMA(clusterTopSeries, endMinute)[0];
                     clusterBottomShortAverage[0] = this.EMA(balanceSeries, endMinute)[0];
                 }

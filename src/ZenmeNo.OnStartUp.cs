@@ -42,7 +42,7 @@ namespace NinjaTrader.Indicator
             AddLevel(StringPool.StringTable.GetString(1826), StringPool.StringTable.GetString(1834), 0, alertOnLower);
             AddLevel(StringPool.StringTable.GetString(1856), StringPool.StringTable.GetString(1864), 0, showBorder);
             AddLevel(StringPool.StringTable.GetString(1898), StringPool.StringTable.GetString(1906), 0, depthEnabled);
-            AddLevel(StringPool.StringTable.GetString(1934), StringPool.StringTable.GetString(1942), 0, UrK1regX1R);
+            AddLevel(StringPool.StringTable.GetString(1934), StringPool.StringTable.GetString(1942), 0, compositeEnabled);
             AddLevel(StringPool.StringTable.GetString(1984), StringPool.StringTable.GetString(1990), 0, ribbonEnabled);
             AddLevel(StringPool.StringTable.GetString(2006), StringPool.StringTable.GetString(2014), 0, highlightBars);
             AddLevel(StringPool.StringTable.GetString(2048), StringPool.StringTable.GetString(2056), 0, compAllLevelsEnabled);
@@ -139,10 +139,10 @@ namespace NinjaTrader.Indicator
             percentValue = percentInput / 100d;
 
             showFirstLevel = true;
-            AMKE80yMap = false;
-            jAyEdellsT = false;
+            showSecondLevel = false;
+            showThirdLevel = false;
             showFourthLevel = false;
-            esBEJefopi = false;
+            showFifthLevel = false;
             alertOnTouch = false;
             isFirstBar = false;
             hasLastBar = false;

@@ -18,7 +18,7 @@ namespace NinjaTrader.Indicator
             chartBounds = bounds;
             minPrice = min;
             maxPrice = max;
-            PWc9JVOqoR = GetLastBarIndexPainted(this);
+            lastBarPainted = GetLastBarIndexPainted(this);
             isTerminated = false;   // the repaint OnMarketDepth asked for is done
 
             // pixel box of every tick price on screen
@@ -33,9 +33,9 @@ namespace NinjaTrader.Indicator
                 priceBoxes[price] = box;
             }
 
-            u0WEmfGcMW = 0;
+            requiredRightMargin = 0;
             DrawVolumeProfile(graphics);
-            SetChartBarMarginRight(GetChartControl(this), MaxInt(rightSideMarginMin, u0WEmfGcMW));
+            SetChartBarMarginRight(GetChartControl(this), MaxInt(rightSideMarginMin, requiredRightMargin));
 
             // chart buttons in a row at the top left; the one under the mouse is the one a click works on
             clickedItemText = string.Empty;
@@ -45,7 +45,7 @@ namespace NinjaTrader.Indicator
             {
                 string text = level.Value.Text;
                 SetButtonSwitch(level.Value, GetSettingFlag(text));
-                int width = MaxInt(chartButtonSize, (int)I22lkKKE2gepkRDIQUt(graphics, text, buttonFont).Width + 2);
+                int width = MaxInt(chartButtonSize, (int)MeasureText(graphics, text, buttonFont).Width + 2);
                 Rectangle button = new Rectangle(left, bounds.Top + 2, width, chartButtonSize);
                 SolidBrush buttonBrush = new SolidBrush(level.Value.Switch ? checkedColor : backgroundBrush.Color);
                 FillRectangle2(graphics, buttonBrush, button);

@@ -42,8 +42,8 @@ namespace NinjaTrader.Indicator
 		[Gui.Design.DisplayName("\r\r\r\r\rDisplay VAH / VAL")]
 		public bool DisplayVA
 		{
-			get { return y3hYokeQGo; }
-			set { y3hYokeQGo = value; }
+			get { return displayVa; }
+			set { displayVa = value; }
 		}
 		/// <summary>
 		/// Enables/disables cluster display for the bar profile
@@ -53,8 +53,8 @@ namespace NinjaTrader.Indicator
 		[Gui.Design.DisplayName("\r\r\r\r\rDisplay Cluster")]
 		public bool DisplayCL
 		{
-			get { return fRAYX28357; }
-			set { fRAYX28357 = value; }
+			get { return displayCluster; }
+			set { displayCluster = value; }
 		}
 		/// <summary>
 		/// Enables/disables POC display for the bar profile
@@ -64,8 +64,8 @@ namespace NinjaTrader.Indicator
 		[Gui.Design.DisplayName("\r\r\r\r\rDisplay POC")]
 		public bool DisplayPOC
 		{
-			get { return OMLYLTRS61; }
-			set { OMLYLTRS61 = value; }
+			get { return displayPoc; }
+			set { displayPoc = value; }
 		}
 		/// <summary>
 		/// Width of the histogram lines
@@ -439,8 +439,8 @@ namespace NinjaTrader.Indicator
 		[Gui.Design.DisplayName("\r\rHistogram Fill Opacity (%)")]
 		public int CPHistogramOpacity
 		{
-			get { return YDLYq9jatr; }
-			set { YDLYq9jatr = Math.Min(100, Math.Max(value,0)); }
+			get { return compositeHistogramOpacity; }
+			set { compositeHistogramOpacity = Math.Min(100, Math.Max(value,0)); }
 		}	
 		
 		/// <summary>

@@ -306,13 +306,13 @@ namespace NinjaTrader.Indicator
 
             int relbar = base.CurrentBars[0] - hj;
 
-            if (yiqdG8Hore.ContainsKey(hj))
+            if (barProfiles.ContainsKey(hj))
             {
-                yiqdG8Hore[hj] = BuildVolumeProfile(hj, NewLevels);
+                barProfiles[hj] = BuildVolumeProfile(hj, NewLevels);
             }
             else
             {
-                yiqdG8Hore.Add(hj, BuildVolumeProfile(hj, NewLevels));
+                barProfiles.Add(hj, BuildVolumeProfile(hj, NewLevels));
             }
 
             foreach (KeyValuePair<double, PrintLevelDetails> myitem in exrow)
@@ -351,7 +351,7 @@ namespace NinjaTrader.Indicator
             {
                 trapSignalActive = true;
             }
-            if (trapSignalActive && maxT <= -1 * WgG1tPyomF)
+            if (trapSignalActive && maxT <= -1 * minimumDecliningLevels)
             {
                 barTotals[hj].TrappedTraderS = maxT;
                 trapMarkerSeries[0] = -1;
@@ -592,7 +592,7 @@ namespace NinjaTrader.Indicator
             {
                 trapSignalActive = true;
             }
-            if (trapSignalActive && maxT >= WgG1tPyomF)
+            if (trapSignalActive && maxT >= minimumDecliningLevels)
             {
                 barTotals[hj].TrappedTraderN = maxT;
                 trapMarkerSeries[0] = 1;

@@ -126,8 +126,8 @@ namespace NinjaTrader.Indicator {
 		[Gui.Design.DisplayName("\r\rTotal Delta")]
 		public bool Ribbon3
 		{
-			get { return GZKY8dnfix; }
-			set { GZKY8dnfix = value; }
+			get { return ribbonTotalDelta; }
+			set { ribbonTotalDelta = value; }
 		}
 
 		[NinjaTrader.Data.GridCategory("Ribbon (Totals)")]

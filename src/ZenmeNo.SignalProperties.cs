@@ -219,8 +219,8 @@ namespace NinjaTrader.Indicator
         [Description("the minimum number of declining levels on the price scale to qualify a signal.")]
         public int MinimumDecliningLevels
         {
-            get { return WgG1tPyomF; }
-            set { WgG1tPyomF = Math.Min(1000, Math.Max(0, value)); }
+            get { return minimumDecliningLevels; }
+            set { minimumDecliningLevels = Math.Min(1000, Math.Max(0, value)); }
         }
 
         [GridCategory("\t\t\tWashout Signals")]
@@ -281,8 +281,8 @@ namespace NinjaTrader.Indicator
         [Description("")]
         public bool CompositeEnabled
         {
-            get { return UrK1regX1R; }
-            set { UrK1regX1R = value; }
+            get { return compositeEnabled; }
+            set { compositeEnabled = value; }
         }
 
         [GridCategory("\tProfile (Manual)")]

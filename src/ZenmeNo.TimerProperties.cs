@@ -47,8 +47,8 @@ namespace NinjaTrader.Indicator {
         [Description("Period")]
         public int Alert1Seconds
         {
-            get { return pHiSlsiBvl; }
-            set { pHiSlsiBvl = Math.Max(1, value); } 
+            get { return alert1Seconds; }
+            set { alert1Seconds = Math.Max(1, value); } 
         }
         
         [Description("")]
@@ -57,8 +57,8 @@ namespace NinjaTrader.Indicator {
         Gui.Design.DisplayName("\r\r\r\rDisplay Mode")]
         public string TimerDMode
         {
-            get { return DgQS9rmifn; }
-            set { DgQS9rmifn = value; }
+            get { return timerDisplayMode; }
+            set { timerDisplayMode = value; }
         }
         
         [Gui.Design.VisualizationOnly]

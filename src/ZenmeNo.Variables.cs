@@ -74,7 +74,7 @@ namespace NinjaTrader.Indicator
         private Color signalsUfaColor = Color.Violet;
         private int signalsUfaOpacity = 50;
         private Color signalsMagColor = Color.Gold;
-        private int WxXGI7ramu = 50;
+        private int signalsMagOpacity = 50;
 
         // Settings - Bid/Ask Imbalances
         private bool showImbalance = true;
@@ -90,7 +90,7 @@ namespace NinjaTrader.Indicator
         private Color textColorAsk = Color.Lime;
         private Color textColorBid = Color.Red;
         private FontStyle textStyle = FontStyle.Bold;
-        private int hrxJDGecam = 0;
+        private int textSizeIncrease = 0;
         private Color blocksColor = Color.Lime;
         private Color blocks2Color = Color.Red;
         private double blocksOpacity = 100;
@@ -109,7 +109,7 @@ namespace NinjaTrader.Indicator
 
         // Settings - Washout Signals
         private bool showBorder = true;
-        private int WgG1tPyomF = 3;
+        private int minimumDecliningLevels = 3;
         private bool highLowRangeFilter = true;
         private bool barDirectionFilter = false;
         private int arrowWidth = 6;
@@ -150,7 +150,7 @@ namespace NinjaTrader.Indicator
         private int supplyTestedFillOpacity = 25;
         private Color supplyZColor3Value = Color.DimGray;
         private Color supplyBrokenOutlineColor = Color.Gray;
-        private int V1cJ03Qnur = 10;
+        private int supplyBrokenFillOpacity = 10;
         private bool zonesTestedMarkerEnabled = true;
         private Color testedMarkerColor = Color.Yellow;
         private int testedMarkerOpacity = 100;
@@ -180,7 +180,7 @@ namespace NinjaTrader.Indicator
         private int valueArea2Percent = 90;
 
         // Settings - Profile (Composite)
-        private bool UrK1regX1R = true;
+        private bool compositeEnabled = true;
         private bool currentProfileEnabled = true;
         private bool historicalProfilesEnabled = true;
         private string compositeType = "Day";
@@ -196,7 +196,7 @@ namespace NinjaTrader.Indicator
         private bool compLineLabels = true;
         private int compositeLineWidth = 2;
         private int compositeFillOpacity = 10;
-        private int YDLYq9jatr = 50;
+        private int compositeHistogramOpacity = 50;
         private Color compositeHistogramFillColor = Color.Gray;
         private Color compositeHistogramVaColor = Color.Silver;
         private Color compositeHistogramPocColor = Color.Orange;
@@ -209,10 +209,10 @@ namespace NinjaTrader.Indicator
         // Settings - Profile (Bar)
         private bool barCompositeEnabled = true;
         private bool currentBarProfileEnabled = true;
-        private bool OMLYLTRS61 = true;
-        private bool y3hYokeQGo = true;
+        private bool displayPoc = true;
+        private bool displayVa = true;
         private bool displayVwap = false;
-        private bool fRAYX28357 = false;
+        private bool displayCluster = false;
         private int barHistogramWidth = 20;
         private int barOpacity = 50;
         private int barOpacity2 = 30;
@@ -245,7 +245,7 @@ namespace NinjaTrader.Indicator
 
         // Settings - Market Depth Display
         private bool depthEnabled = true;
-        private int T9fnW4Stiy = 10;
+        private int maxDepthLevels = 10;
         private int invLength = 100;
         private bool displayTotal = true;
         private string triMode = "Total";
@@ -263,7 +263,7 @@ namespace NinjaTrader.Indicator
         private bool ribbonEnabled = true;
         private bool ribbonTotalVolume = true;
         private bool ribbonBarVolume = true;
-        private bool GZKY8dnfix = true;
+        private bool ribbonTotalDelta = true;
         private bool ribbonBarDelta = true;
         private string barDeltaMode = "OliFlow";
         private Color ribbonUpColor = Color.LimeGreen;
@@ -273,7 +273,7 @@ namespace NinjaTrader.Indicator
 
         // Settings - Timer
         private bool timerEnabledFlag = false;
-        private string DgQS9rmifn = "Always";
+        private string timerDisplayMode = "Always";
         private bool showPercent = false;
         private Color defaultColor = Color.White;
         private int timerOpacity = 100;
@@ -281,7 +281,7 @@ namespace NinjaTrader.Indicator
         private int timerXOffset = 0;
         private bool alert1Enabled = false;
         private Color alert1Color = Color.Orange;
-        private int pHiSlsiBvl = 10;
+        private int alert1Seconds = 10;
         private string alertWavFile = "Alert1.wav";
 
         // Settings - Volume Averages Set 1
@@ -388,7 +388,7 @@ namespace NinjaTrader.Indicator
         private DataSeries gainSeries = null;
         private DataSeries highLevelSeries = null;
         private DataSeries highSeries = null;
-        private DataSeries ivburi6qlR = null;
+        private DataSeries clusterTopOffsetShortAverage = null;
         private DataSeries leftSeries = null;
         private DataSeries longSignalAllSeries = null;
         private DataSeries longSignalsSeries = null;
@@ -429,7 +429,7 @@ namespace NinjaTrader.Indicator
 
         // Collections
         private Dictionary<int, VolumeProfileS> profiles = new Dictionary<int, VolumeProfileS>();
-        private Dictionary<int, VolumeProfileS> yiqdG8Hore = new Dictionary<int, VolumeProfileS>();
+        private Dictionary<int, VolumeProfileS> barProfiles = new Dictionary<int, VolumeProfileS>();
         private Dictionary<string, VolumeProfileS> volumeProfiles = new Dictionary<string, VolumeProfileS>();
         private SortedDictionary<double, VolumeAtBA> volumeAtPrice = new SortedDictionary<double, VolumeAtBA>();
         private SortedList<double, PrintLevelDetails> currentPrintLevels = new SortedList<double, PrintLevelDetails>();
@@ -464,9 +464,9 @@ namespace NinjaTrader.Indicator
         private Dictionary<string, int> extendedProfiles = new Dictionary<string, int>();
         private List<IHorizontalLine> horizontalLines = new List<IHorizontalLine>();
         private List<string> rectangleTags = new List<string>();
-        private List<Point> H2RE2pdvRY = new List<Point>();
-        private List<Point> DsNEzCDB84 = new List<Point>();
-        private List<Point> HSfEi2HP52 = new List<Point>();
+        private List<Point> upperPoints = new List<Point>();
+        private List<Point> lowerPoints = new List<Point>();
+        private List<Point> valueAreaPoints = new List<Point>();
         private ArrayList upperLevels = null;
         private ArrayList lowerLevels = null;
         private ArrayList pivotLevels = null;
@@ -526,32 +526,32 @@ namespace NinjaTrader.Indicator
         private double SecondaryValue = 0d;
         private string periodLabel = string.Empty;
         private int parsedPeriod = 0;
-        private int u0WEmfGcMW = 0;
-        private int PWc9JVOqoR = 0;
-        private int WSZ91kcsQj = 0;
-        private int ejO9WLDdK1 = 0;
-        private int mPH9nkSd1O = 0;
-        private float GE2978nxoI = 0f;
-        private bool qAsY6D4HAy = false;
-        private bool h6x9RUYnbI = false;
-        private Rectangle K3a8CG8aHN = Rectangle.Empty;
-        private Rectangle tY5nThlEiM = Rectangle.Empty;
-        private Rectangle hklnwW7PIk = Rectangle.Empty;
-        private Font NAJ8S7cl9n = null;
-        private StringFormat R3wWRflXu4 = null;
-        private int B9p9gqxb65 = 0;
-        private int CHc9japlWD = 0;
-        private int GVGENCbrI9 = 0;
-        private int hEp9NfKDA2 = 0;
-        private int Igv9sKGJYt = 0;
-        private int jhC9A9Vxwb = 0;
-        private int jhM96xMg4i = 0;
-        private int L4a9C9lPNK = 0;
-        private int LTn9QMikx6 = 0;
-        private int oSC9c1R3Kp = 0;
-        private int uSo9bJ0Sj0 = 0;
-        private int vVb9hSR0hg = 0;
-        private int X6j9Ur4c7U = 0;
+        private int requiredRightMargin = 0;
+        private int lastBarPainted = 0;
+        private int compositeMarginOffset = 0;
+        private int profileButtonOffsetY = 0;
+        private int profileButtonOffsetX = 0;
+        private float volumeFontShrink = 0f;
+        private bool useValueAreaColor = false;
+        private bool profileBackgroundDrawn = false;
+        private Rectangle drawRect = Rectangle.Empty;
+        private Rectangle profileButtonRect = Rectangle.Empty;
+        private Rectangle profileButton2Rect = Rectangle.Empty;
+        private Font volumeFont = null;
+        private StringFormat volumeTextFormat = null;
+        private int leftDisplayX = 0;
+        private int profileHeight = 0;
+        private int outlineX = 0;
+        private int profileEndX = 0;
+        private int priceY = 0;
+        private int profileLeft = 0;
+        private int profileTop = 0;
+        private int profileWidth = 0;
+        private int levelTop = 0;
+        private int levelHeight = 0;
+        private int levelWidth = 0;
+        private int levelBottom = 0;
+        private int profileStartX = 0;
 
         // Bar processing state
         private bool isTargetInstrument = false;
@@ -602,9 +602,9 @@ namespace NinjaTrader.Indicator
         private bool hasLastBar = false;
         private bool showFirstLevel = false;
         private bool showFourthLevel = false;
-        private bool AMKE80yMap = false;
-        private bool jAyEdellsT = false;
-        private bool esBEJefopi = false;
+        private bool showSecondLevel = false;
+        private bool showThirdLevel = false;
+        private bool showFifthLevel = false;
         private int barCounter = 0;
         private int labelIndex = 0;
         private int lastBarIndex = 0;
