@@ -14,8 +14,8 @@ namespace NinjaTrader.Indicator
         [Browsable(false)]
         public string DemandZColor3S
         {
-            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(demandZColor3Data); }
-            set { demandZColor3Data = ColorFromString(value); }
+            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(demandBrokenFillColor); }
+            set { demandBrokenFillColor = ColorFromString(value); }
         }
 
         [NinjaTrader.Gui.Design.DisplayNameAttribute("Supply Outline Color (Fresh)")]
@@ -316,15 +316,15 @@ namespace NinjaTrader.Indicator
         [XmlIgnore()]
         public Color ColorBarUp
         {
-            get { return AccentColor; }
-            set { AccentColor = value; }
+            get { return upBarFillColor; }
+            set { upBarFillColor = value; }
         }
 
         [Browsable(false)]
         public string ColorBarUpS
         {
-            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(AccentColor); }
-            set { AccentColor = ColorFromString(value); }
+            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(upBarFillColor); }
+            set { upBarFillColor = ColorFromString(value); }
         }
 
         [NinjaTrader.Gui.Design.DisplayNameAttribute("Down Bar Fill Color")]
@@ -333,15 +333,15 @@ namespace NinjaTrader.Indicator
         [XmlIgnore()]
         public Color ColorBarDn
         {
-            get { return ZoneColor; }
-            set { ZoneColor = value; }
+            get { return downBarFillColor; }
+            set { downBarFillColor = value; }
         }
 
         [Browsable(false)]
         public string ColorBarDnS
         {
-            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(ZoneColor); }
-            set { ZoneColor = NinjaTrader.Gui.Design.SerializableColor.FromString(value); }
+            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(downBarFillColor); }
+            set { downBarFillColor = NinjaTrader.Gui.Design.SerializableColor.FromString(value); }
         }
 
         [NinjaTrader.Gui.Design.DisplayNameAttribute("\rUp Bar Outline Color")]
@@ -350,15 +350,15 @@ namespace NinjaTrader.Indicator
         [XmlIgnore()]
         public Color ColorBar2Up
         {
-            get { return LineColor; }
-            set { LineColor = value; }
+            get { return upBarOutlineColor; }
+            set { upBarOutlineColor = value; }
         }
 
         [Browsable(false)]
         public string ColorBar2UpS
         {
-            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(LineColor); }
-            set { LineColor = ColorFromString(value); }
+            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(upBarOutlineColor); }
+            set { upBarOutlineColor = ColorFromString(value); }
         }
 
         [NinjaTrader.Gui.Design.DisplayNameAttribute("Down Bar Outline Color")]
@@ -383,8 +383,8 @@ namespace NinjaTrader.Indicator
         [GridCategory("\t\t\t\t\t\t\t\t\tBar Display")]
         public bool UseNewScaling
         {
-            get { return IsFillEnabled; }
-            set { IsFillEnabled = value; }
+            get { return useNewScaling; }
+            set { useNewScaling = value; }
         }
 
         [NinjaTrader.Gui.Design.DisplayNameAttribute("Scaling Top / Bottom Margin (Ticks)")]

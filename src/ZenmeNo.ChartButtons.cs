@@ -12,7 +12,7 @@ namespace NinjaTrader.Indicator {
 			#region GetSettingFlag
 		private bool GetSettingFlag(string name) {
 			if (name == StringPool.StringTable.GetString(1610))
-				return IsFillEnabled;
+				return useNewScaling;
 			if (name == StringPool.StringTable.GetString(1898))
 				return depthEnabled;
 			if (name == StringPool.StringTable.GetString(1934))
@@ -20,21 +20,21 @@ namespace NinjaTrader.Indicator {
 			if (name == StringPool.StringTable.GetString(1984))
 				return ribbonEnabled;
 			if (name == StringPool.StringTable.GetString(2006))
-				return highlightBars;
+				return pivotLinesEnabled;
 			if (name == StringPool.StringTable.GetString(2048))
 				return compAllLevelsEnabled;
 			if (name == StringPool.StringTable.GetString(2098))
-				return showHighLine;
+				return imbalanceZonesEnabled;
 			if (name == StringPool.StringTable.GetString(2144))
-				return defaultStyle;
+				return momentumZonesEnabled;
 			if (name == StringPool.StringTable.GetString(1826))
-				return showGridLines;
+				return showNetDelta;
 			if (name == StringPool.StringTable.GetString(1856))
-				return showBorder;
+				return washoutSignalsEnabled;
 			if (name == StringPool.StringTable.GetString(1802))
-				return alertOnLower || defaultSignal;
+				return magnetsEnabled || magnetsExtend;
 			if (name == StringPool.StringTable.GetString(1754))
-				return alertOnUpper || hideAxes;
+				return unfinishedAuctionsEnabled || unfinishedAuctionsExtend;
 			return false;
 		}
 			#endregion

@@ -54,8 +54,8 @@ namespace NinjaTrader.Indicator
 			upBrush = new SolidBrush(upColor);
 			downBrush = new SolidBrush(downColor);
 			neutralBrush = new SolidBrush(neutralColor);
-			linePen = new Pen(LineColor);
-			defaultBrush = new SolidBrush(FillColor);
+			linePen = new Pen(upBarOutlineColor);
+			defaultBrush = new SolidBrush(chartStyleUpColor);
 
 			firstLabel = "";
 			secondLabel = "";
@@ -78,21 +78,21 @@ namespace NinjaTrader.Indicator
 			overlayEnabled = true;
 			maxDepthLevels = 10;
 
-			buySeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			vwapSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			pocSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			clusterTopOffsetSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			clusterTopSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			balanceSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			pressureSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			clusterBottomSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			vwapShortAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			pocShortAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			clusterTopOffsetShortAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			clusterTopShortAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			clusterBottomShortAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			signalLineSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			crossSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			vwapLongAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			pocLongAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			clusterTopOffsetLongAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			clusterTopLongAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			bodySeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			clusterBottomLongAverage = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			wickSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			openSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			closeSeries = Values[10];
@@ -130,14 +130,14 @@ namespace NinjaTrader.Indicator
 			trapMarkerSeries = new DataSeries(this);
 			changeSeries = new DataSeries(this);
 			trapShortSeries = new DataSeries(this);
-			baselineSeries = new DataSeries(this);
-			testSeries = new DataSeries(this);
+			longSignalSeries = new DataSeries(this);
+			shortSignalSeries = new DataSeries(this);
 			longSignalsSeries = new DataSeries(this);
-			breakoutSeries = new DataSeries(this);
+			shortSignalsSeries = new DataSeries(this);
 			longSignalAllSeries = new DataSeries(this);
-			exitSeries = new DataSeries(this);
-			entrySeries = new DataSeries(this);
-			confirmSeries = new DataSeries(this);
+			shortSignalAllSeries = new DataSeries(this);
+			longSignalsAllSeries = new DataSeries(this);
+			shortSignalsAllSeries = new DataSeries(this);
 
 			MaximumBarsLookBack = MaximumBarsLookBack.Infinite;
 
@@ -147,7 +147,7 @@ namespace NinjaTrader.Indicator
 			lowLevelSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			centerSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			pointSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
-			barIndexSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
+			upperSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			lowerSeries = new DataSeries(this, MaximumBarsLookBack.Infinite);
 			volumeSeries = new DataSeries(this);
 			highSeries = new DataSeries(this);

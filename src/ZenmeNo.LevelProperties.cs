@@ -39,8 +39,8 @@ namespace NinjaTrader.Indicator
             [TypeConverter(typeof(TriModeConverter))]
             public string TriMode2
             {
-                get { return triMode; }
-                set { triMode = value; }
+                get { return depthTotalMode; }
+                set { depthTotalMode = value; }
             }
 
             [Description("The opacity in percent.")]
@@ -48,8 +48,8 @@ namespace NinjaTrader.Indicator
             [GridCategory("\t\tMarket Depth Display")]
             public int SwingOpacity2
             {
-                get { return bidFillOpacity2; }
-                set { bidFillOpacity2 = Math.Min(100, Math.Max(0, value)); }
+                get { return depthBidFillOpacity; }
+                set { depthBidFillOpacity = Math.Min(100, Math.Max(0, value)); }
             }
 
             [Description("The opacity in percent.")]
@@ -57,8 +57,8 @@ namespace NinjaTrader.Indicator
             [GridCategory("\t\tMarket Depth Display")]
             public int SwingOpacity
             {
-                get { return askFillOpacity2; }
-                set { askFillOpacity2 = Math.Min(100, Math.Max(0, value)); }
+                get { return depthAskFillOpacity; }
+                set { depthAskFillOpacity = Math.Min(100, Math.Max(0, value)); }
             }
 
             [Description("the maximum length of the histogram display, in pixels.")]
@@ -123,8 +123,8 @@ namespace NinjaTrader.Indicator
             [GridCategory("\t\t\t\t\t\t\t\tPrint Display")]
             public bool UFAEnabled
             {
-                get {return alertOnUpper;}
-                set {alertOnUpper = value;}
+                get {return unfinishedAuctionsEnabled;}
+                set {unfinishedAuctionsEnabled = value;}
             }
             
             [Description("")]
@@ -132,8 +132,8 @@ namespace NinjaTrader.Indicator
             [GridCategory("\t\t\t\t\t\t\t\tPrint Display")]
             public bool UFAEnabled2
             {
-                get {return hideAxes;}
-                set {hideAxes = value;}
+                get {return unfinishedAuctionsExtend;}
+                set {unfinishedAuctionsExtend = value;}
             }
             
             [Description("")]
@@ -141,8 +141,8 @@ namespace NinjaTrader.Indicator
             [GridCategory("\t\t\t\t\t\t\t\tPrint Display")]
             public bool MAGEnabled
             {
-                get {return alertOnLower;}
-                set {alertOnLower = value;}
+                get {return magnetsEnabled;}
+                set {magnetsEnabled = value;}
             }
 
             [Description("")]
@@ -150,8 +150,8 @@ namespace NinjaTrader.Indicator
             [GridCategory("\t\t\t\t\t\t\t\tPrint Display")]
             public bool MAGEnabled2
             {
-                get {return defaultSignal;}
-                set {defaultSignal = value;}
+                get {return magnetsExtend;}
+                set {magnetsExtend = value;}
             }
 
             [Description("the maximum difference between the bid and ask volume to qualify a magnet.")]
@@ -159,8 +159,8 @@ namespace NinjaTrader.Indicator
             [GridCategory("\t\t\t\t\t\t\t\tPrint Display")]
             public int MAGSpreadMax
             {
-                get { return balanceTolerance;}
-                set {balanceTolerance = Math.Min(100, Math.Max(0, value));}
+                get { return magSpreadMax;}
+                set {magSpreadMax = Math.Min(100, Math.Max(0, value));}
             }
 
             [Description("the minimum size of bid and ask volume to qualify a magnet.")]
@@ -291,8 +291,8 @@ namespace NinjaTrader.Indicator
             [GridCategory("Levels (Pivots)")]
             public bool PivotLinesEnabled
             {
-                get { return highlightBars; }
-                set { highlightBars = value; }
+                get { return pivotLinesEnabled; }
+                set { pivotLinesEnabled = value; }
             }
 
             [Description("")]

@@ -9,29 +9,29 @@ namespace NinjaTrader.Indicator
 	{
 		private void RefreshControls(object e, EventArgs o)
 		{
-			selectedPeriod = periodItem.SettingsPanel.ComboBox.SelectedItem.ToString();
-			longMaType = GetSelectedItem(((ChoiceSettingsPanel)GetComboItemHolderValue(longMaTypeItem)).ComboBox).ToString();
+			set1MaType = set1MaTypeItem.SettingsPanel.ComboBox.SelectedItem.ToString();
+			set2MaType = GetSelectedItem(((ChoiceSettingsPanel)GetComboItemHolderValue(set2MaTypeItem)).ComboBox).ToString();
 			compositeType = GetSelectedItem(((ChoiceSettingsPanel)GetComboItemHolderValue(compositeTypeItem)).ComboBox).ToString();
 			if (StringEquals(compositeType, StringPool.StringTable.GetString(3494)))
 			{
 				resetHourItem.Enabled = false;
 				resetMinuteItem.Enabled = false;
-				endHourItem.Enabled = false;
+				resetIntervalItem.Enabled = false;
 				return;
 			}
 			resetHourItem.Enabled = true;
 			SetItemEnabled(resetMinuteItem, true);
-			endHourItem.Enabled = true;
+			resetIntervalItem.Enabled = true;
 		}
 
 		private void LoadSettings(object e, EventArgs o)
 		{
 			percentInput = DecimalToInt(GetNumericValue(((NumericBoxHost)GetValueHolderValue(percentItem)).UpDown));
 			startHour = DecimalToInt(((NumericBoxHost)GetValueHolderValue(startHourItem)).UpDown.Value);
-			endMinute = DecimalToInt(GetNumericValue(endMinuteItem.Editor.UpDown));
-			durationMinutes = (int)GetNumericValue(durationItem.Editor.UpDown);
+			set1Period = DecimalToInt(GetNumericValue(set1PeriodItem.Editor.UpDown));
+			set2Period = (int)GetNumericValue(set2PeriodItem.Editor.UpDown);
 			resetTimeSpan = new TimeSpan((int)GetNumericValue(((NumericBoxHost)GetValueHolderValue(resetHourItem)).UpDown), (int)resetMinuteItem.Editor.UpDown.Value, 0);
-			endHour = (int)GetNumericValue(((NumericBoxHost)GetValueHolderValue(endHourItem)).UpDown);
+			resetIntervalMinutes = (int)GetNumericValue(((NumericBoxHost)GetValueHolderValue(resetIntervalItem)).UpDown);
 		}
 	}
 }

@@ -27,29 +27,29 @@ namespace NinjaTrader.Indicator
             SetItemText(settingsItem, "PriceWidth");
             AddItem(GetDropDownItems(contextMenu), settingsItem);
 
-            periodItem = NewComboItem(settingsItem, selectedPeriod, StringPool.StringTable.GetString(3822), "EMA", "VAMode");
-            longMaTypeItem = NewComboItem(settingsItem, longMaType, StringPool.StringTable.GetString(3822), "EMA", "VA2Mode");
+            set1MaTypeItem = NewComboItem(settingsItem, set1MaType, StringPool.StringTable.GetString(3822), "EMA", "VAMode");
+            set2MaTypeItem = NewComboItem(settingsItem, set2MaType, StringPool.StringTable.GetString(3822), "EMA", "VA2Mode");
             compositeTypeItem = NewComboItem(settingsItem, compositeType, StringPool.StringTable.GetString(3494), StringPool.StringTable.GetString(3504), "YCompositeType");
             percentItem = NewNumericItem(settingsItem, 100, percentInput, "percentInput");
             startHourItem = NewNumericItem(settingsItem, 23, startHour, "startHour");
-            endMinuteItem = NewNumericItem(settingsItem, 1000, endMinute, "VAPeriod");
-            durationItem = NewNumericItem(settingsItem, 1000, durationMinutes, "VA2Period");
+            set1PeriodItem = NewNumericItem(settingsItem, 1000, set1Period, "VAPeriod");
+            set2PeriodItem = NewNumericItem(settingsItem, 1000, set2Period, "VA2Period");
             resetHourItem = NewNumericItem(settingsItem, 23, resetTimeSpan.Hours, "ResetTime1 (hours)");
             resetMinuteItem = NewNumericItem(settingsItem, 59, resetTimeSpan.Minutes, "ResetTime1 (minutes)");
-            endHourItem = NewNumericItem(settingsItem, 1440, endHour, "ResetMinutes");
-            SetMinimum(endHourItem.Editor.UpDown, ToDecimal(1));   // as the ResetMinutes setter: 0 would never reach the next reset
+            resetIntervalItem = NewNumericItem(settingsItem, 1440, resetIntervalMinutes, "ResetMinutes");
+            SetMinimum(resetIntervalItem.Editor.UpDown, ToDecimal(1));   // as the ResetMinutes setter: 0 would never reach the next reset
             RefreshControls(null, EventArgs.Empty);
-            foreach (ComboBoxHost host in new ComboBoxHost[] { periodItem, longMaTypeItem, compositeTypeItem })
+            foreach (ComboBoxHost host in new ComboBoxHost[] { set1MaTypeItem, set2MaTypeItem, compositeTypeItem })
                 host.SelectionChanged += new EventHandler(RefreshControls);
-            foreach (NumericMenuItem host in new NumericMenuItem[] { percentItem, startHourItem, endMinuteItem, durationItem, resetHourItem, resetMinuteItem, endHourItem })
+            foreach (NumericMenuItem host in new NumericMenuItem[] { percentItem, startHourItem, set1PeriodItem, set2PeriodItem, resetHourItem, resetMinuteItem, resetIntervalItem })
                 host.ValueChanged += new EventHandler(LoadSettings);
 
             // chart button text, its name, menu item name; flags[i] is its state
             int[,] toggles = { { 1984, 1990, 2796 }, { 2048, 2056, 3026 }, { 2006, 2014, 3252 }, { 2098, 2106, 3432 }, { 2144, 2152, 3462 },
                 { 1802, 1808, 4178 }, { 1802, 1808, 4236 }, { 1754, 1760, 4264 }, { 1754, 1760, 4346 }, { 1898, 1906, 4692 },
                 { 1934, 1942, 4722 }, { 1826, 1834, 5396 }, { 1856, 1864, 5896 } };
-            bool[] flags = { ribbonEnabled, compAllLevelsEnabled, highlightBars, showHighLine, defaultStyle, alertOnLower, defaultSignal,
-                alertOnUpper, hideAxes, depthEnabled, compositeEnabled, showGridLines, showBorder };
+            bool[] flags = { ribbonEnabled, compAllLevelsEnabled, pivotLinesEnabled, imbalanceZonesEnabled, momentumZonesEnabled, magnetsEnabled, magnetsExtend,
+                unfinishedAuctionsEnabled, unfinishedAuctionsExtend, depthEnabled, compositeEnabled, showNetDelta, washoutSignalsEnabled };
             for (int i = 0; i < flags.Length; i++)
             {
                 string groupName = StringPool.StringTable.GetString(toggles[i, 1]);
@@ -98,15 +98,15 @@ namespace NinjaTrader.Indicator
         {
             string name = ((ToolStripItem)sender).Name;
             if (name == StringPool.StringTable.GetString(4178))
-                SetMenuItemsChecked(name, alertOnLower = !alertOnLower);
+                SetMenuItemsChecked(name, magnetsEnabled = !magnetsEnabled);
             else if (name == StringPool.StringTable.GetString(4236))
-                SetMenuItemsChecked(name, defaultSignal = !defaultSignal);
+                SetMenuItemsChecked(name, magnetsExtend = !magnetsExtend);
             else if (name == StringPool.StringTable.GetString(4264))
-                SetMenuItemsChecked(name, alertOnUpper = !alertOnUpper);
+                SetMenuItemsChecked(name, unfinishedAuctionsEnabled = !unfinishedAuctionsEnabled);
             else if (name == StringPool.StringTable.GetString(4346))
-                SetMenuItemsChecked(name, hideAxes = !hideAxes);
+                SetMenuItemsChecked(name, unfinishedAuctionsExtend = !unfinishedAuctionsExtend);
             else if (name == StringPool.StringTable.GetString(5396))
-                SetMenuItemsChecked(name, showGridLines = !showGridLines);
+                SetMenuItemsChecked(name, showNetDelta = !showNetDelta);
             else
             {
                 string hovered = clickedItemText;
@@ -119,8 +119,8 @@ namespace NinjaTrader.Indicator
 
         private void OnMouseLeave(object sender, EventArgs e)
         {
-            CurrentPoint.pendingCount = -1;
-            CurrentPoint.bidLevel = -1;
+            mousePoint.X = -1;
+            mousePoint.Y = -1;
             ChartControl.ChartPanel.Invalidate();
         }
         #endregion
@@ -128,7 +128,7 @@ namespace NinjaTrader.Indicator
         #region Scaling
         private double MinValue { get { return lowerSeries.Get(Math.Min(ChartControl.LastBarPainted, CurrentBars[0])); } }
 
-        private double MaxValue { get { return barIndexSeries.Get(Math.Min(ChartControl.LastBarPainted, CurrentBars[0])); } }
+        private double MaxValue { get { return upperSeries.Get(Math.Min(ChartControl.LastBarPainted, CurrentBars[0])); } }
         #endregion
 
         #region Licence

@@ -98,21 +98,21 @@ namespace NinjaTrader.Indicator
             int lastBar = CurrentBars[0] - 1;
             if ((Historical && CurrentBars[0] == 0) || (isAtLastBar && barIndex == lastBar))
             {
-                barIndexSeries[barIndex] = High[barIndex] + offsetTicks * TickSize;
-                lowerSeries[barIndex] = barIndexSeries[barIndex] - bandWidthTicks * TickSize;
+                upperSeries[barIndex] = High[barIndex] + offsetTicks * TickSize;
+                lowerSeries[barIndex] = upperSeries[barIndex] - bandWidthTicks * TickSize;
                 return;
             }
-            barIndexSeries[barIndex] = barIndexSeries[barIndex + 1];
+            upperSeries[barIndex] = upperSeries[barIndex + 1];
             lowerSeries[barIndex] = lowerSeries[barIndex + 1];
-            if (High[barIndex] > barIndexSeries[barIndex + 1] - offsetTicks * TickSize)
+            if (High[barIndex] > upperSeries[barIndex + 1] - offsetTicks * TickSize)
             {
-                barIndexSeries[barIndex] = High[barIndex] + offsetTicks * TickSize;
-                lowerSeries[barIndex] = barIndexSeries[barIndex] - bandWidthTicks * TickSize;
+                upperSeries[barIndex] = High[barIndex] + offsetTicks * TickSize;
+                lowerSeries[barIndex] = upperSeries[barIndex] - bandWidthTicks * TickSize;
             }
             if (Low[barIndex] < lowerSeries[barIndex + 1] + offsetTicks * TickSize)
             {
                 lowerSeries[barIndex] = Low[barIndex] - offsetTicks * TickSize;
-                barIndexSeries[barIndex] = lowerSeries[barIndex] + bandWidthTicks * TickSize;
+                upperSeries[barIndex] = lowerSeries[barIndex] + bandWidthTicks * TickSize;
             }
         }
         
@@ -138,12 +138,12 @@ namespace NinjaTrader.Indicator
             return Instrument.MasterInstrument.Round2TickSize(minPrice + (bottom - y) * (maxPrice - minPrice) / chartBounds.Height);
         }
         
-        private void OnKeyDown(object sender, System.Windows.Forms.KeyEventArgs args)
+        private void OnKeyUp(object sender, System.Windows.Forms.KeyEventArgs args)
         {
-            this.TriggerCustomEvent(new IndicatorBase.CustomEvent(HandleKeyDown), 0, args);
+            this.TriggerCustomEvent(new IndicatorBase.CustomEvent(HandleKeyUp), 0, args);
         }
         
-        private void HandleKeyDown(object state)
+        private void HandleKeyUp(object state)
         {
             System.Windows.Forms.KeyEventArgs args = (System.Windows.Forms.KeyEventArgs)state;
             if (!args.Control || !args.Shift)
@@ -151,17 +151,17 @@ namespace NinjaTrader.Indicator
             System.Windows.Forms.Keys keyCode = args.KeyCode;
         }
         
-        private void OnMouseDown(object sender, System.Windows.Forms.MouseEventArgs args)
-        {
-            base.TriggerCustomEvent(new CustomEvent(HandleMouseDown), args);
-        }
-        
         private void OnMouseUp(object sender, System.Windows.Forms.MouseEventArgs args)
         {
-            this.TriggerCustomEvent(new CustomEvent(HandleMouseUp), args);
+            base.TriggerCustomEvent(new CustomEvent(HandleMouseUp), args);
         }
         
         private void OnMouseMove(object sender, System.Windows.Forms.MouseEventArgs args)
+        {
+            this.TriggerCustomEvent(new CustomEvent(HandleMouseMove), args);
+        }
+        
+        private void OnMouseDown(object sender, System.Windows.Forms.MouseEventArgs args)
         {
             base.TriggerCustomEvent(new CustomEvent(ProcessMouseInput), args);
         }
@@ -171,28 +171,28 @@ namespace NinjaTrader.Indicator
             base.TriggerCustomEvent(new CustomEvent(OnFlowUpdate), args);
         }
         
-        private void HandleMouseDown(object state)
+        private void HandleMouseUp(object state)
         {
             System.Windows.Forms.MouseEventArgs args = (System.Windows.Forms.MouseEventArgs)state;
             if (isDragging)
             {
-                FastValue = GetBarIndexAtX(CurrentPoint.pendingCount) + 1;
-                SecondaryValue = Math.Max(PrimaryValue, GetPriceAtY(CurrentPoint.bidLevel));
+                FastValue = GetBarIndexAtX(mousePoint.X) + 1;
+                SecondaryValue = Math.Max(PrimaryValue, GetPriceAtY(mousePoint.Y));
                 isDragging = false;
             }
             if (isMouseInside)
             {
-                SlowValue = GetBarIndexAtX(CurrentPoint.pendingCount) + 1;
-                PrimaryValue = Math.Min(SecondaryValue, GetPriceAtY(CurrentPoint.bidLevel));
+                SlowValue = GetBarIndexAtX(mousePoint.X) + 1;
+                PrimaryValue = Math.Min(SecondaryValue, GetPriceAtY(mousePoint.Y));
                 isMouseInside = false;
             }
         }
         
-        private void HandleMouseUp(object state)
+        private void HandleMouseMove(object state)
         {
             System.Windows.Forms.MouseEventArgs args = (System.Windows.Forms.MouseEventArgs)state;
-            CurrentPoint.pendingCount = args.X;
-            CurrentPoint.bidLevel = args.Y;
+            mousePoint.X = args.X;
+            mousePoint.Y = args.Y;
             ChartControl.ChartPanel.Invalidate();
         }
         

@@ -28,7 +28,7 @@ namespace NinjaTrader.Indicator
 
 			if (clickedItemText == StringPool.StringTable.GetString(1610))
 			{
-				IsFillEnabled = !IsFillEnabled;
+				useNewScaling = !useNewScaling;
 				ApplyChartColors();
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(1630))
@@ -63,18 +63,18 @@ namespace NinjaTrader.Indicator
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(2144))
 			{
-				defaultStyle = !defaultStyle;
-				SetMenuItemsChecked(StringPool.StringTable.GetString(3462), defaultStyle);
+				momentumZonesEnabled = !momentumZonesEnabled;
+				SetMenuItemsChecked(StringPool.StringTable.GetString(3462), momentumZonesEnabled);
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(2098))
 			{
-				showHighLine = !showHighLine;
-				SetMenuItemsChecked(StringPool.StringTable.GetString(3432), showHighLine);
+				imbalanceZonesEnabled = !imbalanceZonesEnabled;
+				SetMenuItemsChecked(StringPool.StringTable.GetString(3432), imbalanceZonesEnabled);
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(2006))
 			{
-				highlightBars = !highlightBars;
-				SetMenuItemsChecked(StringPool.StringTable.GetString(3252), highlightBars);
+				pivotLinesEnabled = !pivotLinesEnabled;
+				SetMenuItemsChecked(StringPool.StringTable.GetString(3252), pivotLinesEnabled);
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(1898))
 			{
@@ -98,77 +98,77 @@ namespace NinjaTrader.Indicator
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(1856))
 			{
-				showBorder = !showBorder;
-				SetMenuItemsChecked(StringPool.StringTable.GetString(5896), showBorder);
+				washoutSignalsEnabled = !washoutSignalsEnabled;
+				SetMenuItemsChecked(StringPool.StringTable.GetString(5896), washoutSignalsEnabled);
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(1826))
 			{
-				if (showGridLines && netDMode == StringPool.StringTable.GetString(7144))
+				if (showNetDelta && netDMode == StringPool.StringTable.GetString(7144))
 				{
-					showGridLines = true;
+					showNetDelta = true;
 					netDMode = StringPool.StringTable.GetString(7162);
 				}
-				else if (showGridLines && netDMode == StringPool.StringTable.GetString(7162))
+				else if (showNetDelta && netDMode == StringPool.StringTable.GetString(7162))
 				{
-					showGridLines = false;
+					showNetDelta = false;
 					netDMode = StringPool.StringTable.GetString(7162);
 				}
 				else
 				{
-					showGridLines = true;
+					showNetDelta = true;
 					netDMode = StringPool.StringTable.GetString(7144);
 				}
-				SetMenuItemsChecked(StringPool.StringTable.GetString(5396), showGridLines);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(5396), showNetDelta);
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(1802))
 			{
-				if (alertOnLower && defaultSignal)
+				if (magnetsEnabled && magnetsExtend)
 				{
-					alertOnLower = false;
-					defaultSignal = false;
+					magnetsEnabled = false;
+					magnetsExtend = false;
 				}
-				else if (alertOnLower)
+				else if (magnetsEnabled)
 				{
-					alertOnLower = false;
-					defaultSignal = true;
+					magnetsEnabled = false;
+					magnetsExtend = true;
 				}
-				else if (!defaultSignal)
+				else if (!magnetsExtend)
 				{
-					alertOnLower = true;
-					defaultSignal = false;
+					magnetsEnabled = true;
+					magnetsExtend = false;
 				}
 				else
 				{
-					alertOnLower = true;
-					defaultSignal = true;
+					magnetsEnabled = true;
+					magnetsExtend = true;
 				}
-				SetMenuItemsChecked(StringPool.StringTable.GetString(4178), alertOnLower);
-				SetMenuItemsChecked(StringPool.StringTable.GetString(4236), defaultSignal);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(4178), magnetsEnabled);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(4236), magnetsExtend);
 			}
 			else if (clickedItemText == StringPool.StringTable.GetString(1754))
 			{
-				if (alertOnUpper && hideAxes)
+				if (unfinishedAuctionsEnabled && unfinishedAuctionsExtend)
 				{
-					alertOnUpper = false;
-					hideAxes = false;
+					unfinishedAuctionsEnabled = false;
+					unfinishedAuctionsExtend = false;
 				}
-				else if (alertOnUpper)
+				else if (unfinishedAuctionsEnabled)
 				{
-					alertOnUpper = false;
-					hideAxes = true;
+					unfinishedAuctionsEnabled = false;
+					unfinishedAuctionsExtend = true;
 				}
-				else if (!hideAxes)
+				else if (!unfinishedAuctionsExtend)
 				{
-					alertOnUpper = true;
-					hideAxes = false;
+					unfinishedAuctionsEnabled = true;
+					unfinishedAuctionsExtend = false;
 				}
 				else
 				{
-					alertOnUpper = true;
-					hideAxes = true;
+					unfinishedAuctionsEnabled = true;
+					unfinishedAuctionsExtend = true;
 				}
-				SetMenuItemsChecked(StringPool.StringTable.GetString(4264), alertOnUpper);
-				SetMenuItemsChecked(StringPool.StringTable.GetString(4346), hideAxes);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(4264), unfinishedAuctionsEnabled);
+				SetMenuItemsChecked(StringPool.StringTable.GetString(4346), unfinishedAuctionsExtend);
 			}
 
 			lastClickTime = GetNow();

@@ -37,7 +37,7 @@ namespace NinjaTrader.Indicator
 
                 if (CurrentBar == 0)
                 {
-                    barIndexSeries.Set(High[0]);
+                    upperSeries.Set(High[0]);
                     lowerSeries.Set(High[0] - bandWidthTicks * TickSize);
                 }
                 else
@@ -197,12 +197,12 @@ namespace NinjaTrader.Indicator
                     if (nextResetTime == DateTime.MinValue)
                     {
                         nextResetTime = new DateTime(Times[0][0].Year, Times[0][0].Month, Times[0][0].Day, resetTimeSpan.Hours, resetTimeSpan.Minutes, 0);
-                        nextResetTime = nextResetTime.AddMinutes(endHour);
+                        nextResetTime = nextResetTime.AddMinutes(resetIntervalMinutes);
                     }
                     if (sessionStartTime == DateTime.MinValue)
                     {
                         sessionStartTime = new DateTime(Times[0][0].Year, Times[0][0].Month, Times[0][0].Day, startTimeSpan.Hours, startTimeSpan.Minutes, 0);
-                        sessionStartTime = sessionStartTime.AddMinutes(endHour);
+                        sessionStartTime = sessionStartTime.AddMinutes(resetIntervalMinutes);
                     }
                     currentBarTime = Times[0][0];
                     if (CurrentBars[0] > 0)
@@ -210,7 +210,7 @@ namespace NinjaTrader.Indicator
 
                     while (currentBarTime.Ticks > nextResetTime.Ticks)
                     {
-                        nextResetTime = nextResetTime.AddMinutes(endHour);
+                        nextResetTime = nextResetTime.AddMinutes(resetIntervalMinutes);
                         if (profileStartBar != 0)
                             profiles[profileStartBar] = CalculateProfileStats(new SortedDictionary<double, VolumeAtBA>(volumeAtPrice));
                         volumeAtPrice.Clear();
@@ -332,28 +332,28 @@ namespace NinjaTrader.Indicator
                             for (double price = Highs[0][0]; price >= Lows[0][0]; price = NormalizeToTick(price - TickSize))
                                 printLevelsByBar[CurrentBars[0]].Add(price, new PrintLevelDetails { AskSize = 0L, BidSize = 0L });
 
-                            buySeries[0] = buySeries[1];
+                            vwapSeries[0] = vwapSeries[1];
                             pocSeries[0] = pocSeries[1];
                             clusterTopOffsetSeries[0] = clusterTopOffsetSeries[1];
                             clusterTopSeries[0] = clusterTopSeries[1];
-                            balanceSeries[0] = balanceSeries[1];
-                            pressureSeries[0] = pressureSeries[1];
+                            clusterBottomSeries[0] = clusterBottomSeries[1];
+                            vwapShortAverage[0] = vwapShortAverage[1];
                             pocShortAverage[0] = pocShortAverage[1];
                             clusterTopOffsetShortAverage[0] = clusterTopOffsetShortAverage[1];
                             clusterTopShortAverage[0] = clusterTopShortAverage[1];
                             clusterBottomShortAverage[0] = clusterBottomShortAverage[1];
-                            signalLineSeries[0] = signalLineSeries[1];
-                            crossSeries[0] = crossSeries[1];
+                            vwapLongAverage[0] = vwapLongAverage[1];
+                            pocLongAverage[0] = pocLongAverage[1];
                             clusterTopOffsetLongAverage[0] = clusterTopOffsetLongAverage[1];
                             clusterTopLongAverage[0] = clusterTopLongAverage[1];
-                            bodySeries[0] = bodySeries[1];
+                            clusterBottomLongAverage[0] = clusterBottomLongAverage[1];
 
-                            if (showShortPeriodPlots)
+                            if (set1Enabled)
                             {
                                 if (set1PocEnabled && pocShortAverage.ContainsValue(0))
                                     Values[4][0] = pocShortAverage[0];
-                                if (set1VwapEnabled && pressureSeries.ContainsValue(0))
-                                    Values[3][0] = pressureSeries[0];
+                                if (set1VwapEnabled && vwapShortAverage.ContainsValue(0))
+                                    Values[3][0] = vwapShortAverage[0];
                                 if (set1ClusterEnabled && clusterTopShortAverage.ContainsValue(0) && clusterBottomShortAverage.ContainsValue(0))
                                 {
                                     Values[1][0] = clusterTopShortAverage[0];
@@ -363,13 +363,13 @@ namespace NinjaTrader.Indicator
                             if (set2Enabled)
                             {
                                 if (set2PocEnabled)
-                                    Values[9][0] = crossSeries[0];
+                                    Values[9][0] = pocLongAverage[0];
                                 if (set2VwapEnabled)
-                                    Values[8][0] = signalLineSeries[0];
+                                    Values[8][0] = vwapLongAverage[0];
                                 if (set2ClusterEnabled)
                                 {
                                     Values[6][0] = clusterTopLongAverage[0];
-                                    Values[5][0] = bodySeries[0];
+                                    Values[5][0] = clusterBottomLongAverage[0];
                                 }
                             }
                         }
@@ -395,14 +395,14 @@ namespace NinjaTrader.Indicator
 
                     if (FirstTickOfBar)
                     {
-                        baselineSeries[0] = 0d;
-                        testSeries[0] = 0d;
-                        breakoutSeries[0] = 0d;
+                        longSignalSeries[0] = 0d;
+                        shortSignalSeries[0] = 0d;
+                        shortSignalsSeries[0] = 0d;
                         longSignalsSeries[0] = 0d;
                         longSignalAllSeries[0] = 0d;
-                        exitSeries[0] = 0d;
-                        entrySeries[0] = 0d;
-                        confirmSeries[0] = 0d;
+                        shortSignalAllSeries[0] = 0d;
+                        longSignalsAllSeries[0] = 0d;
+                        shortSignalsAllSeries[0] = 0d;
                     }
 
                     #region Upper zones
@@ -425,7 +425,7 @@ namespace NinjaTrader.Indicator
                             {
                                 if (zone.TestedPrice == 0d)
                                 {
-                                    if (!skipSignal) testSeries[0] = 1d;
+                                    if (!skipSignal) shortSignalSeries[0] = 1d;
                                     zone.TestedPrice = Highs[0][0];
                                 }
                                 else
@@ -461,7 +461,7 @@ namespace NinjaTrader.Indicator
                             {
                                 if (zone.TestedPrice == 0d)
                                 {
-                                    if (!skipSignal) baselineSeries[0] = 1d;
+                                    if (!skipSignal) longSignalSeries[0] = 1d;
                                     zone.TestedPrice = Lows[0][0];
                                 }
                                 else
@@ -479,30 +479,30 @@ namespace NinjaTrader.Indicator
                     #endregion
 
                     #region Set bullish and bearish signals
-                    longSignalsSeries[0] = baselineSeries[0];
-                    breakoutSeries[0] = testSeries[0];
+                    longSignalsSeries[0] = longSignalSeries[0];
+                    shortSignalsSeries[0] = shortSignalSeries[0];
 
                     if (Low[0] <= wickSeries[0] && wickSeries[0] == wickSeries[1] && longSignalsSeries[1] != 0d)
                         longSignalsSeries[0] = 1d;
-                    if (High[0] >= openSeries[0] && openSeries[0] == openSeries[1] && breakoutSeries[1] != 0d)
-                        breakoutSeries[0] = 1d;
+                    if (High[0] >= openSeries[0] && openSeries[0] == openSeries[1] && shortSignalsSeries[1] != 0d)
+                        shortSignalsSeries[0] = 1d;
 
-                    if (testSeries[0] == 1d)
-                        exitSeries[0] = 1d;
+                    if (shortSignalSeries[0] == 1d)
+                        shortSignalAllSeries[0] = 1d;
                     if (Highs[0][0] >= openSeries[0] && Highs[0][1] < openSeries[0] && openSeries[0] != openSeries[1])
-                        exitSeries[0] = 1d;
+                        shortSignalAllSeries[0] = 1d;
                     if (Highs[0][0] >= openSeries[0])
-                        confirmSeries[0] = 1d;
-                    if (confirmSeries[0] == 1d && confirmSeries[1] == 0d)
-                        exitSeries[0] = 1d;
+                        shortSignalsAllSeries[0] = 1d;
+                    if (shortSignalsAllSeries[0] == 1d && shortSignalsAllSeries[1] == 0d)
+                        shortSignalAllSeries[0] = 1d;
 
-                    if (baselineSeries[0] == 1d)
+                    if (longSignalSeries[0] == 1d)
                         longSignalAllSeries[0] = 1d;
                     if (Lows[0][0] <= wickSeries[0] && Lows[0][1] > wickSeries[0] && wickSeries[0] != wickSeries[1])
                         longSignalAllSeries[0] = 1d;
                     if (Lows[0][0] <= wickSeries[0])
-                        entrySeries[0] = 1d;
-                    if (entrySeries[0] == 1d && entrySeries[1] == 0d)
+                        longSignalsAllSeries[0] = 1d;
+                    if (longSignalsAllSeries[0] == 1d && longSignalsAllSeries[1] == 0d)
                         longSignalAllSeries[0] = 1d;
                     #endregion
                 }

@@ -29,7 +29,7 @@ namespace NinjaTrader.Indicator
         {
             if (ChartControl == null)
                 return;
-            if (!depthEnabled && isTerminated)
+            if (!depthEnabled && repaintRequested)
                 return;
 
             ClearDepthLevels(askLevels);
@@ -67,11 +67,11 @@ namespace NinjaTrader.Indicator
             catch
             {
             }
-            if (isTerminated)
+            if (repaintRequested)
                 return;
 
             ChartControl.ChartPanel.Invalidate();
-            isTerminated = true;
+            repaintRequested = true;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private int[] ComputeYCoordinates(double dPrice)
@@ -187,11 +187,11 @@ namespace NinjaTrader.Indicator
 
                 if (CurrentBars[0] != 0)
                 {
-                    buySeries[0] = 0;
+                    vwapSeries[0] = 0;
                     pocSeries[0] = 0;
                     if (!double.IsNaN(cache.VWAP))
                     {
-                        buySeries[0] = cache.VWAP;
+                        vwapSeries[0] = cache.VWAP;
                     }
                     if (!double.IsNaN(cache.POC))
                     {
@@ -202,50 +202,50 @@ namespace NinjaTrader.Indicator
                     {
                         clusterTopOffsetSeries[0] = NormalizeToTick(cache.ClusterTop - TickSize);
                         clusterTopSeries[0] = cache.ClusterTop;
-                        balanceSeries[0] = cache.ClusterBottom;
+                        clusterBottomSeries[0] = cache.ClusterBottom;
                     }
                     else
                     {
                         clusterTopOffsetSeries[0] = clusterTopOffsetSeries[1];
                         clusterTopSeries[0] = clusterTopSeries[1];
-                        balanceSeries[0] = balanceSeries[1];
+                        clusterBottomSeries[0] = clusterBottomSeries[1];
                     }
                 }
 
-                if (selectedPeriod == StringPool.StringTable.GetString(3822))
+                if (set1MaType == StringPool.StringTable.GetString(3822))
                 {
-                    pressureSeries[0] = this.SMA(buySeries, endMinute)[0];
-                    pocShortAverage[0] = this.SMA(pocSeries, endMinute)[0];
-                    clusterTopOffsetShortAverage[0] = this.SMA(clusterTopOffsetSeries, endMinute)[0];
-                    clusterTopShortAverage[0] = this.SMA(clusterTopSeries, endMinute)[0];
-                    clusterBottomShortAverage[0] = this.SMA(balanceSeries, endMinute)[0];
+                    vwapShortAverage[0] = this.SMA(vwapSeries, set1Period)[0];
+                    pocShortAverage[0] = this.SMA(pocSeries, set1Period)[0];
+                    clusterTopOffsetShortAverage[0] = this.SMA(clusterTopOffsetSeries, set1Period)[0];
+                    clusterTopShortAverage[0] = this.SMA(clusterTopSeries, set1Period)[0];
+                    clusterBottomShortAverage[0] = this.SMA(clusterBottomSeries, set1Period)[0];
                 }
                 else
                 {
-                    pressureSeries[0] = this.EMA(buySeries, endMinute)[0];
-                    pocShortAverage[0] = this.EMA(pocSeries, endMinute)[0];
-                    clusterTopOffsetShortAverage[0] = this.EMA(clusterTopOffsetSeries, endMinute)[0];
-                    clusterTopShortAverage[0] = this.EMA(clusterTopSeries, endMinute)[0];
-                    clusterBottomShortAverage[0] = this.EMA(balanceSeries, endMinute)[0];
+                    vwapShortAverage[0] = this.EMA(vwapSeries, set1Period)[0];
+                    pocShortAverage[0] = this.EMA(pocSeries, set1Period)[0];
+                    clusterTopOffsetShortAverage[0] = this.EMA(clusterTopOffsetSeries, set1Period)[0];
+                    clusterTopShortAverage[0] = this.EMA(clusterTopSeries, set1Period)[0];
+                    clusterBottomShortAverage[0] = this.EMA(clusterBottomSeries, set1Period)[0];
                 }
-                if (longMaType == StringPool.StringTable.GetString(3822))
+                if (set2MaType == StringPool.StringTable.GetString(3822))
                 {
-                    signalLineSeries[0] = this.SMA(buySeries, durationMinutes)[0];
-                    crossSeries[0] = this.SMA(pocSeries, durationMinutes)[0];
-                    clusterTopOffsetLongAverage[0] = this.SMA(clusterTopOffsetSeries, durationMinutes)[0];
-                    clusterTopLongAverage[0] = this.SMA(clusterTopSeries, durationMinutes)[0];
-                    bodySeries[0] = this.SMA(balanceSeries, durationMinutes)[0];
+                    vwapLongAverage[0] = this.SMA(vwapSeries, set2Period)[0];
+                    pocLongAverage[0] = this.SMA(pocSeries, set2Period)[0];
+                    clusterTopOffsetLongAverage[0] = this.SMA(clusterTopOffsetSeries, set2Period)[0];
+                    clusterTopLongAverage[0] = this.SMA(clusterTopSeries, set2Period)[0];
+                    clusterBottomLongAverage[0] = this.SMA(clusterBottomSeries, set2Period)[0];
                 }
                 else
                 {
-                    signalLineSeries[0] = this.EMA(buySeries, durationMinutes)[0];
-                    crossSeries[0] = this.EMA(pocSeries, durationMinutes)[0];
-                    clusterTopOffsetLongAverage[0] = this.EMA(clusterTopOffsetSeries, durationMinutes)[0];
-                    clusterTopLongAverage[0] = this.EMA(clusterTopSeries, durationMinutes)[0];
-                    bodySeries[0] = this.EMA(balanceSeries, durationMinutes)[0];
+                    vwapLongAverage[0] = this.EMA(vwapSeries, set2Period)[0];
+                    pocLongAverage[0] = this.EMA(pocSeries, set2Period)[0];
+                    clusterTopOffsetLongAverage[0] = this.EMA(clusterTopOffsetSeries, set2Period)[0];
+                    clusterTopLongAverage[0] = this.EMA(clusterTopSeries, set2Period)[0];
+                    clusterBottomLongAverage[0] = this.EMA(clusterBottomSeries, set2Period)[0];
                 }
 
-                if (showShortPeriodPlots)
+                if (set1Enabled)
                 {
                     if (set1PocEnabled)
                     {
@@ -253,7 +253,7 @@ namespace NinjaTrader.Indicator
                     }
                     if (set1VwapEnabled)
                     {
-                        Values[3][0] = pressureSeries[0];
+                        Values[3][0] = vwapShortAverage[0];
                     }
                     if (set1ClusterEnabled)
                     {
@@ -266,16 +266,16 @@ namespace NinjaTrader.Indicator
                 {
                     if (set2PocEnabled)
                     {
-                        Values[9][0] = crossSeries[0];
+                        Values[9][0] = pocLongAverage[0];
                     }
                     if (set2VwapEnabled)
                     {
-                        Values[8][0] = signalLineSeries[0];
+                        Values[8][0] = vwapLongAverage[0];
                     }
                     if (set2ClusterEnabled)
                     {
                         Values[6][0] = clusterTopLongAverage[0];
-                        Values[5][0] = bodySeries[0];
+                        Values[5][0] = clusterBottomLongAverage[0];
                     }
                 }
 

@@ -30,24 +30,24 @@ namespace NinjaTrader.Indicator
         private void StartUpLicensed()
         {
             bool defaultState = false;
-            AddLevel(StringPool.StringTable.GetString(1610), StringPool.StringTable.GetString(1616), 0, IsFillEnabled);
+            AddLevel(StringPool.StringTable.GetString(1610), StringPool.StringTable.GetString(1616), 0, useNewScaling);
             AddLevel(StringPool.StringTable.GetString(1630), StringPool.StringTable.GetString(1636), 1, defaultState);
             AddLevel(StringPool.StringTable.GetString(1678), StringPool.StringTable.GetString(1636), 1, defaultState);
             AddLevel(StringPool.StringTable.GetString(1684), StringPool.StringTable.GetString(1690), 1, defaultState);
             AddLevel(StringPool.StringTable.GetString(1718), StringPool.StringTable.GetString(1690), 1, defaultState);
             AddLevel(StringPool.StringTable.GetString(1334), StringPool.StringTable.GetString(1724), 1, defaultState);
             AddLevel(StringPool.StringTable.GetString(1748), StringPool.StringTable.GetString(1724), 1, defaultState);
-            AddLevel(StringPool.StringTable.GetString(1754), StringPool.StringTable.GetString(1760), 0, alertOnUpper);
-            AddLevel(StringPool.StringTable.GetString(1802), StringPool.StringTable.GetString(1808), 0, alertOnLower);
-            AddLevel(StringPool.StringTable.GetString(1826), StringPool.StringTable.GetString(1834), 0, alertOnLower);
-            AddLevel(StringPool.StringTable.GetString(1856), StringPool.StringTable.GetString(1864), 0, showBorder);
+            AddLevel(StringPool.StringTable.GetString(1754), StringPool.StringTable.GetString(1760), 0, unfinishedAuctionsEnabled);
+            AddLevel(StringPool.StringTable.GetString(1802), StringPool.StringTable.GetString(1808), 0, magnetsEnabled);
+            AddLevel(StringPool.StringTable.GetString(1826), StringPool.StringTable.GetString(1834), 0, magnetsEnabled);
+            AddLevel(StringPool.StringTable.GetString(1856), StringPool.StringTable.GetString(1864), 0, washoutSignalsEnabled);
             AddLevel(StringPool.StringTable.GetString(1898), StringPool.StringTable.GetString(1906), 0, depthEnabled);
             AddLevel(StringPool.StringTable.GetString(1934), StringPool.StringTable.GetString(1942), 0, compositeEnabled);
             AddLevel(StringPool.StringTable.GetString(1984), StringPool.StringTable.GetString(1990), 0, ribbonEnabled);
-            AddLevel(StringPool.StringTable.GetString(2006), StringPool.StringTable.GetString(2014), 0, highlightBars);
+            AddLevel(StringPool.StringTable.GetString(2006), StringPool.StringTable.GetString(2014), 0, pivotLinesEnabled);
             AddLevel(StringPool.StringTable.GetString(2048), StringPool.StringTable.GetString(2056), 0, compAllLevelsEnabled);
-            AddLevel(StringPool.StringTable.GetString(2098), StringPool.StringTable.GetString(2106), 0, showHighLine);
-            AddLevel(StringPool.StringTable.GetString(2144), StringPool.StringTable.GetString(2152), 0, defaultStyle);
+            AddLevel(StringPool.StringTable.GetString(2098), StringPool.StringTable.GetString(2106), 0, imbalanceZonesEnabled);
+            AddLevel(StringPool.StringTable.GetString(2144), StringPool.StringTable.GetString(2152), 0, momentumZonesEnabled);
 
             Plots[10].Pen.Width = compositeLineWidth;
             Plots[11].Pen.Width = compositeLineWidth;
@@ -62,7 +62,7 @@ namespace NinjaTrader.Indicator
 
             if (modeLabel == StringPool.StringTable.GetString(2188))
             {
-                IsOutlineEnabled = false;
+                printEnabled = false;
                 barCompositeEnabled = false;
                 currentBarEnabled = false;
                 currentBarProfileEnabled = false;
@@ -88,19 +88,19 @@ namespace NinjaTrader.Indicator
                 ChartControl.AxisColor = chartAxisColor;
                 ChartControl.HorizontalGridLinesPen.Color = chartGridColor;
                 ChartControl.VerticalGridLinesPen.Color = chartGridColor;
-                BorderColor = ChartControl.ChartStyle.Pen.Color;
-                HighlightColor = ChartControl.ChartStyle.Pen2.Color;
-                FillColor = ChartControl.ChartStyle.UpColor;
-                DownBarColor = ChartControl.ChartStyle.DownColor;
+                chartStylePenColor = ChartControl.ChartStyle.Pen.Color;
+                chartStylePen2Color = ChartControl.ChartStyle.Pen2.Color;
+                chartStyleUpColor = ChartControl.ChartStyle.UpColor;
+                chartStyleDownColor = ChartControl.ChartStyle.DownColor;
                 ApplyChartColors();
 
-                Plots[9].Pen.Color = midLineColor;
-                Plots[9].Pen.DashStyle = dashStyleOne;
-                Plots[9].Pen.Width = plotWidthOne;
+                Plots[9].Pen.Color = set2PocColor;
+                Plots[9].Pen.DashStyle = set2PocDashStyle;
+                Plots[9].Pen.Width = set2PocWidth;
 
                 Plots[8].Pen.Color = set2VwapColor;
-                Plots[8].Pen.DashStyle = bandDashStyle;
-                Plots[8].Pen.Width = bandWidth;
+                Plots[8].Pen.DashStyle = set2VwapDashStyle;
+                Plots[8].Pen.Width = set2VwapWidth;
 
                 Plots[7].Pen.Color = set2ClusterColor;
                 Plots[7].Pen.DashStyle = set2ClusterDashStyle;
@@ -114,13 +114,13 @@ namespace NinjaTrader.Indicator
                 Plots[5].Pen.DashStyle = set2ClusterDashStyle;
                 Plots[5].Pen.Width = set2ClusterWidth;
 
-                Plots[4].Pen.Color = lowerBandColor;
-                Plots[4].Pen.DashStyle = lowerDashStyle;
-                Plots[4].Pen.Width = lowerWidth;
+                Plots[4].Pen.Color = set1PocColor;
+                Plots[4].Pen.DashStyle = set1PocDashStyle;
+                Plots[4].Pen.Width = set1PocWidth;
 
-                Plots[3].Pen.Color = centerLineColor;
-                Plots[3].Pen.DashStyle = centerDashStyle;
-                Plots[3].Pen.Width = centerWidth;
+                Plots[3].Pen.Color = set1VwapColor;
+                Plots[3].Pen.DashStyle = set1VwapDashStyle;
+                Plots[3].Pen.Width = set1VwapWidth;
 
                 Plots[2].Pen.Color = set1ClusterColor;
                 Plots[2].Pen.DashStyle = set1ClusterDashStyle;
@@ -170,12 +170,12 @@ namespace NinjaTrader.Indicator
 
             BuildContextMenu();
             ChartControl.AllowDrop = false;
-            ChartControl.ChartPanel.KeyUp += new KeyEventHandler(OnKeyDown);
-            ChartControl.ChartPanel.MouseUp += new MouseEventHandler(OnMouseDown);
-            ChartControl.ChartPanel.MouseMove += new MouseEventHandler(OnMouseUp);
-            ChartControl.ChartPanel.MouseDown += new MouseEventHandler(OnMouseMove);
+            ChartControl.ChartPanel.KeyUp += new KeyEventHandler(OnKeyUp);
+            ChartControl.ChartPanel.MouseUp += new MouseEventHandler(OnMouseUp);
+            ChartControl.ChartPanel.MouseMove += new MouseEventHandler(OnMouseMove);
+            ChartControl.ChartPanel.MouseDown += new MouseEventHandler(OnMouseDown);
             ChartControl.ChartPanel.MouseLeave += new EventHandler(OnMouseLeave);
-            CurrentPoint = new ChartPoint();
+            mousePoint = new ChartPoint();
 
             backgroundBrush = new SolidBrush(Color.LightGray);
             crosshairPen = new Pen(ChartControl.AxisColor, 1f);

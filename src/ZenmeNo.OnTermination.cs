@@ -29,16 +29,16 @@ namespace NinjaTrader.Indicator
                 this.ChartControl.ChartStyle.UpColor = Color.LightGreen;
                 this.ChartControl.ChartStyle.DownColor = Color.Red;
 
-                this.ChartControl.ChartStyle.Pen.Color = BorderColor;
-                this.ChartControl.ChartStyle.Pen2.Color = HighlightColor;
-                this.ChartControl.ChartStyle.UpColor = FillColor;
-                this.ChartControl.ChartStyle.DownColor = DownBarColor;
+                this.ChartControl.ChartStyle.Pen.Color = chartStylePenColor;
+                this.ChartControl.ChartStyle.Pen2.Color = chartStylePen2Color;
+                this.ChartControl.ChartStyle.UpColor = chartStyleUpColor;
+                this.ChartControl.ChartStyle.DownColor = chartStyleDownColor;
 
-                this.ChartControl.ChartPanel.MouseUp -= new MouseEventHandler(this.OnMouseDown);
-                this.ChartControl.ChartPanel.MouseMove -= new MouseEventHandler(this.OnMouseUp);
-                this.ChartControl.ChartPanel.MouseDown -= new MouseEventHandler(this.OnMouseMove);
+                this.ChartControl.ChartPanel.MouseUp -= new MouseEventHandler(this.OnMouseUp);
+                this.ChartControl.ChartPanel.MouseMove -= new MouseEventHandler(this.OnMouseMove);
+                this.ChartControl.ChartPanel.MouseDown -= new MouseEventHandler(this.OnMouseDown);
                 this.ChartControl.ChartPanel.MouseLeave -= new EventHandler(this.OnMouseLeave);
-                this.ChartControl.ChartPanel.KeyUp -= new KeyEventHandler(this.OnKeyDown);
+                this.ChartControl.ChartPanel.KeyUp -= new KeyEventHandler(this.OnKeyUp);
             }
 
             backgroundBrush2.Dispose();

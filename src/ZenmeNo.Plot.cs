@@ -19,7 +19,7 @@ namespace NinjaTrader.Indicator
             minPrice = min;
             maxPrice = max;
             lastBarPainted = GetLastBarIndexPainted(this);
-            isTerminated = false;   // the repaint OnMarketDepth asked for is done
+            repaintRequested = false;   // the repaint OnMarketDepth asked for is done
 
             // pixel box of every tick price on screen
             priceBoxes.Clear();

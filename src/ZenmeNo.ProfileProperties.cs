@@ -313,8 +313,8 @@ namespace NinjaTrader.Indicator
 		[XmlIgnore()]
 		public Color MPHistogramClusterColor2
 		{
-			get { return manualHistogramClusterColor2; }
-			set { manualHistogramClusterColor2 = value; }
+			get { return clusterBoxColor; }
+			set { clusterBoxColor = value; }
 		}
 		/// <summary>
 		/// Serializer for cluster box color
@@ -322,8 +322,8 @@ namespace NinjaTrader.Indicator
 		[Browsable(false)]
 		public string MPHistogramClusterColor2S
 		{
-			get { return (SerializableColor.ToString(manualHistogramClusterColor2)); }
-			set { manualHistogramClusterColor2 = SerializableColor.FromString(value); }
+			get { return (SerializableColor.ToString(clusterBoxColor)); }
+			set { clusterBoxColor = SerializableColor.FromString(value); }
 		}
 		/// <summary>
 		/// Color of the POC

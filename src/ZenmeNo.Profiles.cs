@@ -393,7 +393,7 @@ namespace NinjaTrader.Indicator
                     result[myitem.Key].POC = false;
                     result[myitem.Key].DIFF = Math.Abs(myitem.Value.BidSize - myitem.Value.AskSize);
                     result[myitem.Key].UFA = false;
-                    if (Math.Abs(myitem.Value.BidSize - myitem.Value.AskSize) <= balanceTolerance)
+                    if (Math.Abs(myitem.Value.BidSize - myitem.Value.AskSize) <= magSpreadMax)
                     {
                         if (myitem.Value.AskSize >= magSizeMin && myitem.Value.BidSize >= magSizeMin)
                         {

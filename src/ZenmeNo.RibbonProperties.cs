@@ -317,7 +317,7 @@ namespace NinjaTrader.Indicator {
 			if (align < 0)
 			{
 				brush = new SolidBrush(Color.FromArgb((int)(((double)arrowShade / (double)100)*255), colorArrowBuy));
-				pen = new Pen(Color.FromArgb((int)(((double)arrowShade / (double)100)*255), negativeOutlineColor), 1);
+				pen = new Pen(Color.FromArgb((int)(((double)arrowShade / (double)100)*255), outlineArrowBuy), 1);
 			}
 			else if (align > 0)
 			{
@@ -368,11 +368,11 @@ namespace NinjaTrader.Indicator {
 		
 		[Browsable(false)]
 		[XmlIgnore()]
-		public DataSeries LongSignal { get { return baselineSeries; } }
+		public DataSeries LongSignal { get { return longSignalSeries; } }
 
         [Browsable(false)]
 		[XmlIgnore()]
-		public DataSeries ShortSignal { get { return testSeries; } }
+		public DataSeries ShortSignal { get { return shortSignalSeries; } }
 
         [Browsable(false)]
 		[XmlIgnore()]
@@ -380,7 +380,7 @@ namespace NinjaTrader.Indicator {
 
         [Browsable(false)]
 		[XmlIgnore()]
-		public DataSeries ShortSignals { get { return breakoutSeries; } }
+		public DataSeries ShortSignals { get { return shortSignalsSeries; } }
 
 		[Browsable(false)]
 		[XmlIgnore()]
@@ -388,15 +388,15 @@ namespace NinjaTrader.Indicator {
 
         [Browsable(false)]
 		[XmlIgnore()]
-		public DataSeries ShortSignalAll { get { return exitSeries; } }
+		public DataSeries ShortSignalAll { get { return shortSignalAllSeries; } }
 
         [Browsable(false)]
 		[XmlIgnore()]
-		public DataSeries LongSignalsAll { get { return entrySeries; } }
+		public DataSeries LongSignalsAll { get { return longSignalsAllSeries; } }
 
         [Browsable(false)]
 		[XmlIgnore()]
-		public DataSeries ShortSignalsAll { get { return confirmSeries; } }
+		public DataSeries ShortSignalsAll { get { return shortSignalsAllSeries; } }
 	}
 }
 #endregion //NinjaScript

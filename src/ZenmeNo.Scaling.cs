@@ -44,7 +44,7 @@ namespace NinjaTrader.Indicator {
         }
 
         private void ApplyChartColors() {
-            if (IsFillEnabled) {
+            if (useNewScaling) {
                 SetPenColor(((ChartStyle)GetChartStyle(GetChartControl(this))).Pen, GetTransparentColor());
                 SetPenColor(GetStylePen2(((ChartControl)GetChartControl(this)).ChartStyle), Color.Transparent);
                 SetUpColor(GetChartStyle(GetChartControl(this)), Color.Transparent);
@@ -52,23 +52,23 @@ namespace NinjaTrader.Indicator {
                 return;
             }
 
-            if (IsOutlineEnabled) {
-                SetPenColor(GetStylePen(GetChartStyle(GetChartControl(this))), Color.FromArgb(1, BorderColor));
-                SetPenColor(GetStylePen2(GetChartStyle(ChartControl)), ColorFromArgb(1, HighlightColor));
-                SetUpColor(((ChartControl)GetChartControl(this)).ChartStyle, Color.FromArgb(1, FillColor));
-                ((ChartStyle)GetChartStyle(ChartControl)).DownColor = Color.FromArgb(1, DownBarColor);
+            if (printEnabled) {
+                SetPenColor(GetStylePen(GetChartStyle(GetChartControl(this))), Color.FromArgb(1, chartStylePenColor));
+                SetPenColor(GetStylePen2(GetChartStyle(ChartControl)), ColorFromArgb(1, chartStylePen2Color));
+                SetUpColor(((ChartControl)GetChartControl(this)).ChartStyle, Color.FromArgb(1, chartStyleUpColor));
+                ((ChartStyle)GetChartStyle(ChartControl)).DownColor = Color.FromArgb(1, chartStyleDownColor);
             } else {
-                ((Pen)GetStylePen(GetChartStyle(ChartControl))).Color = Color.FromArgb((int)(LineOpacity / 100d * 255d), LineColor);
-                SetPenColor(((ChartControl)GetChartControl(this)).ChartStyle.Pen2, Color.FromArgb((int)(LineOpacity / 100d * 255d), LineColor));
-                SetUpColor(((ChartControl)GetChartControl(this)).ChartStyle, ColorFromArgb((int)(AccentOpacity / 100d * 255d), AccentColor));
-                SetDownColor(((ChartControl)GetChartControl(this)).ChartStyle, ColorFromArgb((int)(ZoneOpacity / 100d * 255d), ZoneColor));
+                ((Pen)GetStylePen(GetChartStyle(ChartControl))).Color = Color.FromArgb((int)(LineOpacity / 100d * 255d), upBarOutlineColor);
+                SetPenColor(((ChartControl)GetChartControl(this)).ChartStyle.Pen2, Color.FromArgb((int)(LineOpacity / 100d * 255d), upBarOutlineColor));
+                SetUpColor(((ChartControl)GetChartControl(this)).ChartStyle, ColorFromArgb((int)(upBarFillOpacity / 100d * 255d), upBarFillColor));
+                SetDownColor(((ChartControl)GetChartControl(this)).ChartStyle, ColorFromArgb((int)(downBarFillOpacity / 100d * 255d), downBarFillColor));
                 return;
             }
 
-            ((Pen)GetStylePen(GetChartStyle(ChartControl))).Color = Color.FromArgb(1, BorderColor);
-            ((Pen)GetStylePen2(((ChartControl)GetChartControl(this)).ChartStyle)).Color = ColorFromArgb(1, HighlightColor);
-            SetUpColor(ChartControl.ChartStyle, ColorFromArgb(1, FillColor));
-            SetDownColor(GetChartStyle(GetChartControl(this)), ColorFromArgb(1, DownBarColor));
+            ((Pen)GetStylePen(GetChartStyle(ChartControl))).Color = Color.FromArgb(1, chartStylePenColor);
+            ((Pen)GetStylePen2(((ChartControl)GetChartControl(this)).ChartStyle)).Color = ColorFromArgb(1, chartStylePen2Color);
+            SetUpColor(ChartControl.ChartStyle, ColorFromArgb(1, chartStyleUpColor));
+            SetDownColor(GetChartStyle(GetChartControl(this)), ColorFromArgb(1, chartStyleDownColor));
         }
         #endregion
 
@@ -78,13 +78,13 @@ namespace NinjaTrader.Indicator {
         }
 
         private bool IsPointWithinBounds(Rectangle bounds, int marginX, int marginY) {
-            if (CurrentPoint.pendingCount < bounds.Left - marginX)
+            if (mousePoint.X < bounds.Left - marginX)
                 return false;
-            if (CurrentPoint.pendingCount > bounds.Right + marginX)
+            if (mousePoint.X > bounds.Right + marginX)
                 return false;
-            if (CurrentPoint.bidLevel < bounds.Top - marginY)
+            if (mousePoint.Y < bounds.Top - marginY)
                 return false;
-            if (CurrentPoint.bidLevel > bounds.Bottom + marginY)
+            if (mousePoint.Y > bounds.Bottom + marginY)
                 return false;
             return true;
         }

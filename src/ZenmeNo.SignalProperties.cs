@@ -58,8 +58,8 @@ namespace NinjaTrader.Indicator
         [Description("")]
         public bool TTEnabled
         {
-            get { return showBorder; }
-            set { showBorder = value; }
+            get { return washoutSignalsEnabled; }
+            set { washoutSignalsEnabled = value; }
         }
 
         [GridCategory("\t\t\tWashout Signals")]
@@ -158,15 +158,15 @@ namespace NinjaTrader.Indicator
         [Description("")]
         public Color oColorArrowBuy
         {
-            get { return negativeOutlineColor; }
-            set { negativeOutlineColor = value; }
+            get { return outlineArrowBuy; }
+            set { outlineArrowBuy = value; }
         }
 
         [Browsable(false)]
         public string upoSerialize
         {
-            get { return Gui.Design.SerializableColor.ToString(negativeOutlineColor); }
-            set { negativeOutlineColor = ColorFromString(value); }
+            get { return Gui.Design.SerializableColor.ToString(outlineArrowBuy); }
+            set { outlineArrowBuy = ColorFromString(value); }
         }
 
 

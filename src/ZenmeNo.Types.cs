@@ -77,8 +77,8 @@ namespace NinjaTrader.Indicator
 
         private class ChartPoint
         {
-            public int pendingCount;
-            public int bidLevel;
+            public int X;
+            public int Y;
         }
     }
 }

@@ -18,11 +18,11 @@ namespace NinjaTrader.Indicator
         #region Variables
 
         // Settings - Bar Display
-        private Color AccentColor = Color.LimeGreen;
-        private int AccentOpacity = 50;
-        private Color ZoneColor = Color.Red;
-        private int ZoneOpacity = 50;
-        private Color LineColor = Color.LimeGreen;
+        private Color upBarFillColor = Color.LimeGreen;
+        private int upBarFillOpacity = 50;
+        private Color downBarFillColor = Color.Red;
+        private int downBarFillOpacity = 50;
+        private Color upBarOutlineColor = Color.LimeGreen;
         private Color downBarOutlineColor = Color.Red;
         private int LineOpacity = 100;
         private Color candleBackFill = Color.Gainsboro;
@@ -35,7 +35,7 @@ namespace NinjaTrader.Indicator
         private int maxBarSpacePixels = 250;
         private int rightSideMarginMin = 50;
         private int rightSidePaddingMin = 10;
-        private bool IsFillEnabled = false;
+        private bool useNewScaling = false;
         private int offsetTicks = 2;
         private int bandWidthTicks = 40;
         private bool showBarToggles = false;
@@ -48,12 +48,12 @@ namespace NinjaTrader.Indicator
         private int buttonTextSize = 8;
 
         // Settings - Print Display
-        private bool IsOutlineEnabled = true;
+        private bool printEnabled = true;
         private Color textColor = Color.White;
         private Font textFont = new Font("Arial", 8);
         private bool showVolumeNumbers = true;
         private bool currentBarEnabled = true;
-        private bool showGridLines = true;
+        private bool showNetDelta = true;
         private string netDMode = "OliFlow";
         private Color dpColor = Color.LimeGreen;
         private Color dnColor = Color.Red;
@@ -65,11 +65,11 @@ namespace NinjaTrader.Indicator
         private bool lastTradeHighlight = true;
         private Color lastTradeHighlightColor = Color.Yellow;
         private int lastTradeHighlightWidth = 2;
-        private bool alertOnUpper = true;
-        private bool hideAxes = false;
-        private bool alertOnLower = true;
-        private bool defaultSignal = false;
-        private int balanceTolerance = 10;
+        private bool unfinishedAuctionsEnabled = true;
+        private bool unfinishedAuctionsExtend = false;
+        private bool magnetsEnabled = true;
+        private bool magnetsExtend = false;
+        private int magSpreadMax = 10;
         private int magSizeMin = 20;
         private Color signalsUfaColor = Color.Violet;
         private int signalsUfaOpacity = 50;
@@ -108,7 +108,7 @@ namespace NinjaTrader.Indicator
         private int opacityDn3 = 80;
 
         // Settings - Washout Signals
-        private bool showBorder = true;
+        private bool washoutSignalsEnabled = true;
         private int minimumDecliningLevels = 3;
         private bool highLowRangeFilter = true;
         private bool barDirectionFilter = false;
@@ -116,7 +116,7 @@ namespace NinjaTrader.Indicator
         private int arrowShade = 80;
         private int separation = 10;
         private Color colorArrowBuy = Color.Lime;
-        private Color negativeOutlineColor = Color.DarkGreen;
+        private Color outlineArrowBuy = Color.DarkGreen;
         private Color colorArrowSell = Color.Red;
         private Color outlineArrowSell = Color.DarkRed;
         private bool labelsEnabled = false;
@@ -125,30 +125,30 @@ namespace NinjaTrader.Indicator
         private string shortLabel = "Short";
 
         // Settings - Zones Display
-        private bool showHighLine = true;
-        private bool defaultStyle = true;
+        private bool imbalanceZonesEnabled = true;
+        private bool momentumZonesEnabled = true;
         private int minZWidth = 3;
         private int tickLevelWidth = 2;
         private bool extendZonesRight = true;
         private bool showFreshZones = true;
         private bool showTestedZones = true;
         private bool showBrokenZones = false;
-        private Color demandZColor1Value = Color.Green;
+        private Color demandFreshFillColor = Color.Green;
         private Color demandFreshOutlineColor = Color.Lime;
         private int demandFreshFillOpacity = 40;
-        private Color demandZColor2Value = Color.DarkSeaGreen;
+        private Color demandTestedFillColor = Color.DarkSeaGreen;
         private Color demandTestedOutlineColor = Color.DarkSeaGreen;
         private int demandTestedFillOpacity = 25;
-        private Color demandZColor3Data = Color.DimGray;
+        private Color demandBrokenFillColor = Color.DimGray;
         private Color demandBrokenOutlineColor = Color.Gray;
         private int demandBrokenFillOpacity = 10;
-        private Color supplyZColor1Value = Color.Firebrick;
+        private Color supplyFreshFillColor = Color.Firebrick;
         private Color supplyFreshOutlineColor = Color.Red;
         private int supplyFreshFillOpacity = 40;
-        private Color supplyZColor2Value = Color.RosyBrown;
+        private Color supplyTestedFillColor = Color.RosyBrown;
         private Color supplyTestedOutlineColor = Color.RosyBrown;
         private int supplyTestedFillOpacity = 25;
-        private Color supplyZColor3Value = Color.DimGray;
+        private Color supplyBrokenFillColor = Color.DimGray;
         private Color supplyBrokenOutlineColor = Color.Gray;
         private int supplyBrokenFillOpacity = 10;
         private bool zonesTestedMarkerEnabled = true;
@@ -158,7 +158,7 @@ namespace NinjaTrader.Indicator
         private bool zonesTestedShadingEnabled = true;
 
         // Settings - Levels (Pivots)
-        private bool highlightBars = true;
+        private bool pivotLinesEnabled = true;
         private bool levelsEnabled = true;
         private bool historicalLevelsEnabled = false;
         private int ticksMove = 8;
@@ -185,7 +185,7 @@ namespace NinjaTrader.Indicator
         private bool historicalProfilesEnabled = true;
         private string compositeType = "Day";
         private TimeSpan resetTimeSpan = new TimeSpan(9, 30, 0);
-        private int endHour = 60;
+        private int resetIntervalMinutes = 60;
         private int compLength = 150;
         private string compositeProfileDisplayMode = "Numbers";
         private string compositeProfileHorizontalDisplay = "Right";
@@ -215,7 +215,7 @@ namespace NinjaTrader.Indicator
         private bool displayCluster = false;
         private int barHistogramWidth = 20;
         private int barOpacity = 50;
-        private int barOpacity2 = 30;
+        private int clusterBoxOpacity = 30;
         private Color barFillColor = Color.Gray;
         private Color barPocColor = Color.Orange;
         private Color barVaColor = Color.Silver;
@@ -223,7 +223,7 @@ namespace NinjaTrader.Indicator
         private Color barValColor = Color.Red;
         private Color barVwapColor = Color.Magenta;
         private Color barClusterColor = Color.CornflowerBlue;
-        private Color manualHistogramClusterColor2 = Color.CornflowerBlue;
+        private Color clusterBoxColor = Color.CornflowerBlue;
 
         // Settings - Profile (Manual)
         private string manualProfileDisplayMode = "Numbers";
@@ -248,16 +248,16 @@ namespace NinjaTrader.Indicator
         private int maxDepthLevels = 10;
         private int invLength = 100;
         private bool displayTotal = true;
-        private string triMode = "Total";
+        private string depthTotalMode = "Total";
         private Color depthTextColor = Color.White;
         private Color askNormalFillColor = Color.DodgerBlue;
         private Color askLargestFillColor = Color.Blue;
         private Color askOutlineColor = Color.DeepSkyBlue;
-        private int askFillOpacity2 = 50;
+        private int depthAskFillOpacity = 50;
         private Color bidNormalFillColor = Color.IndianRed;
         private Color bidLargestFillColor = Color.Red;
         private Color bidOutColor = Color.LightCoral;
-        private int bidFillOpacity2 = 50;
+        private int depthBidFillOpacity = 50;
 
         // Settings - Ribbon (Totals)
         private bool ribbonEnabled = true;
@@ -285,18 +285,18 @@ namespace NinjaTrader.Indicator
         private string alertWavFile = "Alert1.wav";
 
         // Settings - Volume Averages Set 1
-        private bool showShortPeriodPlots = true;
+        private bool set1Enabled = true;
         private bool set1PocEnabled = true;
         private bool set1VwapEnabled = true;
         private bool set1ClusterEnabled = true;
-        private int endMinute = 20;
-        private string selectedPeriod = "SMA";
-        private Color lowerBandColor = Color.Orange;
-        private DashStyle lowerDashStyle = DashStyle.Solid;
-        private int lowerWidth = 2;
-        private Color centerLineColor = Color.Magenta;
-        private DashStyle centerDashStyle = DashStyle.Solid;
-        private int centerWidth = 2;
+        private int set1Period = 20;
+        private string set1MaType = "SMA";
+        private Color set1PocColor = Color.Orange;
+        private DashStyle set1PocDashStyle = DashStyle.Solid;
+        private int set1PocWidth = 2;
+        private Color set1VwapColor = Color.Magenta;
+        private DashStyle set1VwapDashStyle = DashStyle.Solid;
+        private int set1VwapWidth = 2;
         private Color set1ClusterColor = Color.CornflowerBlue;
         private DashStyle set1ClusterDashStyle = DashStyle.Solid;
         private int set1ClusterWidth = 1;
@@ -308,14 +308,14 @@ namespace NinjaTrader.Indicator
         private bool set2PocEnabled = true;
         private bool set2VwapEnabled = true;
         private bool set2ClusterEnabled = true;
-        private int durationMinutes = 50;
-        private string longMaType = "EMA";
-        private Color midLineColor = Color.DarkOrange;
-        private DashStyle dashStyleOne = DashStyle.Dash;
-        private int plotWidthOne = 2;
+        private int set2Period = 50;
+        private string set2MaType = "EMA";
+        private Color set2PocColor = Color.DarkOrange;
+        private DashStyle set2PocDashStyle = DashStyle.Dash;
+        private int set2PocWidth = 2;
         private Color set2VwapColor = Color.Violet;
-        private DashStyle bandDashStyle = DashStyle.Dash;
-        private int bandWidth = 2;
+        private DashStyle set2VwapDashStyle = DashStyle.Dash;
+        private int set2VwapWidth = 2;
         private Color set2ClusterColor = Color.SlateBlue;
         private DashStyle set2ClusterDashStyle = DashStyle.Dash;
         private int set2ClusterWidth = 1;
@@ -339,10 +339,10 @@ namespace NinjaTrader.Indicator
         private int marginSize = 2;
 
         // Chart style colours (restored on termination) and brush colours
-        private Color BorderColor = Color.Black;
-        private Color HighlightColor = Color.Black;
-        private Color FillColor = Color.LimeGreen;
-        private Color DownBarColor = Color.Red;
+        private Color chartStylePenColor = Color.Black;
+        private Color chartStylePen2Color = Color.Black;
+        private Color chartStyleUpColor = Color.LimeGreen;
+        private Color chartStyleDownColor = Color.Red;
         private Color upColor = Color.LimeGreen;
         private Color downColor = Color.Red;
         private Color neutralColor = Color.Gray;
@@ -355,15 +355,15 @@ namespace NinjaTrader.Indicator
         private DataSeries accumulationSeries = null;
         private DataSeries askTotalSeries = null;
         private DataSeries averageGainSeries = null;
-        private DataSeries balanceSeries = null;
-        private DataSeries barIndexSeries = null;
-        private DataSeries baselineSeries = null;
+        private DataSeries clusterBottomSeries = null;
+        private DataSeries upperSeries = null;
+        private DataSeries longSignalSeries = null;
         private DataSeries bearSeries = null;
         private DataSeries bidTotalSeries = null;
-        private DataSeries bodySeries = null;
-        private DataSeries breakoutSeries = null;
+        private DataSeries clusterBottomLongAverage = null;
+        private DataSeries shortSignalsSeries = null;
         private DataSeries bullSeries = null;
-        private DataSeries buySeries = null;
+        private DataSeries vwapSeries = null;
         private DataSeries centerSeries = null;
         private DataSeries changeSeries = null;
         private DataSeries closeSeries = null;
@@ -373,16 +373,16 @@ namespace NinjaTrader.Indicator
         private DataSeries clusterTopOffsetSeries = null;
         private DataSeries clusterTopSeries = null;
         private DataSeries clusterTopShortAverage = null;
-        private DataSeries confirmSeries = null;
-        private DataSeries crossSeries = null;
+        private DataSeries shortSignalsAllSeries = null;
+        private DataSeries pocLongAverage = null;
         private DataSeries cumulativeDelta = null;
         private DataSeries cumulativeSeries = null;
         private DataSeries deltaSeries = null;
         private DataSeries deltaSeries2 = null;
         private DataSeries divergenceSeries = null;
         private DataSeries downFlowSeries = null;
-        private DataSeries entrySeries = null;
-        private DataSeries exitSeries = null;
+        private DataSeries longSignalsAllSeries = null;
+        private DataSeries shortSignalAllSeries = null;
         private DataSeries FlowSeries = null;
         private DataSeries flowSeries = null;
         private DataSeries gainSeries = null;
@@ -406,18 +406,18 @@ namespace NinjaTrader.Indicator
         private DataSeries pocSeries = null;
         private DataSeries pocShortAverage = null;
         private DataSeries pointSeries = null;
-        private DataSeries pressureSeries = null;
+        private DataSeries vwapShortAverage = null;
         private DataSeries PrimarySeries = null;
         private DataSeries rangeSeries = null;
         private DataSeries rateSeries = null;
         private DataSeries ratioSeries = null;
         private DataSeries rightSeries = null;
         private DataSeries SecondarySeries = null;
-        private DataSeries signalLineSeries = null;
+        private DataSeries vwapLongAverage = null;
         private DataSeries signalSeries = null;
         private DataSeries smoothedSeries = null;
         private DataSeries stopSeries = null;
-        private DataSeries testSeries = null;
+        private DataSeries shortSignalSeries = null;
         private DataSeries trailSeries = null;
         private DataSeries trapMarkerSeries = null;
         private DataSeries trapShortSeries = null;
@@ -501,7 +501,7 @@ namespace NinjaTrader.Indicator
         private Rectangle chartBounds = Rectangle.Empty;
         private double minPrice = 0d;
         private double maxPrice = 0d;
-        private ChartPoint CurrentPoint = new ChartPoint();
+        private ChartPoint mousePoint = new ChartPoint();
         private string clickedItemText = string.Empty;
         private string selectedProfileKey = string.Empty;
         private int selectedZoneBar = -1;
@@ -555,7 +555,7 @@ namespace NinjaTrader.Indicator
 
         // Bar processing state
         private bool isTargetInstrument = false;
-        private bool isTerminated = false;
+        private bool repaintRequested = false;
         private bool periodChecked = false;
         private bool isTickPeriod = false;
         private bool isDailyPeriod = false;
@@ -615,16 +615,16 @@ namespace NinjaTrader.Indicator
         // Context menu
         private ToolStripMenuItem contextMenu = null;
         private ToolStrip toolStrip = null;
-        private ComboBoxHost periodItem = null;
-        private ComboBoxHost longMaTypeItem = null;
+        private ComboBoxHost set1MaTypeItem = null;
+        private ComboBoxHost set2MaTypeItem = null;
         private ComboBoxHost compositeTypeItem = null;
         private NumericMenuItem percentItem = null;
         private NumericMenuItem startHourItem = null;
-        private NumericMenuItem endMinuteItem = null;
-        private NumericMenuItem durationItem = null;
+        private NumericMenuItem set1PeriodItem = null;
+        private NumericMenuItem set2PeriodItem = null;
         private NumericMenuItem resetHourItem = null;
         private NumericMenuItem resetMinuteItem = null;
-        private NumericMenuItem endHourItem = null;
+        private NumericMenuItem resetIntervalItem = null;
         #endregion
     }
 }

@@ -25,8 +25,8 @@ namespace NinjaTrader.Indicator
         [Description(""), GridCategory("\t\t\t\t\t\t\t\tPrint Display"), Gui.Design.DisplayName("\r\r\r\rNet Delta \rEnabled")]
         public bool ShowNetDelta
         {
-            get { return showGridLines; }
-            set { showGridLines = value; }
+            get { return showNetDelta; }
+            set { showNetDelta = value; }
         }
         [Gui.Design.DisplayName("\r\r\r\r\r\rCurrent Bar Enabled"), GridCategory("\t\t\t\t\t\t\t\tPrint Display"), Description("")]
         public bool CurrentBarEnabled
@@ -49,20 +49,20 @@ namespace NinjaTrader.Indicator
         [Gui.Design.DisplayName("\r\r\r\r\r\r\r\r\r\rEnabled"), Description(""), GridCategory("Volume Averages Set 1")]
         public bool VAEnabled
         {
-            get { return showShortPeriodPlots; }
-            set { showShortPeriodPlots = value; }
+            get { return set1Enabled; }
+            set { set1Enabled = value; }
         }
         [Gui.Design.DisplayName("\r\r\r\r\r\r\r\r\rMA Period"), GridCategory("Volume Averages Set 1"), Description("")]
         public int VAPeriod
         {
-            get { return endMinute; }
-            set { endMinute = Math.Min(1000, Math.Max(value, 0)); }
+            get { return set1Period; }
+            set { set1Period = Math.Min(1000, Math.Max(value, 0)); }
         }
         [GridCategory("Volume Averages Set 1"), Description(""), TypeConverter(typeof(MaTypeConverter)), Gui.Design.DisplayName("\r\r\r\r\r\r\r\r\rMA Type")]
         public string VAMode
         {
-            get { return selectedPeriod; }
-            set { selectedPeriod = value; }
+            get { return set1MaType; }
+            set { set1MaType = value; }
         }
         [Gui.Design.DisplayName("POC \rEnabled"), GridCategory("Volume Averages Set 1"), Description("")]
         public bool VAEnabled1
@@ -91,14 +91,14 @@ namespace NinjaTrader.Indicator
         [Gui.Design.DisplayName("\r\r\r\r\r\r\r\r\rMA Period"), GridCategory("Volume Averages Set 2"), Description("")]
         public int VA2Period
         {
-            get { return durationMinutes; }
-            set { durationMinutes = Math.Min(1000, Math.Max(value, 0)); }
+            get { return set2Period; }
+            set { set2Period = Math.Min(1000, Math.Max(value, 0)); }
         }
         [TypeConverter(typeof(MaTypeConverter)), Gui.Design.DisplayName("\r\r\r\r\r\r\r\r\rMA Type"), GridCategory("Volume Averages Set 2"), Description("")]
         public string VA2Mode
         {
-            get { return longMaType; }
-            set { longMaType = value; }
+            get { return set2MaType; }
+            set { set2MaType = value; }
         }
         [Gui.Design.DisplayName("POC \rEnabled"), GridCategory("Volume Averages Set 2"), Description("")]
         public bool VA2Enabled1
@@ -121,26 +121,26 @@ namespace NinjaTrader.Indicator
         [XmlIgnore, Gui.Design.DisplayName("POC Color"), GridCategory("Volume Averages Set 2"), Description("")]
         public Color VAS1Color
         {
-            get { return midLineColor; }
-            set { midLineColor = value; }
+            get { return set2PocColor; }
+            set { set2PocColor = value; }
         }
         [Browsable(false)]
         public string VAS1ColorS
         {
-            get { return SerializableColor.ToString(midLineColor); }
-            set { midLineColor = SerializableColor.FromString(value); }
+            get { return SerializableColor.ToString(set2PocColor); }
+            set { set2PocColor = SerializableColor.FromString(value); }
         }
         [GridCategory("Volume Averages Set 2"), Gui.Design.DisplayName("POC DashStyle"), Description("")]
         public DashStyle VAS1DashStyle
         {
-            get { return dashStyleOne; }
-            set { dashStyleOne = value; }
+            get { return set2PocDashStyle; }
+            set { set2PocDashStyle = value; }
         }
         [GridCategory("Volume Averages Set 2"), Gui.Design.DisplayName("POC Width"), Description("")]
         public int VAS1Width
         {
-            get { return plotWidthOne; }
-            set { plotWidthOne = Math.Max(1, value); }
+            get { return set2PocWidth; }
+            set { set2PocWidth = Math.Max(1, value); }
         }
         [Gui.Design.DisplayName("VWAP Color"), GridCategory("Volume Averages Set 2"), Description(""), XmlIgnore]
         public Color VAS2Color
@@ -157,14 +157,14 @@ namespace NinjaTrader.Indicator
         [GridCategory("Volume Averages Set 2"), Gui.Design.DisplayName("VWAP DashStyle"), Description("")]
         public DashStyle VAS2DashStyle
         {
-            get { return bandDashStyle; }
-            set { bandDashStyle = value; }
+            get { return set2VwapDashStyle; }
+            set { set2VwapDashStyle = value; }
         }
         [Gui.Design.DisplayName("VWAP Width"), GridCategory("Volume Averages Set 2"), Description("")]
         public int VAS2Width
         {
-            get { return bandWidth; }
-            set { bandWidth = Math.Max(1, value); }
+            get { return set2VwapWidth; }
+            set { set2VwapWidth = Math.Max(1, value); }
         }
         [Gui.Design.DisplayName("Cluster Color"), Description(""), XmlIgnore, GridCategory("Volume Averages Set 2")]
         public Color VAS3Color
@@ -211,50 +211,50 @@ namespace NinjaTrader.Indicator
         [Description(""), GridCategory("Volume Averages Set 1"), Gui.Design.DisplayName("POC Color"), XmlIgnore]
         public Color VA1Color
         {
-            get { return lowerBandColor; }
-            set { lowerBandColor = value; }
+            get { return set1PocColor; }
+            set { set1PocColor = value; }
         }
         [Browsable(false)]
         public string VA1ColorS
         {
-            get { return SerializableColor.ToString(lowerBandColor); }
-            set { lowerBandColor = SerializableColor.FromString(value); }
+            get { return SerializableColor.ToString(set1PocColor); }
+            set { set1PocColor = SerializableColor.FromString(value); }
         }
         [Description(""), GridCategory("Volume Averages Set 1"), Gui.Design.DisplayName("POC DashStyle")]
         public DashStyle VA1DashStyle
         {
-            get { return lowerDashStyle; }
-            set { lowerDashStyle = value; }
+            get { return set1PocDashStyle; }
+            set { set1PocDashStyle = value; }
         }
         [Description(""), Gui.Design.DisplayName("POC Width"), GridCategory("Volume Averages Set 1")]
         public int VA1Width
         {
-            get { return lowerWidth; }
-            set { lowerWidth = Math.Max(1, value); }
+            get { return set1PocWidth; }
+            set { set1PocWidth = Math.Max(1, value); }
         }
         [XmlIgnore, Description(""), Gui.Design.DisplayName("VWAP Color"), GridCategory("Volume Averages Set 1")]
         public Color VA2Color
         {
-            get { return centerLineColor; }
-            set { centerLineColor = value; }
+            get { return set1VwapColor; }
+            set { set1VwapColor = value; }
         }
         [Browsable(false)]
         public string VA2ColorS
         {
-            get { return SerializableColor.ToString(centerLineColor); }
-            set { centerLineColor = SerializableColor.FromString(value); }
+            get { return SerializableColor.ToString(set1VwapColor); }
+            set { set1VwapColor = SerializableColor.FromString(value); }
         }
         [Gui.Design.DisplayName("VWAP DashStyle"), GridCategory("Volume Averages Set 1"), Description("")]
         public DashStyle VA2DashStyle
         {
-            get { return centerDashStyle; }
-            set { centerDashStyle = value; }
+            get { return set1VwapDashStyle; }
+            set { set1VwapDashStyle = value; }
         }
         [Description(""), Gui.Design.DisplayName("VWAP Width"), GridCategory("Volume Averages Set 1")]
         public int VA2Width
         {
-            get { return centerWidth; }
-            set { centerWidth = Math.Max(1, value); }
+            get { return set1VwapWidth; }
+            set { set1VwapWidth = Math.Max(1, value); }
         }
         [Description(""), GridCategory("Volume Averages Set 1"), XmlIgnore, Gui.Design.DisplayName("Cluster Color")]
         public Color VA3Color

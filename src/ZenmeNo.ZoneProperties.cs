@@ -91,14 +91,14 @@ namespace NinjaTrader.Indicator
         [NinjaTrader.Gui.Design.DisplayName("\r\r\r\r\r\r\r\r\r\r\r\r\r\rTime Interval (Minutes)")]
         [Description("Minutes To Reset")]
         [GridCategory("\tProfile (Composite)")]
-        public int ResetMinutes { get { return endHour; } set { endHour = Math.Min(1440, Math.Max(value, 1)); } }
+        public int ResetMinutes { get { return resetIntervalMinutes; } set { resetIntervalMinutes = Math.Min(1440, Math.Max(value, 1)); } }
         #endregion 
 
         #region Profile - bar
         [NinjaTrader.Gui.Design.DisplayName("\r\rCluster Box Fill Opacity (%) (Print Off)")]
         [Description("In percent, the opacity of the Cluster Box color.")]
         [GridCategory("\tProfile (Bar)")]
-        public int MPBarOpacity2 { get { return barOpacity2; } set { barOpacity2 = Math.Min(100, Math.Max(value, 0)); } }
+        public int MPBarOpacity2 { get { return clusterBoxOpacity; } set { clusterBoxOpacity = Math.Min(100, Math.Max(value, 0)); } }
 		
         [NinjaTrader.Gui.Design.DisplayName("\r\rBar Fill Opacity (%)")]
         [Description("In percent, the opacity of the Bar fill color.")]
@@ -224,8 +224,8 @@ namespace NinjaTrader.Indicator
         [GridCategory("\t\t\t\t\t\t\tZones Display")]
         public bool ZonesEnabled
         {
-            get { return showHighLine; }
-            set { showHighLine = value; }
+            get { return imbalanceZonesEnabled; }
+            set { imbalanceZonesEnabled = value; }
         }
 
         [NinjaTrader.Gui.Design.DisplayName("\r\r\r\r\r\r\r\r\r\r\r\r\rZones (Momentum) Enabled")]
@@ -233,8 +233,8 @@ namespace NinjaTrader.Indicator
         [GridCategory("\t\t\t\t\t\t\tZones Display")]
         public bool ZonesEnabled2
         {
-            get { return defaultStyle; }
-            set { defaultStyle = value; }
+            get { return momentumZonesEnabled; }
+            set { momentumZonesEnabled = value; }
         }
 
         [NinjaTrader.Gui.Design.DisplayName("Tested Marker \rEnabled")]
@@ -308,14 +308,14 @@ namespace NinjaTrader.Indicator
         [XmlIgnore()]
         public Color SupplyZColor1
         {
-            get { return supplyZColor1Value; }
-            set { supplyZColor1Value = value; }
+            get { return supplyFreshFillColor; }
+            set { supplyFreshFillColor = value; }
         }
  		[Browsable(false)]
         public string SupplyZColor1S
         {
-            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(supplyZColor1Value); }
-            set { supplyZColor1Value = NinjaTrader.Gui.Design.SerializableColor.FromString(value); }
+            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(supplyFreshFillColor); }
+            set { supplyFreshFillColor = NinjaTrader.Gui.Design.SerializableColor.FromString(value); }
         }
 
         [NinjaTrader.Gui.Design.DisplayName("Supply Fill Color (Tested)")]
@@ -324,14 +324,14 @@ namespace NinjaTrader.Indicator
         [XmlIgnore()]
         public Color SupplyZColor2
         {
-            get { return supplyZColor2Value; }
-            set { supplyZColor2Value = value; }
+            get { return supplyTestedFillColor; }
+            set { supplyTestedFillColor = value; }
         }
  		[Browsable(false)]
         public string SupplyZColor2S
         {
-            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(supplyZColor2Value); }
-            set { supplyZColor2Value = NinjaTrader.Gui.Design.SerializableColor.FromString(value); }
+            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(supplyTestedFillColor); }
+            set { supplyTestedFillColor = NinjaTrader.Gui.Design.SerializableColor.FromString(value); }
         }
 
         [NinjaTrader.Gui.Design.DisplayName("Supply Fill Color (Broken)")]
@@ -340,14 +340,14 @@ namespace NinjaTrader.Indicator
         [XmlIgnore()]
         public Color SupplyZColor3
         {
-            get { return supplyZColor3Value; }
-            set { supplyZColor3Value = value; }
+            get { return supplyBrokenFillColor; }
+            set { supplyBrokenFillColor = value; }
         }
 		[Browsable(false)]
 		public 	string SupplyZColor3S
         {
-            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(supplyZColor3Value); }
-            set { supplyZColor3Value = NinjaTrader.Gui.Design.SerializableColor.FromString(value); }
+            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(supplyBrokenFillColor); }
+            set { supplyBrokenFillColor = NinjaTrader.Gui.Design.SerializableColor.FromString(value); }
         }
 
         [NinjaTrader.Gui.Design.DisplayName("Demand Fill Color (Fresh)")]
@@ -356,14 +356,14 @@ namespace NinjaTrader.Indicator
         [XmlIgnore()]
         public Color DemandZColor1
         {
-            get { return demandZColor1Value; }
-            set { demandZColor1Value = value; }
+            get { return demandFreshFillColor; }
+            set { demandFreshFillColor = value; }
         }
 		[Browsable(false)]
         public string DemandZColor1S
         {
-            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(demandZColor1Value); }
-            set { demandZColor1Value = NinjaTrader.Gui.Design.SerializableColor.FromString(value); }
+            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(demandFreshFillColor); }
+            set { demandFreshFillColor = NinjaTrader.Gui.Design.SerializableColor.FromString(value); }
         }
 		
         [NinjaTrader.Gui.Design.DisplayName("Demand Fill Color (Tested)")]
@@ -372,14 +372,14 @@ namespace NinjaTrader.Indicator
         [XmlIgnore()]
         public Color DemandZColor2
         {
-            get { return demandZColor2Value; }
-            set { demandZColor2Value = value; }
+            get { return demandTestedFillColor; }
+            set { demandTestedFillColor = value; }
         }
 		[Browsable(false)]
         public string DemandZColor2S
         {
-            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(demandZColor2Value); }
-            set { demandZColor2Value = NinjaTrader.Gui.Design.SerializableColor.FromString(value); }
+            get { return NinjaTrader.Gui.Design.SerializableColor.ToString(demandTestedFillColor); }
+            set { demandTestedFillColor = NinjaTrader.Gui.Design.SerializableColor.FromString(value); }
         }
 
         [NinjaTrader.Gui.Design.DisplayName("Demand Fill Color (Broken)")]
@@ -388,8 +388,8 @@ namespace NinjaTrader.Indicator
         [XmlIgnore()]
         public Color DemandZColor3
         {
-            get { return demandZColor3Data; }
-            set { demandZColor3Data = value; }
+            get { return demandBrokenFillColor; }
+            set { demandBrokenFillColor = value; }
         }
         #endregion 
 		#endregion // Properties

@@ -65,8 +65,8 @@ namespace NinjaTrader.Indicator
         [GridCategory("\t\t\t\t\t\t\t\t\tBar Display")]
         public int OpacityUp
         {
-            get { return AccentOpacity; }
-            set { AccentOpacity = Math.Min(100,Math.Max(0, value)); }
+            get { return upBarFillOpacity; }
+            set { upBarFillOpacity = Math.Min(100,Math.Max(0, value)); }
         }
 		
 		[Gui.Design.DisplayName("Down Bar Fill Opacity (%)")]
@@ -74,8 +74,8 @@ namespace NinjaTrader.Indicator
         [GridCategory("\t\t\t\t\t\t\t\t\tBar Display")]
         public int OpacityDn
         {
-            get { return ZoneOpacity; }
-            set { ZoneOpacity = Math.Min(Math.Max(0, value), 100); }
+            get { return downBarFillOpacity; }
+            set { downBarFillOpacity = Math.Min(Math.Max(0, value), 100); }
         }
 		
         [Gui.Design.DisplayName("Ladder Body Display (Pixels)")]
@@ -283,8 +283,8 @@ namespace NinjaTrader.Indicator
         [Gui.Design.DisplayName("\r\r\r\r\r\r\r\r\r\r\r\r\r\r\r\r\rPrint Enabled")]
         public bool PrintEnabled
         {
-            get { return IsOutlineEnabled; }
-            set { IsOutlineEnabled = value; }
+            get { return printEnabled; }
+            set { printEnabled = value; }
         }
 		#region Properties - DELTA PERCENTAGE SETTINGS
 		[GridCategory("\t\t\t\t\t\t\t\tPrint Display")]

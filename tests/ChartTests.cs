@@ -306,8 +306,8 @@ namespace ZenmeNoTests
             w.ChartControl.ChartPanel.RaiseMouseMove(new MouseEventArgs(MouseButtons.None, 0, 300, 300, 0));
             w.ChartControl.ChartPanel.RaiseMouseLeave(EventArgs.Empty);
             Assert.True(z.DepthEnabled);
-            object mouse = Run.Field<object>(z, "CurrentPoint");
-            Assert.Equal(md.X, mouse.GetType().GetField("pendingCount").GetValue(mouse));
+            object mouse = Run.Field<object>(z, "mousePoint");
+            Assert.Equal(md.X, mouse.GetType().GetField("X").GetValue(mouse));
 
             Start(new ZenmeNo(), new ChartWindow()).Terminate();    // unlicensed start on a chart
             Run.Start(new Licensed(), Trades).Terminate();          // licensed start without a chart
@@ -320,9 +320,9 @@ namespace ZenmeNoTests
             var z = new Licensed();
             ScriptRunner runner = Start(z, w, Trades.Concat(new[] { "093420;Ask;0;102.50;7" }).ToArray(), new DateTime(2026, 12, 1, 9, 34, 15));
             runner.Step();
-            Assert.True(Run.Field<bool>(z, "isTerminated"));   // a repaint asked for
+            Assert.True(Run.Field<bool>(z, "repaintRequested"));   // a repaint asked for
             Paint(w);
-            Assert.False(Run.Field<bool>(z, "isTerminated"));
+            Assert.False(Run.Field<bool>(z, "repaintRequested"));
         }
     }
 }

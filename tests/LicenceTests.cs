@@ -32,8 +32,8 @@ namespace ZenmeNoTests
                 Assert.False(Run.Field<bool>(z, "isTargetInstrument"));
                 Assert.Empty((IEnumerable)Run.Field<object>(z, "levelsByIndex"));   // chart buttons
                 Assert.Empty(w.tsrTool.Items);                                         // the ZenmeNo menu
-                object mouse = Run.Field<object>(z, "CurrentPoint");                    // the mouse position its handlers keep
-                Assert.Equal(0, mouse.GetType().GetField("pendingCount").GetValue(mouse));
+                object mouse = Run.Field<object>(z, "mousePoint");                    // the mouse position its handlers keep
+                Assert.Equal(0, mouse.GetType().GetField("X").GetValue(mouse));
             }
         }
     }
