@@ -257,9 +257,9 @@ namespace NinjaTrader.Indicator
             }
             #endregion
 
-            bool profileMode = modeLabel == StringPool.StringTable.GetString(1274) || modeLabel == StringPool.StringTable.GetString(1286);
+            bool tickOrSecondMode = modeLabel == StringPool.StringTable.GetString(1274) || modeLabel == StringPool.StringTable.GetString(1286);
 
-            if (profileMode)
+            if (tickOrSecondMode)
             {
                 if (BarsInProgress == 0)
                     newBarPending = true;
@@ -534,7 +534,7 @@ namespace NinjaTrader.Indicator
                         tickDirection = -1;
                 }
 
-                if (profileMode)
+                if (tickOrSecondMode)
                 {
                     long volume = (long)Volumes[1][0];
                     tickPrices.Clear();
