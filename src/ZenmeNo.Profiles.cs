@@ -17,128 +17,128 @@ namespace NinjaTrader.Indicator
             VolumeProfileS result = new VolumeProfileS();
             result.AllVolume = mytrades;
 
-            double pocbar = 0;
+            double pocPrice = 0;
             double maxVol = 0;
             double totalvol = 0;
             double totalvoltimesprice = 0;
             double thigh = 0;
             double tlow = 9.99999999E+8;
 
-            double x = 0;
-            double bigvolume = 0;
+            double clusterVolume = 0;
+            double maxClusterVolume = 0;
 
-            double volatthiLevelBASEONIMBALANCE;
+            double levelVolume;
 
             foreach (KeyValuePair<double, VolumeAtBA> myitem in result.AllVolume)
             {
                 thigh = System.Math.Max(myitem.Key, thigh);
                 tlow = System.Math.Min(myitem.Key, tlow);
-                volatthiLevelBASEONIMBALANCE = myitem.Value.AskSize + myitem.Value.BidSize;
+                levelVolume = myitem.Value.AskSize + myitem.Value.BidSize;
 
-                totalvoltimesprice += volatthiLevelBASEONIMBALANCE * myitem.Key;
+                totalvoltimesprice += levelVolume * myitem.Key;
 
                 if (result.AllVolume.ContainsKey(NormalizeToTick(myitem.Key + TickSize)) && result.AllVolume.ContainsKey(NormalizeToTick(myitem.Key - TickSize)))
                 {
-                    x = result.AllVolume[NormalizeToTick(myitem.Key - TickSize)].AskSize + result.AllVolume[NormalizeToTick(myitem.Key - TickSize)].BidSize + result.AllVolume[NormalizeToTick(myitem.Key + TickSize)].AskSize + result.AllVolume[NormalizeToTick(myitem.Key + TickSize)].BidSize + volatthiLevelBASEONIMBALANCE;
-                    if (x > bigvolume)
+                    clusterVolume = result.AllVolume[NormalizeToTick(myitem.Key - TickSize)].AskSize + result.AllVolume[NormalizeToTick(myitem.Key - TickSize)].BidSize + result.AllVolume[NormalizeToTick(myitem.Key + TickSize)].AskSize + result.AllVolume[NormalizeToTick(myitem.Key + TickSize)].BidSize + levelVolume;
+                    if (clusterVolume > maxClusterVolume)
                     {
 
-                        bigvolume = x;
+                        maxClusterVolume = clusterVolume;
                         result.ClusterTop = NormalizeToTick(myitem.Key + TickSize);
                         result.ClusterBottom = NormalizeToTick(myitem.Key - TickSize);
 
                     }
                 }
 
-                totalvol += volatthiLevelBASEONIMBALANCE;
+                totalvol += levelVolume;
 
-                if (volatthiLevelBASEONIMBALANCE > maxVol)
+                if (levelVolume > maxVol)
                 {
-                    maxVol = volatthiLevelBASEONIMBALANCE;
-                    pocbar = myitem.Key;
+                    maxVol = levelVolume;
+                    pocPrice = myitem.Key;
                 }
             }
 
             result.VWAP = (NormalizeToTick(totalvoltimesprice / totalvol));
-            result.POC = pocbar;
+            result.POC = pocPrice;
             result.POCV = maxVol;
 
             double vatotalvol = totalvol * valueAreaPercent / 100;
-            double thresholddbl = totalvol * valueArea2Percent / 100;
+            double va2totalvol = totalvol * valueArea2Percent / 100;
             double thigh2 = thigh;
             double tlow2 = tlow;
             double vwapVolume = result.AllVolume.ContainsKey(result.VWAP) ? result.AllVolume[result.VWAP].AskSize + result.AllVolume[result.VWAP].BidSize : 0;
             double temptotal = vwapVolume;
-            double tmplevel = pocbar;
-            double tmplevelhigh = pocbar;
-            double vavol = 0;
-            double _vavol = 0;
-            double vaTemp = 0;
+            double upperLevel = pocPrice;
+            double lowerLevel = pocPrice;
+            double aboveVol = 0;
+            double belowVol = 0;
+            double probe = 0;
 
-            tmplevel = result.VWAP;
-            tmplevelhigh = result.VWAP;
-            int i = 1;
+            upperLevel = result.VWAP;
+            lowerLevel = result.VWAP;
+            int step = 1;
             do
             {
-                vavol = 0;
-                _vavol = 0;
-                vaTemp = NormalizeToTick(tmplevel + 1 * TickSize);
-                if (result.AllVolume.ContainsKey(vaTemp))
+                aboveVol = 0;
+                belowVol = 0;
+                probe = NormalizeToTick(upperLevel + 1 * TickSize);
+                if (result.AllVolume.ContainsKey(probe))
                 {
-                    vavol += result.AllVolume[vaTemp].AskSize + result.AllVolume[vaTemp].BidSize;
+                    aboveVol += result.AllVolume[probe].AskSize + result.AllVolume[probe].BidSize;
 
                 }
-                vaTemp = NormalizeToTick(tmplevelhigh - 1 * TickSize);
-                if (result.AllVolume.ContainsKey(vaTemp))
+                probe = NormalizeToTick(lowerLevel - 1 * TickSize);
+                if (result.AllVolume.ContainsKey(probe))
                 {
 
-                    _vavol += result.AllVolume[vaTemp].AskSize + result.AllVolume[vaTemp].BidSize;
+                    belowVol += result.AllVolume[probe].AskSize + result.AllVolume[probe].BidSize;
                 }
-                tmplevelhigh = NormalizeToTick(tmplevelhigh - i * TickSize);
+                lowerLevel = NormalizeToTick(lowerLevel - step * TickSize);
 
-                temptotal += _vavol;
-                tmplevel = NormalizeToTick(tmplevel + i * TickSize);
-                temptotal += vavol;
+                temptotal += belowVol;
+                upperLevel = NormalizeToTick(upperLevel + step * TickSize);
+                temptotal += aboveVol;
 
             } while (temptotal < vatotalvol);
-            result.VAH = System.Math.Min(tmplevel, thigh2);
-            result.VAL = System.Math.Max(tmplevelhigh, tlow2);
+            result.VAH = System.Math.Min(upperLevel, thigh2);
+            result.VAL = System.Math.Max(lowerLevel, tlow2);
 
 
             temptotal = vwapVolume;
-            tmplevel = pocbar;
-            tmplevelhigh = pocbar;
-            vavol = 0;
-            _vavol = 0;
-            vaTemp = 0;
+            upperLevel = pocPrice;
+            lowerLevel = pocPrice;
+            aboveVol = 0;
+            belowVol = 0;
+            probe = 0;
 
-            tmplevel = result.VWAP;
-            tmplevelhigh = result.VWAP;
+            upperLevel = result.VWAP;
+            lowerLevel = result.VWAP;
             do
             {
-                vavol = 0;
-                _vavol = 0;
-                vaTemp = NormalizeToTick(tmplevel + 1 * TickSize);
-                if (result.AllVolume.ContainsKey(vaTemp))
+                aboveVol = 0;
+                belowVol = 0;
+                probe = NormalizeToTick(upperLevel + 1 * TickSize);
+                if (result.AllVolume.ContainsKey(probe))
                 {
-                    vavol += result.AllVolume[vaTemp].AskSize + result.AllVolume[vaTemp].BidSize;
+                    aboveVol += result.AllVolume[probe].AskSize + result.AllVolume[probe].BidSize;
 
                 }
-                vaTemp = NormalizeToTick(tmplevelhigh - 1 * TickSize);
-                if (result.AllVolume.ContainsKey(vaTemp))
+                probe = NormalizeToTick(lowerLevel - 1 * TickSize);
+                if (result.AllVolume.ContainsKey(probe))
                 {
 
-                    _vavol += result.AllVolume[vaTemp].AskSize + result.AllVolume[vaTemp].BidSize;
+                    belowVol += result.AllVolume[probe].AskSize + result.AllVolume[probe].BidSize;
                 }
-                tmplevelhigh = NormalizeToTick(tmplevelhigh - i * TickSize);
+                lowerLevel = NormalizeToTick(lowerLevel - step * TickSize);
 
-                temptotal += _vavol;
-                tmplevel = NormalizeToTick(tmplevel + i * TickSize);
-                temptotal += vavol;
+                temptotal += belowVol;
+                upperLevel = NormalizeToTick(upperLevel + step * TickSize);
+                temptotal += aboveVol;
 
-            } while (temptotal < thresholddbl);
-            result.VAH2 = System.Math.Min(tmplevel, thigh2);
-            result.VAL2 = System.Math.Max(tmplevelhigh, tlow2);
+            } while (temptotal < va2totalvol);
+            result.VAH2 = System.Math.Min(upperLevel, thigh2);
+            result.VAL2 = System.Math.Max(lowerLevel, tlow2);
 
             result.Thigh = thigh2;
             result.Tlow = tlow2;
@@ -163,9 +163,7 @@ namespace NinjaTrader.Indicator
             {
                 if (printLevelsByBar.ContainsKey(j))
                 {
-                    SortedList<double, PrintLevelDetails> targetMemory = printLevelsByBar[j];
-
-                    foreach (KeyValuePair<double, PrintLevelDetails> item in targetMemory)
+                    foreach (KeyValuePair<double, PrintLevelDetails> item in printLevelsByBar[j])
                     {
                         double price = item.Key;
                         if (price <= highPrice && price >= lowPrice)
@@ -281,55 +279,55 @@ namespace NinjaTrader.Indicator
         {
             SortedList<double, PrintLevelDetails> result = new SortedList<double, PrintLevelDetails>();
             SortedList<double, PrintLevelDetails> newinput = NewLevels;
-            IOrderedEnumerable<KeyValuePair<double, PrintLevelDetails>> exrow = newinput.OrderByDescending(x => x.Key);
+            IOrderedEnumerable<KeyValuePair<double, PrintLevelDetails>> levelsDescending = newinput.OrderByDescending(x => x.Key);
             result = NewLevels;
-            double candleFixRow = 0;
-            int consecAq = 0;
+            double pocPrice = 0;
+            int zoneTicks = 0;
 
             long totalBid = 0;
             long totalAsk = 0;
 
-            bool diffFound = true;
-            long maxT = 0;
-            long minT = 0;
+            bool stillDeclining = true;
+            long decliningLevels = 0;
+            long previousSize = 0;
 
             long levelVolume = 0;
             long maxLevelVolume = 0;
             bool atLow = true;
             int levelCount = 0;
-            double ddl = 0;
+            double price = 0;
 
-            int hj = isDailyPeriod ? base.CurrentBars[0] : startBarIndex;
-            barTotals[hj] = new BarTotal();
-            barTotals[hj].TrappedTraderN = 0;
-            barTotals[hj].TrappedTraderS = 0;
+            int barIndex = isDailyPeriod ? base.CurrentBars[0] : startBarIndex;
+            barTotals[barIndex] = new BarTotal();
+            barTotals[barIndex].TrappedTraderN = 0;
+            barTotals[barIndex].TrappedTraderS = 0;
 
-            int relbar = base.CurrentBars[0] - hj;
+            int barsAgo = base.CurrentBars[0] - barIndex;
 
-            if (barProfiles.ContainsKey(hj))
+            if (barProfiles.ContainsKey(barIndex))
             {
-                barProfiles[hj] = BuildVolumeProfile(hj, NewLevels);
+                barProfiles[barIndex] = BuildVolumeProfile(barIndex, NewLevels);
             }
             else
             {
-                barProfiles.Add(hj, BuildVolumeProfile(hj, NewLevels));
+                barProfiles.Add(barIndex, BuildVolumeProfile(barIndex, NewLevels));
             }
 
-            foreach (KeyValuePair<double, PrintLevelDetails> myitem in exrow)
+            foreach (KeyValuePair<double, PrintLevelDetails> myitem in levelsDescending)
             {
-                if (!restrictToBarRange || (myitem.Key <= Highs[0][relbar] && myitem.Key >= Lows[0][relbar]))
+                if (!restrictToBarRange || (myitem.Key <= Highs[0][barsAgo] && myitem.Key >= Lows[0][barsAgo]))
                 {
-                    if (diffFound)
+                    if (stillDeclining)
                     {
-                        if (myitem.Value.AskSize > minT)
+                        if (myitem.Value.AskSize > previousSize)
                         {
-                            maxT--;
+                            decliningLevels--;
                         }
                         else
                         {
-                            diffFound = false;
+                            stillDeclining = false;
                         }
-                        minT = myitem.Value.AskSize;
+                        previousSize = myitem.Value.AskSize;
                     }
                     totalBid += myitem.Value.BidSize;
                     totalAsk += myitem.Value.AskSize;
@@ -351,14 +349,14 @@ namespace NinjaTrader.Indicator
             {
                 trapSignalActive = true;
             }
-            if (trapSignalActive && maxT <= -1 * minimumDecliningLevels)
+            if (trapSignalActive && decliningLevels <= -1 * minimumDecliningLevels)
             {
-                barTotals[hj].TrappedTraderS = maxT;
+                barTotals[barIndex].TrappedTraderS = decliningLevels;
                 trapMarkerSeries[0] = -1;
                 trapShortSeries[0] = -1;
             }
-            barTotals[hj].AskTotal = totalAsk;
-            barTotals[hj].BidTotal = totalBid;
+            barTotals[barIndex].AskTotal = totalAsk;
+            barTotals[barIndex].BidTotal = totalBid;
 
             deltaSeries2[0] = totalAsk - totalBid;
             if (CurrentBars[0] > 0)
@@ -378,17 +376,17 @@ namespace NinjaTrader.Indicator
             }
             askTotalSeries[0] = totalAsk;
             bidTotalSeries[0] = totalBid;
-            diffFound = true;
-            maxT = 0;
-            minT = 0;
+            stillDeclining = true;
+            decliningLevels = 0;
+            previousSize = 0;
             bidImbalancePrices.Clear();
             askImbalancePrices.Clear();
 
-            bidUfaLevels.Remove(hj);
-            askUfaLevels.Remove(hj);
+            bidUfaLevels.Remove(barIndex);
+            askUfaLevels.Remove(barIndex);
             foreach (KeyValuePair<double, PrintLevelDetails> myitem in newinput)
             {
-                if (!restrictToBarRange || (myitem.Key <= Highs[0][relbar] && myitem.Key >= Lows[0][relbar]))
+                if (!restrictToBarRange || (myitem.Key <= Highs[0][barsAgo] && myitem.Key >= Lows[0][barsAgo]))
                 {
                     result[myitem.Key].POC = false;
                     result[myitem.Key].DIFF = Math.Abs(myitem.Value.BidSize - myitem.Value.AskSize);
@@ -398,22 +396,22 @@ namespace NinjaTrader.Indicator
                         if (myitem.Value.AskSize >= magSizeMin && myitem.Value.BidSize >= magSizeMin)
                         {
                             result[myitem.Key].UFA = true;
-                            if (!bidUfaLevels.ContainsKey(hj))
+                            if (!bidUfaLevels.ContainsKey(barIndex))
                             {
-                                bidUfaLevels[hj] = new SortedList<double, int>();
+                                bidUfaLevels[barIndex] = new SortedList<double, int>();
                             }
-                            bidUfaLevels[hj].Add(myitem.Key, 0);
+                            bidUfaLevels[barIndex].Add(myitem.Key, 0);
                         }
                     }
 
                     levelCount++;
-                    bool hhigh0 = levelCount == newinput.Count && (myitem.Key == this.Highs[0][relbar]);
-                    if (myitem.Key != this.Lows[0][relbar])
+                    bool atHigh = levelCount == newinput.Count && (myitem.Key == this.Highs[0][barsAgo]);
+                    if (myitem.Key != this.Lows[0][barsAgo])
                     {
                         atLow = false;
                     }
 
-                    if (atLow || hhigh0)
+                    if (atLow || atHigh)
                     {
                         atLow = false;
                         if (!(myitem.Value.BidSize == 0 || myitem.Value.AskSize == 0))
@@ -421,51 +419,51 @@ namespace NinjaTrader.Indicator
 
                             {
                                 result[myitem.Key].UFA = true;
-                                if (!askUfaLevels.ContainsKey(hj))
+                                if (!askUfaLevels.ContainsKey(barIndex))
                                 {
-                                    askUfaLevels[hj] = new SortedList<double, int>();
+                                    askUfaLevels[barIndex] = new SortedList<double, int>();
                                 }
-                                askUfaLevels[hj].Add(myitem.Key, 0);
+                                askUfaLevels[barIndex].Add(myitem.Key, 0);
                             }
                         }
                     }
-                    if (diffFound)
+                    if (stillDeclining)
                     {
-                        if (myitem.Value.BidSize > minT)
+                        if (myitem.Value.BidSize > previousSize)
                         {
-                            maxT++;
+                            decliningLevels++;
                         }
                         else
                         {
-                            diffFound = false;
+                            stillDeclining = false;
                         }
-                        minT = myitem.Value.BidSize;
+                        previousSize = myitem.Value.BidSize;
                     }
 
                     double priceplus = NormalizeToTick(myitem.Key + TickSize);
                     if (newinput.ContainsKey(priceplus))
                     {
 
-                        double v1 = Math.Max(newinput[priceplus].AskSize, 1);
-                        double v2 = Math.Max(myitem.Value.BidSize, 1);
+                        double askAbove = Math.Max(newinput[priceplus].AskSize, 1);
+                        double bidAtLevel = Math.Max(myitem.Value.BidSize, 1);
 
-                        double vv1 = v1 / v2;
-                        double vv2 = v2 / v1;
+                        double askRatio = askAbove / bidAtLevel;
+                        double bidRatio = bidAtLevel / askAbove;
 
                         result[priceplus].AskImbalance = 0;
                         result[myitem.Key].BidImbalance = 0;
                         double totalaskperlevel = (double)totalAsk / newinput.Count / 100 * volumeQualifier;
                         double totalbidperlevel = (double)totalBid / newinput.Count / 100 * volumeQualifier;
 
-                        if (vv1 > imbalanceOffset && v2 >= totalbidperlevel)
+                        if (askRatio > imbalanceOffset && bidAtLevel >= totalbidperlevel)
                         {
-                            result[priceplus].AskImbalance = vv1;
+                            result[priceplus].AskImbalance = askRatio;
                             askImbalancePrices.Add(priceplus);
 
                         }
-                        else if (vv2 > imbalanceOffset && v1 >= totalaskperlevel)
+                        else if (bidRatio > imbalanceOffset && askAbove >= totalaskperlevel)
                         {
-                            result[myitem.Key].BidImbalance = vv2;
+                            result[myitem.Key].BidImbalance = bidRatio;
                             bidImbalancePrices.Add(myitem.Key);
 
                         }
@@ -475,110 +473,110 @@ namespace NinjaTrader.Indicator
                     if (levelVolume > maxLevelVolume)
                     {
                         maxLevelVolume = levelVolume;
-                        candleFixRow = myitem.Key;
+                        pocPrice = myitem.Key;
                     }
                 }
             }
-            if (candleFixRow != 0)
+            if (pocPrice != 0)
             {
-                result[candleFixRow].POC = true;
+                result[pocPrice].POC = true;
             }
-            double ptpmax = 0;
-            consecAq = 0;
+            double zoneBottom = 0;
+            zoneTicks = 0;
 
-            MiddleZones[hj] = new List<Zone>();
+            MiddleZones[barIndex] = new List<Zone>();
 
-            foreach (double f in askImbalancePrices)
+            foreach (double imbalancePrice in askImbalancePrices)
             {
-                ddl = f;
-                if (ddl <= this.Highs[0][0])
+                price = imbalancePrice;
+                if (price <= this.Highs[0][0])
                 {
-                    if (ptpmax == 0)
+                    if (zoneBottom == 0)
                     {
-                        ptpmax = ddl;
-                        consecAq++;
+                        zoneBottom = price;
+                        zoneTicks++;
                     }
-                    else if (NormalizeToTick(ptpmax + TickSize * (consecAq)) == ddl)
+                    else if (NormalizeToTick(zoneBottom + TickSize * (zoneTicks)) == price)
                     {
-                        consecAq++;
+                        zoneTicks++;
                     }
                     else
                     {
-                        if (consecAq >= minZWidth)
+                        if (zoneTicks >= minZWidth)
                         {
-                            Zone Z2 = new Zone();
-                            Z2.BottomPrice = ptpmax;
-                            Z2.TopPrice = ptpmax + ((consecAq - 1) * TickSize);
-                            Z2.TicksWidth = consecAq;
-                            Z2.TestedPrice = 0;
-                            Z2.IsBroken = false;
-                            Z2.IsHidden = false;
-                            Z2.EndBar = 0;
-                            MiddleZones[hj].Add(Z2);
+                            Zone zone = new Zone();
+                            zone.BottomPrice = zoneBottom;
+                            zone.TopPrice = zoneBottom + ((zoneTicks - 1) * TickSize);
+                            zone.TicksWidth = zoneTicks;
+                            zone.TestedPrice = 0;
+                            zone.IsBroken = false;
+                            zone.IsHidden = false;
+                            zone.EndBar = 0;
+                            MiddleZones[barIndex].Add(zone);
                         }
-                        consecAq = 1;
-                        ptpmax = ddl;
+                        zoneTicks = 1;
+                        zoneBottom = price;
                     }
                 }
             }
-            if (consecAq >= minZWidth)
+            if (zoneTicks >= minZWidth)
             {
-                Zone Z2 = new Zone();
-                Z2.BottomPrice = ptpmax;
-                Z2.TopPrice = ptpmax + ((consecAq - 1) * TickSize);
-                Z2.TicksWidth = consecAq;
-                Z2.TestedPrice = 0;
-                Z2.IsBroken = false;
-                Z2.IsHidden = false;
-                Z2.EndBar = 0;
-                MiddleZones[hj].Add(Z2);
+                Zone zone = new Zone();
+                zone.BottomPrice = zoneBottom;
+                zone.TopPrice = zoneBottom + ((zoneTicks - 1) * TickSize);
+                zone.TicksWidth = zoneTicks;
+                zone.TestedPrice = 0;
+                zone.IsBroken = false;
+                zone.IsHidden = false;
+                zone.EndBar = 0;
+                MiddleZones[barIndex].Add(zone);
             }
-            consecAq = 0;
-            UpperZones[hj] = new List<Zone>();
-            foreach (double f in bidImbalancePrices)
+            zoneTicks = 0;
+            UpperZones[barIndex] = new List<Zone>();
+            foreach (double imbalancePrice in bidImbalancePrices)
             {
-                ddl = f;
-                if (ddl <= this.Highs[0][0])
+                price = imbalancePrice;
+                if (price <= this.Highs[0][0])
                 {
-                    if (ptpmax == 0)
+                    if (zoneBottom == 0)
                     {
-                        ptpmax = ddl;
-                        consecAq++;
+                        zoneBottom = price;
+                        zoneTicks++;
                     }
-                    else if (NormalizeToTick(ptpmax + TickSize * (consecAq)) == ddl)
+                    else if (NormalizeToTick(zoneBottom + TickSize * (zoneTicks)) == price)
                     {
-                        consecAq++;
+                        zoneTicks++;
                     }
                     else
                     {
-                        if (consecAq >= minZWidth)
+                        if (zoneTicks >= minZWidth)
                         {
-                            Zone Z2 = new Zone();
-                            Z2.BottomPrice = ptpmax;
-                            Z2.TopPrice = ptpmax + ((consecAq - 1) * TickSize);
-                            Z2.TicksWidth = consecAq;
-                            Z2.TestedPrice = 0;
-                            Z2.IsBroken = false;
-                            Z2.IsHidden = false;
-                            Z2.EndBar = 0;
-                            UpperZones[hj].Add(Z2);
+                            Zone zone = new Zone();
+                            zone.BottomPrice = zoneBottom;
+                            zone.TopPrice = zoneBottom + ((zoneTicks - 1) * TickSize);
+                            zone.TicksWidth = zoneTicks;
+                            zone.TestedPrice = 0;
+                            zone.IsBroken = false;
+                            zone.IsHidden = false;
+                            zone.EndBar = 0;
+                            UpperZones[barIndex].Add(zone);
                         }
-                        consecAq = 1;
-                        ptpmax = ddl;
+                        zoneTicks = 1;
+                        zoneBottom = price;
                     }
                 }
             }
-            if (consecAq >= minZWidth)
+            if (zoneTicks >= minZWidth)
             {
-                Zone Z2 = new Zone();
-                Z2.BottomPrice = ptpmax;
-                Z2.TopPrice = ptpmax + ((consecAq - 1) * TickSize);
-                Z2.TicksWidth = consecAq;
-                Z2.TestedPrice = 0;
-                Z2.IsBroken = false;
-                Z2.IsHidden = false;
-                Z2.EndBar = 0;
-                UpperZones[hj].Add(Z2);
+                Zone zone = new Zone();
+                zone.BottomPrice = zoneBottom;
+                zone.TopPrice = zoneBottom + ((zoneTicks - 1) * TickSize);
+                zone.TicksWidth = zoneTicks;
+                zone.TestedPrice = 0;
+                zone.IsBroken = false;
+                zone.IsHidden = false;
+                zone.EndBar = 0;
+                UpperZones[barIndex].Add(zone);
             }
             trapSignalActive = false;
             if (highLowRangeFilter)
@@ -592,9 +590,9 @@ namespace NinjaTrader.Indicator
             {
                 trapSignalActive = true;
             }
-            if (trapSignalActive && maxT >= minimumDecliningLevels)
+            if (trapSignalActive && decliningLevels >= minimumDecliningLevels)
             {
-                barTotals[hj].TrappedTraderN = maxT;
+                barTotals[barIndex].TrappedTraderN = decliningLevels;
                 trapMarkerSeries[0] = 1;
                 changeSeries[0] = 1;
             }
