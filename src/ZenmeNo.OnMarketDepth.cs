@@ -74,26 +74,26 @@ namespace NinjaTrader.Indicator
             repaintRequested = true;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private int[] ComputeYCoordinates(double dPrice)
+        private int[] ComputeYCoordinates(double price)
         {
             int barHeight = 1;
 
-            int yV = ChartControl.GetYByValue(this, dPrice);
-            int yB = ChartControl.GetYByValue(this, dPrice - TickSize);
+            int yV = ChartControl.GetYByValue(this, price);
+            int yB = ChartControl.GetYByValue(this, price - TickSize);
 
             int height = yB - yV - barHeight;
 
-            int[] croods = new int[4];
+            int[] coords = new int[4];
 
-            croods[0] = yV;
+            coords[0] = yV;
 
-            croods[1] = yB;
+            coords[1] = yB;
 
-            croods[2] = height;
+            coords[2] = height;
 
-            croods[3] = Math.Max(profileOffset, Math.Min(maxProfileWidth, height));
+            coords[3] = Math.Max(profileOffset, Math.Min(maxProfileWidth, height));
 
-            return croods;
+            return coords;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -122,28 +122,28 @@ namespace NinjaTrader.Indicator
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private VolumeProfileS BuildVolumeProfile(int bar, SortedList<double, PrintLevelDetails> profile)
+        private VolumeProfileS BuildVolumeProfile(int bar, SortedList<double, PrintLevelDetails> levels)
         {
-            VolumeProfileS cache = new VolumeProfileS();
+            VolumeProfileS result = new VolumeProfileS();
 
-            cache.AllVolume = new SortedDictionary<double, VolumeAtBA>();
+            result.AllVolume = new SortedDictionary<double, VolumeAtBA>();
             double maxprice = 0;
             double minprice = 99999999;
-            foreach (KeyValuePair<double, PrintLevelDetails> one in profile)
+            foreach (KeyValuePair<double, PrintLevelDetails> item in levels)
             {
-                double value = one.Key;
-                maxprice = Math.Max(maxprice, value);
-                minprice = Math.Min(minprice, value);
-                if (cache.AllVolume.ContainsKey(value))
+                double price = item.Key;
+                maxprice = Math.Max(maxprice, price);
+                minprice = Math.Min(minprice, price);
+                if (result.AllVolume.ContainsKey(price))
                 {
-                    cache.AllVolume[value].AskSize += one.Value.AskSize;
-                    cache.AllVolume[value].BidSize += one.Value.BidSize;
+                    result.AllVolume[price].AskSize += item.Value.AskSize;
+                    result.AllVolume[price].BidSize += item.Value.BidSize;
                 }
                 else
                 {
-                    cache.AllVolume.Add(one.Key, new VolumeAtBA());
-                    cache.AllVolume[value].AskSize = one.Value.AskSize;
-                    cache.AllVolume[value].BidSize = one.Value.BidSize;
+                    result.AllVolume.Add(item.Key, new VolumeAtBA());
+                    result.AllVolume[price].AskSize = item.Value.AskSize;
+                    result.AllVolume[price].BidSize = item.Value.BidSize;
                 }
             }
 
@@ -151,26 +151,26 @@ namespace NinjaTrader.Indicator
             {
                 double totalV = 0, thisV = 0, vClusterValue = 0, vClusterMax = 0;
                 double sumPV = 0;
-                cache.ClusterTop = 0;
-                cache.ClusterBottom = 0;
+                result.ClusterTop = 0;
+                result.ClusterBottom = 0;
 
-                foreach (KeyValuePair<double, VolumeAtBA> one in cache.AllVolume)
+                foreach (KeyValuePair<double, VolumeAtBA> item in result.AllVolume)
                 {
-                    thisV = one.Value.AskSize + one.Value.BidSize;
-                    sumPV += thisV * one.Key;
+                    thisV = item.Value.AskSize + item.Value.BidSize;
+                    sumPV += thisV * item.Key;
 
-                    if (cache.AllVolume.ContainsKey(NormalizeToTick(one.Key + TickSize)) &&
-                    cache.AllVolume.ContainsKey(NormalizeToTick(one.Key - TickSize)))
+                    if (result.AllVolume.ContainsKey(NormalizeToTick(item.Key + TickSize)) &&
+                    result.AllVolume.ContainsKey(NormalizeToTick(item.Key - TickSize)))
                     {
-                        vClusterValue = cache.AllVolume[NormalizeToTick(one.Key - TickSize)].AskSize +
-                                        cache.AllVolume[NormalizeToTick(one.Key - TickSize)].BidSize +
-                                        cache.AllVolume[NormalizeToTick(one.Key + TickSize)].AskSize +
-                                        cache.AllVolume[NormalizeToTick(one.Key + TickSize)].BidSize + thisV;
+                        vClusterValue = result.AllVolume[NormalizeToTick(item.Key - TickSize)].AskSize +
+                                        result.AllVolume[NormalizeToTick(item.Key - TickSize)].BidSize +
+                                        result.AllVolume[NormalizeToTick(item.Key + TickSize)].AskSize +
+                                        result.AllVolume[NormalizeToTick(item.Key + TickSize)].BidSize + thisV;
                         if (vClusterValue > vClusterMax)
                         {
                             vClusterMax = vClusterValue;
-                            cache.ClusterTop = NormalizeToTick(one.Key + TickSize);
-                            cache.ClusterBottom = NormalizeToTick(one.Key - TickSize);
+                            result.ClusterTop = NormalizeToTick(item.Key + TickSize);
+                            result.ClusterBottom = NormalizeToTick(item.Key - TickSize);
                         }
                     }
 
@@ -178,31 +178,31 @@ namespace NinjaTrader.Indicator
                     if (thisV > POCvolume)
                     {
                         POCvolume = thisV;
-                        POCprice = one.Key;
+                        POCprice = item.Key;
                     }
                 }
-                cache.VWAP = NormalizeToTick(sumPV / totalV);
-                cache.POC = POCprice;
-                cache.POCV = POCvolume;
+                result.VWAP = NormalizeToTick(sumPV / totalV);
+                result.POC = POCprice;
+                result.POCV = POCvolume;
 
                 if (CurrentBars[0] != 0)
                 {
                     vwapSeries[0] = 0;
                     pocSeries[0] = 0;
-                    if (!double.IsNaN(cache.VWAP))
+                    if (!double.IsNaN(result.VWAP))
                     {
-                        vwapSeries[0] = cache.VWAP;
+                        vwapSeries[0] = result.VWAP;
                     }
-                    if (!double.IsNaN(cache.POC))
+                    if (!double.IsNaN(result.POC))
                     {
-                        pocSeries[0] = cache.POC;
+                        pocSeries[0] = result.POC;
                     }
 
-                    if (cache.ClusterTop != 0)
+                    if (result.ClusterTop != 0)
                     {
-                        clusterTopOffsetSeries[0] = NormalizeToTick(cache.ClusterTop - TickSize);
-                        clusterTopSeries[0] = cache.ClusterTop;
-                        clusterBottomSeries[0] = cache.ClusterBottom;
+                        clusterTopOffsetSeries[0] = NormalizeToTick(result.ClusterTop - TickSize);
+                        clusterTopSeries[0] = result.ClusterTop;
+                        clusterBottomSeries[0] = result.ClusterBottom;
                     }
                     else
                     {
@@ -280,58 +280,58 @@ namespace NinjaTrader.Indicator
                 }
 
                 double targetV = totalV * valueAreaPercent / 100;
-                double centerV = POCvolume;
-                double centerP = POCprice;
-                double downP = POCprice;
+                double vaVolume = POCvolume;
+                double lowerLevel = POCprice;
+                double upperLevel = POCprice;
                 {
-                    double vLowerValue = 0, vUpperValue = 0, vUpperValue1 = 0, vUpperValue2 = 0, vLowerValue1 = 0, vLowerValue2 = 0;
+                    double aboveVol = 0, belowVol = 0, abovePrice1 = 0, abovePrice2 = 0, belowPrice1 = 0, belowPrice2 = 0;
                     do
                     {
-                        vLowerValue = 0;
-                        vUpperValue = 0;
-                        vUpperValue1 = NormalizeToTick(downP + 1 * TickSize);
-                        if (cache.AllVolume.ContainsKey(vUpperValue1))
+                        aboveVol = 0;
+                        belowVol = 0;
+                        abovePrice1 = NormalizeToTick(upperLevel + 1 * TickSize);
+                        if (result.AllVolume.ContainsKey(abovePrice1))
                         {
-                            vLowerValue = vLowerValue + cache.AllVolume[vUpperValue1].AskSize + cache.AllVolume[vUpperValue1].BidSize;
+                            aboveVol = aboveVol + result.AllVolume[abovePrice1].AskSize + result.AllVolume[abovePrice1].BidSize;
                         }
-                        vUpperValue2 = NormalizeToTick(downP + 2 * TickSize);
-                        if (cache.AllVolume.ContainsKey(vUpperValue2))
+                        abovePrice2 = NormalizeToTick(upperLevel + 2 * TickSize);
+                        if (result.AllVolume.ContainsKey(abovePrice2))
                         {
-                            vLowerValue = vLowerValue + cache.AllVolume[vUpperValue2].AskSize + cache.AllVolume[vUpperValue2].BidSize;
+                            aboveVol = aboveVol + result.AllVolume[abovePrice2].AskSize + result.AllVolume[abovePrice2].BidSize;
                         }
-                        vLowerValue1 = NormalizeToTick(centerP - 1 * TickSize);
-                        if (cache.AllVolume.ContainsKey(vLowerValue1))
+                        belowPrice1 = NormalizeToTick(lowerLevel - 1 * TickSize);
+                        if (result.AllVolume.ContainsKey(belowPrice1))
                         {
-                            vUpperValue = vUpperValue + cache.AllVolume[vLowerValue1].AskSize + cache.AllVolume[vLowerValue1].BidSize;
+                            belowVol = belowVol + result.AllVolume[belowPrice1].AskSize + result.AllVolume[belowPrice1].BidSize;
                         }
-                        vLowerValue2 = NormalizeToTick(centerP - 2 * TickSize);
-                        if (cache.AllVolume.ContainsKey(vLowerValue2))
+                        belowPrice2 = NormalizeToTick(lowerLevel - 2 * TickSize);
+                        if (result.AllVolume.ContainsKey(belowPrice2))
                         {
-                            vUpperValue = vUpperValue + cache.AllVolume[vLowerValue2].AskSize + cache.AllVolume[vLowerValue2].BidSize;
+                            belowVol = belowVol + result.AllVolume[belowPrice2].AskSize + result.AllVolume[belowPrice2].BidSize;
                         }
 
-                        if (vUpperValue > vLowerValue)
+                        if (belowVol > aboveVol)
                         {
-                            centerP = NormalizeToTick(centerP - 2 * TickSize);
-                            centerV += vUpperValue;
+                            lowerLevel = NormalizeToTick(lowerLevel - 2 * TickSize);
+                            vaVolume += belowVol;
                         }
                         else
                         {
-                            downP = NormalizeToTick(downP + 2 * TickSize);
-                            centerV += vLowerValue;
+                            upperLevel = NormalizeToTick(upperLevel + 2 * TickSize);
+                            vaVolume += aboveVol;
                         }
                     }
-                    while (centerV < targetV && (vLowerValue != 0.000 || vUpperValue != 0.000));
+                    while (vaVolume < targetV && (aboveVol != 0.000 || belowVol != 0.000));
 
-                    cache.VAH = Math.Min(downP, maxprice);
-                    cache.VAL = Math.Max(centerP, minprice);
-                    cache.Thigh = maxprice;
-                    cache.Tlow = minprice;
-                    cache.Tstart = bar;
-                    cache.Tend = bar + 1;
+                    result.VAH = Math.Min(upperLevel, maxprice);
+                    result.VAL = Math.Max(lowerLevel, minprice);
+                    result.Thigh = maxprice;
+                    result.Tlow = minprice;
+                    result.Tstart = bar;
+                    result.Tend = bar + 1;
                 }
             }
-            return cache;
+            return result;
         }
     }
 }
