@@ -22,7 +22,7 @@ namespace NinjaTrader.Indicator
         #region methods
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void DrawVolumeProfile(Graphics e)
+        private void DrawVolumeProfile(Graphics graphics)
         {
             if (compositeEnabled == false)
             {
@@ -52,7 +52,7 @@ namespace NinjaTrader.Indicator
                 requiredRightMargin = MaxInt(requiredRightMargin, requiredMargin);
             }
 
-            e.MeasureString(
+            graphics.MeasureString(
                 StringPool.StringTable.GetString(7426),
                 textFont);
 
@@ -146,7 +146,7 @@ namespace NinjaTrader.Indicator
                                             ((System.Windows.Forms.Control) base.ChartControl).BackColor);
                                     if (base.InHitTest == false)
                                     {
-                                        e.FillRectangle(
+                                        graphics.FillRectangle(
                                             bgBrush,
                                             bgrect);
                                     }
@@ -183,7 +183,7 @@ namespace NinjaTrader.Indicator
                                             volumeFont.Style);
                                     SizeF levelVolumeSize =
                                         MeasureText(
-                                            e,
+                                            graphics,
                                             levelVolume.ToString(),
                                             volumeFont);
                                     maxNumberWidth = (int) Math.Max((float) maxNumberWidth, levelVolumeSize.Width);
@@ -421,33 +421,33 @@ namespace NinjaTrader.Indicator
                             profileBrush = new SolidBrush(
                                     ColorFromArgb(255,
                                         candleBackFill));
-                            FillRectangle2(e, profileBrush, drawRect);
+                            FillRectangle2(graphics, profileBrush, drawRect);
 
                             DisposeBrush(profileBrush);
                             profileBrush = new SolidBrush(
                                     Color.FromArgb(
                                         (int) (ClampToPercent(shade) / 100d * 255d),
                                         compositeHistogramNumberColor));
-                            e.FillRectangle(profileBrush, numberRect);
+                            graphics.FillRectangle(profileBrush, numberRect);
 
                             DisposeBrush(profileBrush);
                             profileBrush = new SolidBrush(
                                     Color.FromArgb(
                                         (int) (ClampToPercent(shade) / 100d * 255d),
                                         histogramVahColor));
-                            e.FillRectangle(profileBrush, askRect);
+                            graphics.FillRectangle(profileBrush, askRect);
 
                             DisposeBrush(profileBrush);
                             profileBrush = new SolidBrush(
                                     ColorFromArgb(
                                         (int) (ClampToPercent(shade) / 100d * 255d),
                                         histogramValColor));
-                            FillRectangle2(e, profileBrush, bidRect);
+                            FillRectangle2(graphics, profileBrush, bidRect);
 
                             if (StringsDiffer(compositeProfileDisplayMode, StringPool.StringTable.GetString(6968)))
                             {
                                 SetBrushColor(textBrush, GetBlackColor());
-                                e.MeasureString(totalVolume.ToString(), textFont);
+                                graphics.MeasureString(totalVolume.ToString(), textFont);
                                 volumeTextFormat = centerTextFormat;
 
                                 if (StringEquals(compositeProfileHorizontalDisplay, StringPool.StringTable.GetString(6920)))
@@ -464,7 +464,7 @@ namespace NinjaTrader.Indicator
                                 if (base.InHitTest == false)
                                 {
                                     DrawTextInRectangle(
-                                        e,
+                                        graphics,
                                         totalVolume.ToString(),
                                         volumeFont,
                                         textBrush,
@@ -483,7 +483,7 @@ namespace NinjaTrader.Indicator
                                     labelText,
                                     StringPool.StringTable.GetString(7842),
                                     level.Key.ToString(periodLabel));
-                            SizeF labelSize = MeasureText(e, labelText, textFont);
+                            SizeF labelSize = MeasureText(graphics, labelText, textFont);
                             profileEndX =
                                 ((NinjaTrader.Gui.Chart.ChartControl) GetChartControl(this)).GetXByBarIdx(
                                     (NinjaTrader.Data.Bars) ((object[]) GetBarsArray(this))[0],
@@ -502,7 +502,7 @@ namespace NinjaTrader.Indicator
 
                             if (compLineExtendEnabled)
                             {
-                                e.DrawLine(profileLinePen, drawRect.Right, priceY, profileEndX - 1, priceY);
+                                graphics.DrawLine(profileLinePen, drawRect.Right, priceY, profileEndX - 1, priceY);
                             }
 
                             int labelWidth = (int) labelSize.Width + 4;
@@ -528,10 +528,10 @@ namespace NinjaTrader.Indicator
                                         1 + labelHalfHeight + labelHalfHeight);
                             }
 
-                            e.FillRectangle(labelBrush, drawRect);
+                            graphics.FillRectangle(labelBrush, drawRect);
                             SetBrushColor(textBrush, TextColor(labelBrush.Color));
                             DrawTextInRectangle(
-                                e,
+                                graphics,
                                 labelText,
                                 textFont,
                                 textBrush,
@@ -541,14 +541,14 @@ namespace NinjaTrader.Indicator
 
                         if (compositeProfileDisplayMode == StringPool.StringTable.GetString(6968))
                         {
-                            int textXBaseLine = drawRect.Left;
+                            int polygonBaseX = drawRect.Left;
 
                             if (isCurrentProfile && StringEquals(compositeProfileHorizontalDisplay, StringPool.StringTable.GetString(6920)))
                             {
-                                textXBaseLine = drawRect.Right;
+                                polygonBaseX = drawRect.Right;
                             }
 
-                            e.SmoothingMode = SmoothingMode.AntiAlias;
+                            graphics.SmoothingMode = SmoothingMode.AntiAlias;
 
                             SetBrushColor(profileBrush, ColorFromArgb(
                                     (int) (compositeHistogramOpacity / 100d * 255d),
@@ -558,7 +558,7 @@ namespace NinjaTrader.Indicator
                                 upperPoints.Count > 0
                             )
                             {
-                                FillPolygonOnGraphics(e, profileBrush, BuildStepPoints(upperPoints, textXBaseLine));
+                                FillPolygonOnGraphics(graphics, profileBrush, BuildStepPoints(upperPoints, polygonBaseX));
                             }
 
                             if (IsInHitTest(this) == false
@@ -566,7 +566,7 @@ namespace NinjaTrader.Indicator
                                 lowerPoints.Count > 0
                             )
                             {
-                                FillPolygonOnGraphics(e, profileBrush, BuildStepPoints(lowerPoints, textXBaseLine));
+                                FillPolygonOnGraphics(graphics, profileBrush, BuildStepPoints(lowerPoints, polygonBaseX));
                             }
 
                             if (useValueAreaColor)
@@ -578,11 +578,11 @@ namespace NinjaTrader.Indicator
                             if (!(base.InHitTest) &&
                                 CountPointList(valueAreaPoints) > 0)
                             {
-                                e.FillPolygon(
+                                graphics.FillPolygon(
                                     profileBrush,
-                                    BuildStepPoints(valueAreaPoints, textXBaseLine));
+                                    BuildStepPoints(valueAreaPoints, polygonBaseX));
                             }
-                            e.SmoothingMode = SmoothingMode.Default;
+                            graphics.SmoothingMode = SmoothingMode.Default;
                         }
                     }
                 }
