@@ -41,9 +41,9 @@ namespace NinjaTrader.Indicator {
 
 			#region TextColor
 		public Color TextColor(Color bg) { 	
-			int num = 0;
-			double num2 = 1.0 - ((0.299 * ((double) bg.R)) + ((0.587 * ((double) bg.G)) + (0.114 * ((double) bg.B)))) / 255.0;
-			return ((num2 >= 0.5) ? Color.FromArgb(0xff, 0xff, 0xff) : Color.FromArgb(num, num, num));
+			int black = 0;
+			double darkness = 1.0 - ((0.299 * ((double) bg.R)) + ((0.587 * ((double) bg.G)) + (0.114 * ((double) bg.B)))) / 255.0;
+			return ((darkness >= 0.5) ? Color.FromArgb(0xff, 0xff, 0xff) : Color.FromArgb(black, black, black));
 		}
 			#endregion
 		#endregion
@@ -55,18 +55,18 @@ namespace NinjaTrader.Indicator {
 				try {
 					Type type = typeof(NinjaTrader.Gui.Chart.ChartControl);
 					
-					var privatePropAttachedTo = type.GetField("attachedTo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-					if (privatePropAttachedTo != null)
+					var attachedToField = type.GetField("attachedTo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+					if (attachedToField != null)
 					{
 						if(this.ChartControl != null)
 						{
-							var attachedTo = (object)privatePropAttachedTo.GetValue(this.ChartControl);
+							var attachedTo = attachedToField.GetValue(this.ChartControl);
 
 							if(attachedTo != null)
 							{
-								var type2 = attachedTo.GetType();
+								var attachedToType = attachedTo.GetType();
 
-		 						if (typeof(NinjaTrader.Gui.Chart.IRectangle).IsAssignableFrom(type2))
+		 						if (typeof(NinjaTrader.Gui.Chart.IRectangle).IsAssignableFrom(attachedToType))
 									return ((NinjaTrader.Gui.Chart.IRectangle)attachedTo).Tag;
 							}
 						}
