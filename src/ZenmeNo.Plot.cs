@@ -41,13 +41,13 @@ namespace NinjaTrader.Indicator
             clickedItemText = string.Empty;
             Font buttonFont = new Font((FontFamily)GetFontFamily(textFont), MaxInt(1, buttonTextSize));
             int left = bounds.Left + 2;
-            foreach (KeyValuePair<double, ButtonZ> level in levelsByIndex)
+            foreach (KeyValuePair<double, ButtonZ> buttonEntry in levelsByIndex)
             {
-                string text = level.Value.Text;
-                SetButtonSwitch(level.Value, GetSettingFlag(text));
+                string text = buttonEntry.Value.Text;
+                SetButtonSwitch(buttonEntry.Value, GetSettingFlag(text));
                 int width = MaxInt(chartButtonSize, (int)MeasureText(graphics, text, buttonFont).Width + 2);
                 Rectangle button = new Rectangle(left, bounds.Top + 2, width, chartButtonSize);
-                SolidBrush buttonBrush = new SolidBrush(level.Value.Switch ? checkedColor : backgroundBrush.Color);
+                SolidBrush buttonBrush = new SolidBrush(buttonEntry.Value.Switch ? checkedColor : backgroundBrush.Color);
                 FillRectangle2(graphics, buttonBrush, button);
                 graphics.DrawRectangle(crosshairPen, button);
                 if (IsPointWithinBounds(button, 0, 0))
