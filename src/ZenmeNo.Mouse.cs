@@ -74,45 +74,45 @@ namespace NinjaTrader.Indicator
         
         private void ResetSeries(DataSeries series)
         {
-            int lastBar = CurrentBars[0] - 1, barIndex = 0;
-            while (barIndex < lastBar)
+            int lastBar = CurrentBars[0] - 1, barsAgo = 0;
+            while (barsAgo < lastBar)
             {
-                series.Reset(barIndex);
-                barIndex++;
+                series.Reset(barsAgo);
+                barsAgo++;
             }
         }
         
         private void CopyBandValues(DataSeries target, DataSeries source)
         {
-            int lastBar = CurrentBars[0] - 1, barIndex = 0;
-            for (barIndex = 0; barIndex < lastBar; barIndex++)
+            int lastBar = CurrentBars[0] - 1, barsAgo = 0;
+            for (barsAgo = 0; barsAgo < lastBar; barsAgo++)
             {
-                if (source[barIndex] == 0.0 || !source.ContainsValue(barIndex))
+                if (source[barsAgo] == 0.0 || !source.ContainsValue(barsAgo))
                     continue;
-                target[barIndex] = source[barIndex];
+                target[barsAgo] = source[barsAgo];
             }
         }
         
-        private void UpdateBandAt(int barIndex)
+        private void UpdateBandAt(int barsAgo)
         {
             int lastBar = CurrentBars[0] - 1;
-            if ((Historical && CurrentBars[0] == 0) || (isAtLastBar && barIndex == lastBar))
+            if ((Historical && CurrentBars[0] == 0) || (isAtLastBar && barsAgo == lastBar))
             {
-                upperSeries[barIndex] = High[barIndex] + offsetTicks * TickSize;
-                lowerSeries[barIndex] = upperSeries[barIndex] - bandWidthTicks * TickSize;
+                upperSeries[barsAgo] = High[barsAgo] + offsetTicks * TickSize;
+                lowerSeries[barsAgo] = upperSeries[barsAgo] - bandWidthTicks * TickSize;
                 return;
             }
-            upperSeries[barIndex] = upperSeries[barIndex + 1];
-            lowerSeries[barIndex] = lowerSeries[barIndex + 1];
-            if (High[barIndex] > upperSeries[barIndex + 1] - offsetTicks * TickSize)
+            upperSeries[barsAgo] = upperSeries[barsAgo + 1];
+            lowerSeries[barsAgo] = lowerSeries[barsAgo + 1];
+            if (High[barsAgo] > upperSeries[barsAgo + 1] - offsetTicks * TickSize)
             {
-                upperSeries[barIndex] = High[barIndex] + offsetTicks * TickSize;
-                lowerSeries[barIndex] = upperSeries[barIndex] - bandWidthTicks * TickSize;
+                upperSeries[barsAgo] = High[barsAgo] + offsetTicks * TickSize;
+                lowerSeries[barsAgo] = upperSeries[barsAgo] - bandWidthTicks * TickSize;
             }
-            if (Low[barIndex] < lowerSeries[barIndex + 1] + offsetTicks * TickSize)
+            if (Low[barsAgo] < lowerSeries[barsAgo + 1] + offsetTicks * TickSize)
             {
-                lowerSeries[barIndex] = Low[barIndex] - offsetTicks * TickSize;
-                upperSeries[barIndex] = lowerSeries[barIndex] + bandWidthTicks * TickSize;
+                lowerSeries[barsAgo] = Low[barsAgo] - offsetTicks * TickSize;
+                upperSeries[barsAgo] = lowerSeries[barsAgo] + bandWidthTicks * TickSize;
             }
         }
         
@@ -121,8 +121,8 @@ namespace NinjaTrader.Indicator
             int lastBar = CurrentBars[0] - 1;
             offsetTicks = Math.Min(1000, Math.Max(offsetTicks, 0));
             bandWidthTicks = Math.Min(1000, Math.Max(bandWidthTicks, 1));
-            for (int barIndex = lastBar; barIndex >= 0; barIndex--)
-                UpdateBandAt(barIndex);
+            for (int barsAgo = lastBar; barsAgo >= 0; barsAgo--)
+                UpdateBandAt(barsAgo);
             ChartControl.ChartPanel.Invalidate();
         }
         
@@ -204,7 +204,7 @@ namespace NinjaTrader.Indicator
                 {
                     foreach (System.Windows.Forms.ToolStripMenuItem subItem in menuItem.DropDownItems)
                     {
-                        if ((string)subItem.Name != itemName)
+                        if (subItem.Name != itemName)
                             continue;
                         if (isChecked)
                         {
