@@ -36,11 +36,11 @@ namespace NinjaTrader.Indicator
             {
                 get { return this.Control as NumericBoxHost; }
             }
-            public void RaiseValueChanged(object x, EventArgs z) 
+            public void RaiseValueChanged(object sender, EventArgs e) 
 			{
                 if (this.ValueChanged != null)
                 {
-                    this.ValueChanged(this, z);
+                    this.ValueChanged(this, e);
                 }
             }
         }
@@ -75,7 +75,7 @@ namespace NinjaTrader.Indicator
             public void RaiseSelectionChanged(object sender, EventArgs e)
 			{
                 if (this.SelectionChanged != null)
-					this.SelectionChanged((ComboBoxHost)this, e);
+					this.SelectionChanged(this, e);
 			}
         };
         #endregion
