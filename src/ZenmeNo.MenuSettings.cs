@@ -7,7 +7,7 @@ namespace NinjaTrader.Indicator
 {
 	public partial class ZenmeNo : Indicator
 	{
-		private void RefreshControls(object e, EventArgs o)
+		private void RefreshControls(object sender, EventArgs e)
 		{
 			set1MaType = set1MaTypeItem.SettingsPanel.ComboBox.SelectedItem.ToString();
 			set2MaType = GetSelectedItem(((ChoiceSettingsPanel)GetComboItemHolderValue(set2MaTypeItem)).ComboBox).ToString();
@@ -24,7 +24,7 @@ namespace NinjaTrader.Indicator
 			resetIntervalItem.Enabled = true;
 		}
 
-		private void LoadSettings(object e, EventArgs o)
+		private void LoadSettings(object sender, EventArgs e)
 		{
 			percentInput = DecimalToInt(GetNumericValue(((NumericBoxHost)GetValueHolderValue(percentItem)).UpDown));
 			startHour = DecimalToInt(((NumericBoxHost)GetValueHolderValue(startHourItem)).UpDown.Value);

@@ -13,9 +13,9 @@ namespace NinjaTrader.Indicator
 	public partial class ZenmeNo : Indicator
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ProcessMouseInput(object e)
+		private void ProcessMouseInput(object state)
 		{
-			MouseEventArgs mouse = (MouseEventArgs)e;
+			MouseEventArgs mouse = (MouseEventArgs)state;
 			if (mouse.Button == MouseButtons.Right)
 			{
 				ChartControl.StayInDrawMode = false;
