@@ -7,17 +7,17 @@ namespace NinjaTrader.Indicator
         internal class CompositeTypeConverter : StringConverter
         {
 
-            public override bool GetStandardValuesSupported(ITypeDescriptorContext e)
+            public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
             {
                 return true;
             }
 
-            public override bool GetStandardValuesExclusive(ITypeDescriptorContext e)
+            public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
             {
                 return true;
             }
 
-            public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext e)
+            public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
             {
                 string[] items = new string[2];
                 items[0] = "Day";

@@ -12,16 +12,16 @@ namespace NinjaTrader.Indicator
         internal class FileListConverter : StringConverter
         {
 
-            public override bool GetStandardValuesSupported(ITypeDescriptorContext e)
+            public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
             {
                 return true;
             }
-            public override bool GetStandardValuesExclusive(ITypeDescriptorContext e)
+            public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
             {
                 return false;
             }
 
-            public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext e)
+            public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
             {
                 string startupPath = NinjaTrader.Cbi.Core.InstallDir + @"\templates\AddOn";
 

@@ -7,7 +7,7 @@ namespace NinjaTrader.Indicator
         internal partial class HorizontalDisplayConverter : StringConverter
         {
 
-            public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext e)
+            public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
             {
                 string[] items = new string[2];
                 items[0] = "Right";

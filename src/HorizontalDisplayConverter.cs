@@ -13,12 +13,12 @@ namespace NinjaTrader.Indicator
         internal partial class HorizontalDisplayConverter : StringConverter
         {
 
-            public override bool GetStandardValuesSupported(ITypeDescriptorContext e)
+            public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
             {
                 return true;
             }
 
-            public override bool GetStandardValuesExclusive(ITypeDescriptorContext e)
+            public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
             {
                 return true;
             }

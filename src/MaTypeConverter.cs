@@ -13,17 +13,17 @@ namespace NinjaTrader.Indicator
         internal class MaTypeConverter : System.ComponentModel.StringConverter
         {
 
-            public override bool GetStandardValuesSupported(System.ComponentModel.ITypeDescriptorContext e)
+            public override bool GetStandardValuesSupported(System.ComponentModel.ITypeDescriptorContext context)
             {
                 return true;
             }
 
-            public override bool GetStandardValuesExclusive(System.ComponentModel.ITypeDescriptorContext e)
+            public override bool GetStandardValuesExclusive(System.ComponentModel.ITypeDescriptorContext context)
             {
                 return true;
             }
 
-            public override System.ComponentModel.TypeConverter.StandardValuesCollection GetStandardValues(System.ComponentModel.ITypeDescriptorContext e)
+            public override System.ComponentModel.TypeConverter.StandardValuesCollection GetStandardValues(System.ComponentModel.ITypeDescriptorContext context)
             {
                 string[] items = new string[2];
                 items[0] = "SMA";
