@@ -354,7 +354,7 @@ namespace NinjaTrader.Indicator
 		public string AskHistColor1S
 		{
 			get { return (string)ColorToString(askNormalFillColor); }
-			set { askNormalFillColor = (Color)SerializableColor.FromString(value); }
+			set { askNormalFillColor = SerializableColor.FromString(value); }
 		}
 
 		[Gui.Design.DisplayName("Ask Largest Fill Color")]
@@ -422,7 +422,7 @@ namespace NinjaTrader.Indicator
         public string AskOutColor1S
         {
             get { return (string)ColorToString(askOutlineColor); }
-            set { askOutlineColor = (Color)SerializableColor.FromString(value); }
+            set { askOutlineColor = SerializableColor.FromString(value); }
         }
 
         [Gui.Design.DisplayName("Bid Outline Color")]
