@@ -20,296 +20,296 @@ namespace NinjaTrader.Indicator
 	public partial class ZenmeNo : Indicator
 	{
         #region Misc
-		internal static bool IsInSession(object e, DateTime o, object u, bool v, object w)
+		internal static bool IsInSession(object session, DateTime time, object period, bool includesEndTimeStamp, object barsType)
 		{
-		    return((Session) e).InSession( o, ((Period)u), v,((BarsType) w));
+		    return((Session) session).InSession( time, ((Period)period), includesEndTimeStamp,((BarsType) barsType));
 		}
 
-		internal static Provider GetProvider(object e)
+		internal static Provider GetProvider(object options)
 		{
-		    return((ConnectOptions) e).Provider;
+		    return((ConnectOptions) options).Provider;
 		}
 
-		internal static object GetConnection(object e)
+		internal static object GetConnection(object marketData)
 		{
-		    return((MarketData) e).Connection;
+		    return((MarketData) marketData).Connection;
 		}
 
-		internal static double FloorValue(double e)
+		internal static double FloorValue(double value)
 		{
-		    return Math.Floor(e);
+		    return Math.Floor(value);
 		}
 
-		internal static void InvalidateControl(object e)
+		internal static void InvalidateControl(object control)
 		{
-		    ((Control) e).Invalidate();
+		    ((Control) control).Invalidate();
 		}
 
-		internal static Color MakeColor(int e,int o,int u)
+		internal static Color MakeColor(int red,int green,int blue)
 		{
-		    return Color.FromArgb(e,o,u);
+		    return Color.FromArgb(red,green,blue);
 		}
 
-		internal static void SetImageScaling(object e, ToolStripItemImageScaling o)
+		internal static void SetImageScaling(object item, ToolStripItemImageScaling scaling)
 		{
-		    ((ToolStripItem) e).ImageScaling= o;
+		    ((ToolStripItem) item).ImageScaling= scaling;
 		}
 
-		internal static void SetItemSize(object e, Size o)
+		internal static void SetItemSize(object item, Size size)
 		{
-		    ((ToolStripItem) e).Size= o;
+		    ((ToolStripItem) item).Size= size;
 		}
 
-		internal static void SetItemName(object e, object o)
+		internal static void SetItemName(object item, object name)
 		{
-		    ((ToolStripItem) e).Name=((string) o);
+		    ((ToolStripItem) item).Name=((string) name);
 		}
 
-		internal static object GetDropDownItems(object e)
+		internal static object GetDropDownItems(object item)
 		{
-		    return((ToolStripDropDownItem) e).DropDownItems;
+		    return((ToolStripDropDownItem) item).DropDownItems;
 		}
 
-		internal static int AddItem(object e,object o)
+		internal static int AddItem(object items,object item)
 		{
-		    return ((ToolStripItemCollection) e).Add(
-		                 ((ToolStripItem) o));
+		    return ((ToolStripItemCollection) items).Add(
+		                 ((ToolStripItem) item));
 		}
 
-		internal static void SetItemText(object e, object o)
+		internal static void SetItemText(object item, object text)
 		{
-		    ((ToolStripItem) e).Text=((string) o);
+		    ((ToolStripItem) item).Text=((string) text);
 		}
 
-		internal static void SetChecked(object e,bool o)
+		internal static void SetChecked(object item,bool isChecked)
 		{
-		    ((ToolStripMenuItem) e).Checked= o;
+		    ((ToolStripMenuItem) item).Checked= isChecked;
 		}
 
-		internal static void SetItemBackColor(object e, Color o)
+		internal static void SetItemBackColor(object item, Color color)
 		{
-		    ((ToolStripItem) e).BackColor= o;
+		    ((ToolStripItem) item).BackColor= color;
 		}
 
-		internal static void SetItemForeColor(object e,Color o)
+		internal static void SetItemForeColor(object item,Color color)
 		{
-		    ((ToolStripItem) e).ForeColor= o;
+		    ((ToolStripItem) item).ForeColor= color;
 		}
 
-		internal static void AddItemClickHandler(object e,object o)
+		internal static void AddItemClickHandler(object item,object handler)
 		{
-		    ((ToolStripItem) e).Click +=
-		                ((EventHandler) o);
+		    ((ToolStripItem) item).Click +=
+		                ((EventHandler) handler);
 		}
 
-		internal static object GetComboItems(object e)
+		internal static object GetComboItems(object comboBox)
 		{
-		    return((ComboBox) e).Items;
+		    return((ComboBox) comboBox).Items;
 		}
 
-		internal static int AddComboItem(object e, object o)
+		internal static int AddComboItem(object items, object item)
 		{
-		    return ((ComboBox.ObjectCollection) e).Add( o);
+		    return ((ComboBox.ObjectCollection) items).Add( item);
 		}
 
-		internal static object GetComboItemHolderValue(object e)
+		internal static object GetComboItemHolderValue(object host)
 		{
-		    return((ComboBoxHost) e).SettingsPanel;
+		    return((ComboBoxHost) host).SettingsPanel;
 		}
 
-		internal static void SetSelectedItem(object e, object o)
+		internal static void SetSelectedItem(object comboBox, object item)
 		{
-		    ((ComboBox) e).SelectedItem= o;
+		    ((ComboBox) comboBox).SelectedItem= item;
 		}
 
-		internal static void SetWidth(object e, int o)
+		internal static void SetWidth(object control, int width)
 		{
-		    ((Control) e).Width= o;
+		    ((Control) control).Width= width;
 		}
 
-		internal static void SetControlText(object e, object o)
+		internal static void SetControlText(object control, object text)
 		{
-		    ((Control) e).Text=((string) o);
+		    ((Control) control).Text=((string) text);
 		}
 
-		internal static object GetValueHolderValue(object e)
+		internal static object GetValueHolderValue(object menuItem)
 		{
-		    return((NumericMenuItem) e).Editor;
+		    return((NumericMenuItem) menuItem).Editor;
 		}
 
-		internal static void SetLeft(object e, int o)
+		internal static void SetLeft(object control, int left)
 		{
-		    ((Control) e).Left= o;
+		    ((Control) control).Left= left;
 		}
 
-		internal static void SetMinimum(object e, decimal o)
+		internal static void SetMinimum(object upDown, decimal minimum)
 		{
-		    ((NumericUpDown) e).Minimum= o;
+		    ((NumericUpDown) upDown).Minimum= minimum;
 		}
 
-		internal static void SetMaximum(object e, decimal o)
+		internal static void SetMaximum(object upDown, decimal maximum)
 		{
-		    ((NumericUpDown) e).Maximum= o;
+		    ((NumericUpDown) upDown).Maximum= maximum;
 		}
 
-		internal static decimal ToDecimal(int e)
+		internal static decimal ToDecimal(int value)
 		{
-		    return (decimal) e;
+		    return (decimal) value;
 		}
 
-		internal static void AddValueChangedHandler(object e, object o)
+		internal static void AddValueChangedHandler(object upDown, object handler)
 		{
-		    ((NumericUpDown) e).ValueChanged +=
-		                ((EventHandler) o);
+		    ((NumericUpDown) upDown).ValueChanged +=
+		                ((EventHandler) handler);
 		}
 
-		internal static void SetNumericValue(object e,decimal o)
+		internal static void SetNumericValue(object upDown,decimal value)
 		{
-		    ((NumericUpDown) e).Value= o;
+		    ((NumericUpDown) upDown).Value= value;
 		}
 
-		internal static void SetIncrement(object e, decimal o)
+		internal static void SetIncrement(object upDown, decimal increment)
 		{
-		    ((NumericUpDown) e).Increment= o;
+		    ((NumericUpDown) upDown).Increment= increment;
 		}
 
-		internal static void SetItemEnabled(object e, bool o)
+		internal static void SetItemEnabled(object item, bool enabled)
 		{
-		    ((ToolStripItem) e).Enabled= o;
+		    ((ToolStripItem) item).Enabled= enabled;
 		}
 
-		internal static void AddSelectedIndexChangedHandler(object e, object o)
+		internal static void AddSelectedIndexChangedHandler(object comboBox, object handler)
 		{
-		    ((ComboBox) e).SelectedIndexChanged +=
-		                ((EventHandler) o);
+		    ((ComboBox) comboBox).SelectedIndexChanged +=
+		                ((EventHandler) handler);
 		}
 
-		internal static object ConcatStrings(object e,object o)
+		internal static object ConcatStrings(object first,object second)
 		{
-		    return(string) e + (string) o;
+		    return(string) first + (string) second;
 		}
 
-		internal static object ToUpperText(object e)
+		internal static object ToUpperText(object text)
 		{
-		    return((string) e).ToUpper();
+		    return((string) text).ToUpper();
 		}
 
-		internal static object GetSelectedItem(object e)
+		internal static object GetSelectedItem(object comboBox)
 		{
-		    return((ComboBox) e).SelectedItem;
+		    return((ComboBox) comboBox).SelectedItem;
 		}
 
-		internal static decimal GetNumericValue(object e)
+		internal static decimal GetNumericValue(object upDown)
 		{
-		    return((NumericUpDown) e).Value;
+		    return((NumericUpDown) upDown).Value;
 		}
 
-		internal static int DecimalToInt(decimal e)
+		internal static int DecimalToInt(decimal value)
 		{
-		    return (int) e;
+		    return (int) value;
 		}
 
-		internal static object GetItemText(object e)
+		internal static object GetItemText(object item)
 		{
-		    return((ToolStripItem) e).Text;
+		    return((ToolStripItem) item).Text;
 		}
 
-		internal static object GetValues(object e)
+		internal static object GetValues(object indicator)
 		{
-		    return((IndicatorBase) e).Values;
+		    return((IndicatorBase) indicator).Values;
 		}
 
-		internal static bool IsChecked(object e)
+		internal static bool IsChecked(object item)
 		{
-		    return((ToolStripMenuItem) e).Checked;
+		    return((ToolStripMenuItem) item).Checked;
 		}
 
-		internal static object GetItemName(object e)
+		internal static object GetItemName(object item)
 		{
-		    return((ToolStripItem) e).Name;
+		    return((ToolStripItem) item).Name;
 		}
 
 		internal static void SendKeystrokes(
-		                                       object e)
+		                                       object keys)
 		{
-		    SendKeys.Send((string) e);
+		    SendKeys.Send((string) keys);
 		}
 
-		internal static void SetSnapModeBar(object e, bool o)
+		internal static void SetSnapModeBar(object chartControl, bool snap)
 		{
-		    ((ChartControl) e).SnapModeBar= o;
+		    ((ChartControl) chartControl).SnapModeBar= snap;
 		}
 
-		internal static void SetStayInDrawMode(object e, bool o)
+		internal static void SetStayInDrawMode(object chartControl, bool stay)
 		{
-		    ((ChartControl) e).StayInDrawMode= o;
+		    ((ChartControl) chartControl).StayInDrawMode= stay;
 		}
 
-		internal static object GetControls(object e)
+		internal static object GetControls(object control)
 		{
-		    return((Control) e).Controls;
+		    return((Control) control).Controls;
 		}
 
-		internal static object GetControlByName(object e, object o)
+		internal static object GetControlByName(object controls, object name)
 		{
-		    return((Control.ControlCollection) e)[
-		                ((string) o)];
+		    return((Control.ControlCollection) controls)[
+		                ((string) name)];
 		}
 
-		internal static object GetItemByName(object e, object o)
+		internal static object GetItemByName(object items, object name)
 		{
-		    return((ToolStripItemCollection) e)[
-		                (string) o];
+		    return((ToolStripItemCollection) items)[
+		                (string) name];
 		}
 
-		internal static object GetCurrent(object e)
+		internal static object GetCurrent(object enumerator)
 		{
-		    return((System.Collections.IEnumerator) e).Current;
+		    return((System.Collections.IEnumerator) enumerator).Current;
 		}
 
-		internal static void PerformItemClick(object e)
+		internal static void PerformItemClick(object item)
 		{
-		    ((ToolStripItem) e).PerformClick();
+		    ((ToolStripItem) item).PerformClick();
 		}
 
-		internal static bool AdvanceEnumerator(object e)
+		internal static bool AdvanceEnumerator(object enumerator)
 		{
-		    return((System.Collections.IEnumerator) e).MoveNext();
+		    return((System.Collections.IEnumerator) enumerator).MoveNext();
 		}
 
-		internal static void DisposeResource(object e)
+		internal static void DisposeResource(object resource)
 		{
-		    ((IDisposable) e).Dispose();
+		    ((IDisposable) resource).Dispose();
 		}
 
-		internal static void ClearStringList(object e)
+		internal static void ClearStringList(object list)
 		{
-		    ((List<string>) e).Clear();
+		    ((List<string>) list).Clear();
 		}
 
-		internal static object GetDrawObjects(object e)
+		internal static object GetDrawObjects(object indicator)
 		{
-		    return((IndicatorBase) e).DrawObjects;
+		    return((IndicatorBase) indicator).DrawObjects;
 		}
 
-		internal static object GetDrawObjectsEnumerator(object e)
+		internal static object GetDrawObjectsEnumerator(object drawObjects)
 		{
-		    return((IDrawObjects) e).GetEnumerator();
+		    return((IDrawObjects) drawObjects).GetEnumerator();
 		}
 
-		internal static DrawType GetDrawType(object e)
+		internal static DrawType GetDrawType(object drawObject)
 		{
-		    return((IDrawObject) e).DrawType;
+		    return((IDrawObject) drawObject).DrawType;
 		}
 
-		internal static object GetDrawTag(object e)
+		internal static object GetDrawTag(object drawObject)
 		{
-		    return((IDrawObject) e).Tag;
+		    return((IDrawObject) drawObject).Tag;
 		}
 
-		internal static void ClearDepthLevels(object e)
+		internal static void ClearDepthLevels(object levels)
 		{
-		    ((List<DepthLevel>) e).Clear();
+		    ((List<DepthLevel>) levels).Clear();
 		}
 
 		internal static object GetMarketDepth(object e)
@@ -317,25 +317,25 @@ namespace NinjaTrader.Indicator
 		    return((MarketDepthEventArgs) e).MarketDepth;
 		}
 
-		internal static object GetAsk(object e)
+		internal static object GetAsk(object marketDepth)
 		{
-		    return((MarketDepth) e).Ask;
+		    return((MarketDepth) marketDepth).Ask;
 		}
 
-		internal static object GetDepthRow(object e,int o)
+		internal static object GetDepthRow(object rows,int index)
 		{
-		    return((MarketDepthRowCollection) e)[
-		                o];
+		    return((MarketDepthRowCollection) rows)[
+		                index];
 		}
 
-		internal static long GetRowVolume(object e)
+		internal static long GetRowVolume(object row)
 		{
-		    return((MarketDepthRow) e).Volume;
+		    return((MarketDepthRow) row).Volume;
 		}
 
-		internal static double GetRowPrice(object e)
+		internal static double GetRowPrice(object row)
 		{
-		    return((MarketDepthRow) e).Price;
+		    return((MarketDepthRow) row).Price;
 		}
 
 		internal static object GetMarketMaker(object e)
@@ -343,267 +343,267 @@ namespace NinjaTrader.Indicator
 		    return((MarketDepthEventArgs) e).MarketMaker;
 		}
 
-		internal static object GetBid(object e)
+		internal static object GetBid(object marketDepth)
 		{
-		    return((MarketDepth) e).Bid;
+		    return((MarketDepth) marketDepth).Bid;
 		}
 
 		internal static int GetCollectionCount(
-		                                   object e)
+		                                   object collection)
 		{
-		    return((System.Collections.CollectionBase) e).Count;
+		    return((System.Collections.CollectionBase) collection).Count;
 		}
 
-		internal static double GetSeriesValue2(object e,int o)
+		internal static double GetSeriesValue2(object series,int barsAgo)
 		{
-		    return((IDataSeries) e)[o];
+		    return((IDataSeries) series)[barsAgo];
 		}
 
-		internal static object GetClose(object e)
+		internal static object GetClose(object indicator)
 		{
-		    return((IndicatorBase) e).Close;
+		    return((IndicatorBase) indicator).Close;
 		}
 
-		internal static object GetInput(object e)
+		internal static object GetInput(object indicator)
 		{
-		    return((IndicatorBase) e).Input;
+		    return((IndicatorBase) indicator).Input;
 		}
 
-		internal static object GetVolumeSeries(object e)
+		internal static object GetVolumeSeries(object indicator)
 		{
-		    return((IndicatorBase) e).Volume;
+		    return((IndicatorBase) indicator).Volume;
 		}
 
-		internal static object GetCurrentBars(object e)
+		internal static object GetCurrentBars(object indicator)
 		{
-		    return((IndicatorBase) e).CurrentBars;
+		    return((IndicatorBase) indicator).CurrentBars;
 		}
 
 		internal static void SetRendValue(
-		                      object e,int  value)
+		                      object profile,int  value)
 		{
-		    ((VolumeProfileS) e).Rend= value;
+		    ((VolumeProfileS) profile).Rend= value;
 		}
 
-		internal static long GetPrintAskSize(object e)
+		internal static long GetPrintAskSize(object details)
 		{
-		    return((PrintLevelDetails) e).AskSize;
+		    return((PrintLevelDetails) details).AskSize;
 		}
 
-		internal static void SetVolumeAskSize(object e, double value)
+		internal static void SetVolumeAskSize(object volume, double value)
 		{
-		    ((VolumeAtBA) e).AskSize=value;
+		    ((VolumeAtBA) volume).AskSize=value;
 		}
 
-		internal static double GetVolumeBidSize(object e)
+		internal static double GetVolumeBidSize(object volume)
 		{
-		    return((VolumeAtBA) e).BidSize;
+		    return((VolumeAtBA) volume).BidSize;
 		}
 
-		internal static double GetVolumeAskSize(object e)
+		internal static double GetVolumeAskSize(object volume)
 		{
-		    return((VolumeAtBA) e).AskSize;
+		    return((VolumeAtBA) volume).AskSize;
 		}
 
-		internal static void SetClusterTop(object e, double value)
+		internal static void SetClusterTop(object profile, double value)
 		{
-		    ((VolumeProfileS) e).ClusterTop=value;
+		    ((VolumeProfileS) profile).ClusterTop=value;
 		}
 
-		internal static void SetClusterBottom(object e, double value)
+		internal static void SetClusterBottom(object profile, double value)
 		{
-		    ((VolumeProfileS) e).ClusterBottom=value;
+		    ((VolumeProfileS) profile).ClusterBottom=value;
 		}
 
-		internal static void SetPoc(object e, double value)
+		internal static void SetPoc(object profile, double value)
 		{
-		    ((VolumeProfileS) e).POC=value;
+		    ((VolumeProfileS) profile).POC=value;
 		}
 
-		internal static double MinOf(double e,double o)
+		internal static double MinOf(double first,double second)
 		{
-		    return Math.Min( e, o);
+		    return Math.Min( first, second);
 		}
 
-		internal static void SetVah(object e, double value)
+		internal static void SetVah(object profile, double value)
 		{
-		    ((VolumeProfileS) e).VAH=value;
+		    ((VolumeProfileS) profile).VAH=value;
 		}
 
-		internal static double MaxOf(double e,double o)
+		internal static double MaxOf(double first,double second)
 		{
-		    return Math.Max( e, o);
+		    return Math.Max( first, second);
 		}
 
-		internal static void SetVal(object e, double value)
+		internal static void SetVal(object profile, double value)
 		{
-		    ((VolumeProfileS) e).VAL=value;
+		    ((VolumeProfileS) profile).VAL=value;
 		}
 
-		internal static void SetThigh(object e, double value)
+		internal static void SetThigh(object profile, double value)
 		{
-		    ((VolumeProfileS) e).Thigh=value;
+		    ((VolumeProfileS) profile).Thigh=value;
 		}
 
-		internal static void SetTlow(object e, double value)
+		internal static void SetTlow(object profile, double value)
 		{
-		    ((VolumeProfileS) e).Tlow=value;
+		    ((VolumeProfileS) profile).Tlow=value;
 		}
 
-		internal static void SetTstart(object e, int value)
+		internal static void SetTstart(object profile, int value)
 		{
-		    ((VolumeProfileS) e).Tstart=value;
+		    ((VolumeProfileS) profile).Tstart=value;
 		}
 
-		internal static object GetBarsType(object e)
+		internal static object GetBarsType(object bars)
 		{
-		    return((Bars) e).BarsType;
+		    return((Bars) bars).BarsType;
 		}
 
-		internal static PeriodType GetBuiltFrom(object e)
+		internal static PeriodType GetBuiltFrom(object barsType)
 		{
-		    return((BarsType) e).BuiltFrom;
+		    return((BarsType) barsType).BuiltFrom;
 		}
 
-		internal static int IndexOfText(object e,object o)
+		internal static int IndexOfText(object text,object value)
 		{
-		    return ((string) e).IndexOf(
-		                ((string) o));
+		    return ((string) text).IndexOf(
+		                ((string) value));
 		}
 
-		internal static void AddTimerTickHandler(object e, object o)
+		internal static void AddTimerTickHandler(object timer, object handler)
 		{
-		    ((System.Windows.Forms.Timer) e).Tick +=
-		                ((EventHandler) o);
+		    ((System.Windows.Forms.Timer) timer).Tick +=
+		                ((EventHandler) handler);
 		}
 
-		internal static object GetHigh(object e)
+		internal static object GetHigh(object indicator)
 		{
-		    return((IndicatorBase) e).High;
+		    return((IndicatorBase) indicator).High;
 		}
 
-		internal static void SetSeriesValue(object e, double o)
+		internal static void SetSeriesValue(object series, double value)
 		{
-		    ((DataSeries) e).Set(o);
+		    ((DataSeries) series).Set(value);
 		}
 
-		internal static object GetInstruments(object e)
+		internal static object GetInstruments(object indicator)
 		{
-		    return((IndicatorBase) e).Instruments;
+		    return((IndicatorBase) indicator).Instruments;
 		}
 
-		internal static bool StringsDiffer(object e,object o)
+		internal static bool StringsDiffer(object first,object second)
 		{
-		    return (string) e !=(string) o;
+		    return (string) first !=(string) second;
 		}
 
 		internal static bool GetCalculateOnBarClose(
-		                                       object e)
+		                                       object indicator)
 		{
-		    return((IndicatorBase) e).CalculateOnBarClose;
+		    return((IndicatorBase) indicator).CalculateOnBarClose;
 		}
 
-		internal static object GetVolumes(object e)
+		internal static object GetVolumes(object indicator)
 		{
-		    return((IndicatorBase) e).Volumes;
+		    return((IndicatorBase) indicator).Volumes;
 		}
 
-		internal static int GetBarsInProgress(object e)
+		internal static int GetBarsInProgress(object indicator)
 		{
-		    return((IndicatorBase) e).BarsInProgress;
+		    return((IndicatorBase) indicator).BarsInProgress;
 		}
 
-		internal static int GetPeriodValue(object e)
+		internal static int GetPeriodValue(object period)
 		{
-		    return((Period) e).Value;
+		    return((Period) period).Value;
 		}
 
 		internal static double GetValueAt(
-		                                       object e,int o)
+		                                       object indicator,int barsAgo)
 		{
-		    return((IndicatorBase) e)[o];
+		    return((IndicatorBase) indicator)[barsAgo];
 		}
 
-		internal static double RoundTo(double e,int o)
+		internal static double RoundTo(double value,int digits)
 		{
-		    return Math.Round(e,o);
+		    return Math.Round(value,digits);
 		}
 
-		internal static void SetSeriesValueAt(object e,int o,double u)
+		internal static void SetSeriesValueAt(object series,int barsAgo,double value)
 		{
-		    ((DataSeries) e)[o]=u;
+		    ((DataSeries) series)[barsAgo]=value;
 		}
 
 		internal static int GetCurrentBar(
-		                                   object e)
+		                                   object indicator)
 		{
-		    return((IndicatorBase) e).CurrentBar;
+		    return((IndicatorBase) indicator).CurrentBar;
 		}
 
-		internal static double GetSeriesValueAt(object e,int o)
+		internal static double GetSeriesValueAt(object series,int barsAgo)
 		{
-		    return((DataSeries) e)[o];
+		    return((DataSeries) series)[barsAgo];
 		}
 
-		internal static void ClearSortedLevels(object e)
+		internal static void ClearSortedLevels(object levels)
 		{
-		    ((SortedDictionary<int,double>) e).Clear();
+		    ((SortedDictionary<int,double>) levels).Clear();
 		}
 
-		internal static object GetLow(object e)
+		internal static object GetLow(object indicator)
 		{
-		    return((IndicatorBase) e).Low;
+		    return((IndicatorBase) indicator).Low;
 		}
 
-		internal static object GetHighs(object e)
+		internal static object GetHighs(object indicator)
 		{
-		    return((IndicatorBase) e).Highs;
+		    return((IndicatorBase) indicator).Highs;
 		}
 
-		internal static int GetIntListCount(object e)
+		internal static int GetIntListCount(object list)
 		{
-		    return((List<int>) e).Count;
+		    return((List<int>) list).Count;
 		}
 
 		internal static bool DatesEqual(
-		                                    DateTime e,DateTime o)
+		                                    DateTime first,DateTime second)
 		{
-		    return e== o;
+		    return first== second;
 		}
 
-		internal static object GetTimes(object e)
+		internal static object GetTimes(object indicator)
 		{
-		    return((IndicatorBase) e).Times;
+		    return((IndicatorBase) indicator).Times;
 		}
 
 		internal static DateTime GetTimeAt(
-		                                    object e,int o)
+		                                    object times,int barsAgo)
 		{
-		    return((ITimeSeries) e)[o];
+		    return((ITimeSeries) times)[barsAgo];
 		}
 
-		internal static void ClearVolumeLevels(object e)
+		internal static void ClearVolumeLevels(object levels)
 		{
 		    ((SortedDictionary<
 		              double,
-		              VolumeAtBA>) e).Clear();
+		              VolumeAtBA>) levels).Clear();
 		}
 
 		internal static bool IsFirstBarOfSession(
-		                                  object e)
+		                                  object bars)
 		{
-		    return((Bars) e).FirstBarOfSession;
+		    return((Bars) bars).FirstBarOfSession;
 		}
 
 		internal static bool IsFirstTickOfBar(
-		                                  object e)
+		                                  object indicator)
 		{
-		    return((IndicatorBase) e).FirstTickOfBar;
+		    return((IndicatorBase) indicator).FirstTickOfBar;
 		}
 
-		internal static object GetOpen(object e)
+		internal static object GetOpen(object indicator)
 		{
-		    return((IndicatorBase) e).Open;
+		    return((IndicatorBase) indicator).Open;
 		}
 		#endregion
     }
