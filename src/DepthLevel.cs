@@ -7,15 +7,15 @@ namespace NinjaTrader.Indicator
 
         private class DepthLevel
         {
-            public string Label;
-            public double Weight;
+            public string MarketMaker;
+            public double Price;
             public long Volume;
 
             public DepthLevel(double price, long volume, string marketMaker)
             {
-                Weight = price;
+                Price = price;
                 Volume = volume;
-                Label = marketMaker;
+                MarketMaker = marketMaker;
             }
         }
     }

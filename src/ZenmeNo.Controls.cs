@@ -291,7 +291,7 @@ namespace NinjaTrader.Indicator
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static double GetTickSize2(object masterInstrument)
+        internal static double GetMasterInstrumentTickSize(object masterInstrument)
         {
             return ((MasterInstrument)masterInstrument).TickSize;
         }
@@ -393,13 +393,13 @@ namespace NinjaTrader.Indicator
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetVolumeTend(object profile)
+        internal static int GetProfileEndBar(object profile)
         {
             return ((VolumeProfileS)profile).Tend;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetVolumeRend(object profile)
+        internal static int GetProfileRangeEnd(object profile)
         {
             return ((VolumeProfileS)profile).Rend;
         }
@@ -429,7 +429,7 @@ namespace NinjaTrader.Indicator
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetPriceBandBottom(object priceBox)
+        internal static int GetPriceBoxBottom(object priceBox)
         {
             return ((PriceBox)priceBox).Bottom;
         }

@@ -88,7 +88,7 @@ namespace NinjaTrader.Indicator
                         profileEndX = GetChartXByBarIndex(
                                 GetChartControl(this),
                                 base.BarsArray[0],
-                                GetVolumeTend(profileEntry.Value));
+                                GetProfileEndBar(profileEntry.Value));
 
                         profileEndX = profileStartX + compLength;
                         profileLeft = Math.Min(
@@ -421,7 +421,7 @@ namespace NinjaTrader.Indicator
                             profileBrush = new SolidBrush(
                                     ColorFromArgb(255,
                                         candleBackFill));
-                            FillRectangle2(graphics, profileBrush, drawRect);
+                            FillRectangleOnGraphics(graphics, profileBrush, drawRect);
 
                             DisposeBrush(profileBrush);
                             profileBrush = new SolidBrush(
@@ -442,7 +442,7 @@ namespace NinjaTrader.Indicator
                                     ColorFromArgb(
                                         (int) (ClampToPercent(shade) / 100d * 255d),
                                         histogramValColor));
-                            FillRectangle2(graphics, profileBrush, bidRect);
+                            FillRectangleOnGraphics(graphics, profileBrush, bidRect);
 
                             if (StringsDiffer(compositeProfileDisplayMode, StringPool.StringTable.GetString(6968)))
                             {
@@ -482,12 +482,12 @@ namespace NinjaTrader.Indicator
                             labelText = (string) ConcatThree(
                                     labelText,
                                     StringPool.StringTable.GetString(7842),
-                                    level.Key.ToString(periodLabel));
+                                    level.Key.ToString(priceFormat));
                             SizeF labelSize = MeasureText(graphics, labelText, textFont);
                             profileEndX =
                                 ((NinjaTrader.Gui.Chart.ChartControl) GetChartControl(this)).GetXByBarIdx(
                                     (NinjaTrader.Data.Bars) ((object[]) GetBarsArray(this))[0],
-                                    GetVolumeTend(profileEntry.Value));
+                                    GetProfileEndBar(profileEntry.Value));
 
                             if (drawRect.Right > profileEndX)
                             {

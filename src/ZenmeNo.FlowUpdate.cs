@@ -10,7 +10,7 @@ namespace NinjaTrader.Indicator
 	public partial class ZenmeNo : Indicator
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnFlowUpdate(object state)
+		private void HandleRepaintRequest(object state)
 		{
 			InvalidateControl(GetChartPanel(GetChartControl(this)));
 		}

@@ -10,8 +10,8 @@ namespace NinjaTrader.Indicator
 		private void RefreshControls(object sender, EventArgs e)
 		{
 			set1MaType = set1MaTypeItem.SettingsPanel.ComboBox.SelectedItem.ToString();
-			set2MaType = GetSelectedItem(((ChoiceSettingsPanel)GetComboItemHolderValue(set2MaTypeItem)).ComboBox).ToString();
-			compositeType = GetSelectedItem(((ChoiceSettingsPanel)GetComboItemHolderValue(compositeTypeItem)).ComboBox).ToString();
+			set2MaType = GetSelectedItem(((ChoiceSettingsPanel)GetComboBoxHostSettingsPanel(set2MaTypeItem)).ComboBox).ToString();
+			compositeType = GetSelectedItem(((ChoiceSettingsPanel)GetComboBoxHostSettingsPanel(compositeTypeItem)).ComboBox).ToString();
 			if (StringEquals(compositeType, StringPool.StringTable.GetString(3494)))
 			{
 				resetHourItem.Enabled = false;
@@ -26,12 +26,12 @@ namespace NinjaTrader.Indicator
 
 		private void LoadSettings(object sender, EventArgs e)
 		{
-			percentInput = DecimalToInt(GetNumericValue(((NumericBoxHost)GetValueHolderValue(percentItem)).UpDown));
-			startHour = DecimalToInt(((NumericBoxHost)GetValueHolderValue(startHourItem)).UpDown.Value);
+			percentInput = DecimalToInt(GetNumericValue(((NumericBoxHost)GetNumericMenuItemEditor(percentItem)).UpDown));
+			startHour = DecimalToInt(((NumericBoxHost)GetNumericMenuItemEditor(startHourItem)).UpDown.Value);
 			set1Period = DecimalToInt(GetNumericValue(set1PeriodItem.Editor.UpDown));
 			set2Period = (int)GetNumericValue(set2PeriodItem.Editor.UpDown);
-			resetTimeSpan = new TimeSpan((int)GetNumericValue(((NumericBoxHost)GetValueHolderValue(resetHourItem)).UpDown), (int)resetMinuteItem.Editor.UpDown.Value, 0);
-			resetIntervalMinutes = (int)GetNumericValue(((NumericBoxHost)GetValueHolderValue(resetIntervalItem)).UpDown);
+			resetTimeSpan = new TimeSpan((int)GetNumericValue(((NumericBoxHost)GetNumericMenuItemEditor(resetHourItem)).UpDown), (int)resetMinuteItem.Editor.UpDown.Value, 0);
+			resetIntervalMinutes = (int)GetNumericValue(((NumericBoxHost)GetNumericMenuItemEditor(resetIntervalItem)).UpDown);
 		}
 	}
 }

@@ -109,10 +109,10 @@ namespace NinjaTrader.Indicator
                 SetMenuItemsChecked(name, showNetDelta = !showNetDelta);
             else
             {
-                string hovered = clickedItemText;
-                clickedItemText = (string)((ToolStripItem)sender).Tag;
+                string hovered = hoveredButtonText;
+                hoveredButtonText = (string)((ToolStripItem)sender).Tag;
                 TriggerCustomEvent(new CustomEvent(ProcessMouseInput), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-                clickedItemText = hovered;
+                hoveredButtonText = hovered;
             }
             ChartControl.ChartPanel.Invalidate();
         }
@@ -198,7 +198,7 @@ namespace NinjaTrader.Indicator
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void FillRectangle2(object graphics, object brush, Rectangle rect)
+        internal static void FillRectangleOnGraphics(object graphics, object brush, Rectangle rect)
         {
             ((Graphics)graphics).FillRectangle((Brush)brush, rect);
         }

@@ -126,7 +126,7 @@ namespace NinjaTrader.Indicator
             ChartControl.ChartPanel.Invalidate();
         }
         
-        private int GetBarIndexAtX(int x)
+        private int GetBarsAgoAtX(int x)
         {
             double distance = chartBounds.Right - ChartControl.BarMarginRight - ChartControl.BarWidth - ChartControl.BarSpace - x;
             return Math.Max(-1, CurrentBars[0] - ChartControl.LastBarPainted + (int)Math.Round(distance / ChartControl.BarSpace));
@@ -166,25 +166,25 @@ namespace NinjaTrader.Indicator
             base.TriggerCustomEvent(new CustomEvent(ProcessMouseInput), args);
         }
         
-        private void OnFlowUpdateRequested(object sender, EventArgs args)
+        private void OnRepaintRequested(object sender, EventArgs args)
         {
-            base.TriggerCustomEvent(new CustomEvent(OnFlowUpdate), args);
+            base.TriggerCustomEvent(new CustomEvent(HandleRepaintRequest), args);
         }
         
         private void HandleMouseUp(object state)
         {
             System.Windows.Forms.MouseEventArgs args = (System.Windows.Forms.MouseEventArgs)state;
-            if (isDragging)
+            if (isPlacingUpperPoint)
             {
-                FastValue = GetBarIndexAtX(mousePoint.X) + 1;
-                SecondaryValue = Math.Max(PrimaryValue, GetPriceAtY(mousePoint.Y));
-                isDragging = false;
+                upperPointBar = GetBarsAgoAtX(mousePoint.X) + 1;
+                upperPointPrice = Math.Max(lowerPointPrice, GetPriceAtY(mousePoint.Y));
+                isPlacingUpperPoint = false;
             }
-            if (isMouseInside)
+            if (isPlacingLowerPoint)
             {
-                SlowValue = GetBarIndexAtX(mousePoint.X) + 1;
-                PrimaryValue = Math.Min(SecondaryValue, GetPriceAtY(mousePoint.Y));
-                isMouseInside = false;
+                lowerPointBar = GetBarsAgoAtX(mousePoint.X) + 1;
+                lowerPointPrice = Math.Min(upperPointPrice, GetPriceAtY(mousePoint.Y));
+                isPlacingLowerPoint = false;
             }
         }
         
@@ -210,13 +210,13 @@ namespace NinjaTrader.Indicator
                         {
                             subItem.Checked = true;
                             subItem.BackColor = checkedColor;
-                            subItem.ForeColor = idleColor;
+                            subItem.ForeColor = checkedTextColor;
                         }
                         else
                         {
                             subItem.Checked = false;
-                            subItem.BackColor = disabledColor;
-                            subItem.ForeColor = activeColor;
+                            subItem.BackColor = uncheckedColor;
+                            subItem.ForeColor = uncheckedTextColor;
                         }
                     }
                 }

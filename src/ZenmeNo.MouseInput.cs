@@ -26,82 +26,82 @@ namespace NinjaTrader.Indicator
 			else
 				clickStep = 1;
 
-			if (clickedItemText == StringPool.StringTable.GetString(1610))
+			if (hoveredButtonText == StringPool.StringTable.GetString(1610))
 			{
 				useNewScaling = !useNewScaling;
 				ApplyChartColors();
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(1630))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(1630))
 			{
 				offsetTicks++;
 				RecalculateBands();
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(1678))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(1678))
 			{
 				offsetTicks--;
 				RecalculateBands();
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(1718))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(1718))
 			{
 				rightSideMarginMin -= clickStep;
 				rightSideMarginMin = Math.Min(1000, Math.Max(rightSideMarginMin, 1));
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(1684))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(1684))
 			{
 				rightSideMarginMin += clickStep;
 				rightSideMarginMin = Math.Min(1000, Math.Max(rightSideMarginMin, 1));
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(1334))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(1334))
 			{
 				bandWidthTicks += clickStep;
 				RecalculateBands();
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(1748))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(1748))
 			{
 				bandWidthTicks -= clickStep;
 				RecalculateBands();
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(2144))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(2144))
 			{
 				momentumZonesEnabled = !momentumZonesEnabled;
 				SetMenuItemsChecked(StringPool.StringTable.GetString(3462), momentumZonesEnabled);
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(2098))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(2098))
 			{
 				imbalanceZonesEnabled = !imbalanceZonesEnabled;
 				SetMenuItemsChecked(StringPool.StringTable.GetString(3432), imbalanceZonesEnabled);
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(2006))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(2006))
 			{
 				pivotLinesEnabled = !pivotLinesEnabled;
 				SetMenuItemsChecked(StringPool.StringTable.GetString(3252), pivotLinesEnabled);
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(1898))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(1898))
 			{
 				depthEnabled = !depthEnabled;
 				SetMenuItemsChecked(StringPool.StringTable.GetString(4692), depthEnabled);
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(1934))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(1934))
 			{
 				compositeEnabled = !compositeEnabled;
 				SetMenuItemsChecked(StringPool.StringTable.GetString(4722), compositeEnabled);
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(1984))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(1984))
 			{
 				ribbonEnabled = !ribbonEnabled;
 				SetMenuItemsChecked(StringPool.StringTable.GetString(2796), ribbonEnabled);
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(2048))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(2048))
 			{
 				compAllLevelsEnabled = !compAllLevelsEnabled;
 				SetMenuItemsChecked(StringPool.StringTable.GetString(3026), compAllLevelsEnabled);
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(1856))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(1856))
 			{
 				washoutSignalsEnabled = !washoutSignalsEnabled;
 				SetMenuItemsChecked(StringPool.StringTable.GetString(5896), washoutSignalsEnabled);
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(1826))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(1826))
 			{
 				if (showNetDelta && netDMode == StringPool.StringTable.GetString(7144))
 				{
@@ -120,7 +120,7 @@ namespace NinjaTrader.Indicator
 				}
 				SetMenuItemsChecked(StringPool.StringTable.GetString(5396), showNetDelta);
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(1802))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(1802))
 			{
 				if (magnetsEnabled && magnetsExtend)
 				{
@@ -145,7 +145,7 @@ namespace NinjaTrader.Indicator
 				SetMenuItemsChecked(StringPool.StringTable.GetString(4178), magnetsEnabled);
 				SetMenuItemsChecked(StringPool.StringTable.GetString(4236), magnetsExtend);
 			}
-			else if (clickedItemText == StringPool.StringTable.GetString(1754))
+			else if (hoveredButtonText == StringPool.StringTable.GetString(1754))
 			{
 				if (unfinishedAuctionsEnabled && unfinishedAuctionsExtend)
 				{
@@ -204,7 +204,7 @@ namespace NinjaTrader.Indicator
 				}
 			}
 
-			foreach (KeyValuePair<int, List<Zone>> entry in LowerZones)
+			foreach (KeyValuePair<int, List<Zone>> entry in gapDownZones)
 			{
 				if (entry.Key != selectedZoneBar) continue;
 				foreach (Zone zone in entry.Value)
@@ -216,7 +216,7 @@ namespace NinjaTrader.Indicator
 					}
 				}
 			}
-			foreach (KeyValuePair<int, List<Zone>> entry in ExtraZones)
+			foreach (KeyValuePair<int, List<Zone>> entry in gapUpZones)
 			{
 				if (entry.Key != selectedZoneBar) continue;
 				foreach (Zone zone in entry.Value)
@@ -228,7 +228,7 @@ namespace NinjaTrader.Indicator
 					}
 				}
 			}
-			foreach (KeyValuePair<int, List<Zone>> entry in UpperZones)
+			foreach (KeyValuePair<int, List<Zone>> entry in supplyZones)
 			{
 				if (entry.Key != selectedZoneBar) continue;
 				foreach (Zone zone in entry.Value)
@@ -240,7 +240,7 @@ namespace NinjaTrader.Indicator
 					}
 				}
 			}
-			foreach (KeyValuePair<int, List<Zone>> entry in MiddleZones)
+			foreach (KeyValuePair<int, List<Zone>> entry in demandZones)
 			{
 				if (entry.Key != selectedZoneBar) continue;
 				foreach (Zone zone in entry.Value)

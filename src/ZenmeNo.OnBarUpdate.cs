@@ -20,7 +20,7 @@ namespace NinjaTrader.Indicator
                     if (BarsArray == null || BarsArray.Length == 0) return;
                     if (BarsArray[0].BarsType.BuiltFrom == PeriodType.Tick
                         && BarsArray[0].Period.ToString().IndexOf(StringPool.StringTable.GetString(7130)) >= 0)
-                        isTickPeriod = true;
+                        isTickBuiltRange = true;
                     periodChecked = true;
                 }
 
@@ -73,8 +73,8 @@ namespace NinjaTrader.Indicator
                         isAtLastBar = CurrentBars[0] + 2 == BarsArray[0].Count;
                     else
                         isAtLastBar = CurrentBars[0] + 1 == BarsArray[0].Count;
-                    trailSeries[0] = High[0];
-                    stopSeries[0] = Low[0];
+                    barHighSeries[0] = High[0];
+                    barLowSeries[0] = Low[0];
 
                     if (trackingHigh && isAtLastBar && swingHighs.ContainsKey(swingHighBar))
                         swingHighs.Remove(swingHighBar);
@@ -85,16 +85,16 @@ namespace NinjaTrader.Indicator
                     {
                         if (High[0] > swingHighPrice)
                         {
-                            if (CurrentBar > 1) deltaSeries[CurrentBar - swingHighBar] = 0d;
-                            swingHighPrice = trailSeries[0];
+                            if (CurrentBar > 1) swingMarkerSeries[CurrentBar - swingHighBar] = 0d;
+                            swingHighPrice = barHighSeries[0];
                             swingHighBar = CurrentBar;
                         }
-                        if (swingHighBar != CurrentBar && stopSeries[0] <= swingHighPrice - ticksMove * TickSize + TickSize * 0.5)
+                        if (swingHighBar != CurrentBar && barLowSeries[0] <= swingHighPrice - ticksMove * TickSize + TickSize * 0.5)
                         {
-                            deltaSeries[CurrentBar - swingHighBar] = 1d;
+                            swingMarkerSeries[CurrentBar - swingHighBar] = 1d;
                             trackingLow = true;
                             trackingHigh = false;
-                            swingLowPrice = stopSeries[0];
+                            swingLowPrice = barLowSeries[0];
                             swingLowBar = CurrentBar;
                             if (!swingHighs.ContainsKey(swingHighBar)) swingHighs.Add(swingHighBar, swingHighPrice);
                         }
@@ -102,18 +102,18 @@ namespace NinjaTrader.Indicator
 
                     if (trackingLow)
                     {
-                        if (stopSeries[0] < swingLowPrice)
+                        if (barLowSeries[0] < swingLowPrice)
                         {
-                            if (CurrentBar > 1) deltaSeries[CurrentBar - swingLowBar] = 0d;
-                            swingLowPrice = stopSeries[0];
+                            if (CurrentBar > 1) swingMarkerSeries[CurrentBar - swingLowBar] = 0d;
+                            swingLowPrice = barLowSeries[0];
                             swingLowBar = CurrentBar;
                         }
                         if (swingLowBar != CurrentBar && High[0] >= swingLowPrice + ticksMove * TickSize - TickSize * 0.5)
                         {
-                            deltaSeries[CurrentBar - swingLowBar] = -1d;
+                            swingMarkerSeries[CurrentBar - swingLowBar] = -1d;
                             trackingLow = false;
                             trackingHigh = true;
-                            swingHighPrice = trailSeries[0];
+                            swingHighPrice = barHighSeries[0];
                             swingHighBar = CurrentBar;
                             if (!swingLows.ContainsKey(swingLowBar)) swingLows.Add(swingLowBar, swingLowPrice);
                         }
@@ -123,12 +123,12 @@ namespace NinjaTrader.Indicator
                     {
                         if (trackingHigh)
                         {
-                            deltaSeries[CurrentBar - swingHighBar] = 1d;
+                            swingMarkerSeries[CurrentBar - swingHighBar] = 1d;
                             if (!swingHighs.ContainsKey(swingHighBar)) swingHighs.Add(swingHighBar, swingHighPrice);
                         }
                         if (trackingLow)
                         {
-                            deltaSeries[CurrentBar - swingLowBar] = -1d;
+                            swingMarkerSeries[CurrentBar - swingLowBar] = -1d;
                             if (!swingLows.ContainsKey(swingLowBar)) swingLows.Add(swingLowBar, swingLowPrice);
                         }
                     }
@@ -153,29 +153,29 @@ namespace NinjaTrader.Indicator
                     }
                     crossedSwings.Clear();
 
-                    List<int> barKeys = new List<int>(bidUfaLevels.Keys);
+                    List<int> barKeys = new List<int>(magnetLevels.Keys);
                     for (int i = 0; i < barKeys.Count; i++)
                     {
                         int barKey = barKeys[i];
-                        List<double> prices = new List<double>(bidUfaLevels[barKey].Keys);
+                        List<double> prices = new List<double>(magnetLevels[barKey].Keys);
                         for (int j = 0; j < prices.Count; j++)
                         {
                             double price = prices[j];
-                            if (bidUfaLevels[barKey][price] == 0 && Highs[0][0] >= price && Lows[0][0] <= price)
-                                bidUfaLevels[barKey][price] = CurrentBars[0];
+                            if (magnetLevels[barKey][price] == 0 && Highs[0][0] >= price && Lows[0][0] <= price)
+                                magnetLevels[barKey][price] = CurrentBars[0];
                         }
                     }
 
-                    barKeys = new List<int>(askUfaLevels.Keys);
+                    barKeys = new List<int>(unfinishedAuctionLevels.Keys);
                     for (int i = 0; i < barKeys.Count; i++)
                     {
                         int barKey = barKeys[i];
-                        List<double> prices = new List<double>(askUfaLevels[barKey].Keys);
+                        List<double> prices = new List<double>(unfinishedAuctionLevels[barKey].Keys);
                         for (int j = 0; j < prices.Count; j++)
                         {
                             double price = prices[j];
-                            if (askUfaLevels[barKey][price] == 0 && Highs[0][0] >= price && Lows[0][0] <= price)
-                                askUfaLevels[barKey][price] = CurrentBars[0];
+                            if (unfinishedAuctionLevels[barKey][price] == 0 && Highs[0][0] >= price && Lows[0][0] <= price)
+                                unfinishedAuctionLevels[barKey][price] = CurrentBars[0];
                         }
                     }
                 }
@@ -189,7 +189,7 @@ namespace NinjaTrader.Indicator
             if (BarsInProgress == 0)
             {
                 if (CurrentBars[0] > 0 && FirstTickOfBar)
-                    cumulativeSeries[0] = cumulativeSeries[1];
+                    profileStartBarSeries[0] = profileStartBarSeries[1];
 
                 bool timedReset = compositeType == StringPool.StringTable.GetString(3504);
                 if (timedReset)
@@ -215,7 +215,7 @@ namespace NinjaTrader.Indicator
                             profiles[profileStartBar] = CalculateProfileStats(new SortedDictionary<double, VolumeAtBA>(volumeAtPrice));
                         volumeAtPrice.Clear();
                         profileStartBar = Math.Max(0, CurrentBars[0]);
-                        cumulativeSeries[0] = Math.Max(0, CurrentBars[0]);
+                        profileStartBarSeries[0] = Math.Max(0, CurrentBars[0]);
                     }
                 }
 
@@ -226,7 +226,7 @@ namespace NinjaTrader.Indicator
                         profiles[profileStartBar] = CalculateProfileStats(new SortedDictionary<double, VolumeAtBA>(volumeAtPrice));
                     volumeAtPrice.Clear();
                     profileStartBar = Math.Max(0, CurrentBars[0]);
-                    cumulativeSeries[0] = Math.Max(0, CurrentBars[0]);
+                    profileStartBarSeries[0] = Math.Max(0, CurrentBars[0]);
                 }
             }
             #endregion
@@ -236,24 +236,24 @@ namespace NinjaTrader.Indicator
             {
                 leftSeries[0] = High[0];
                 rightSeries[0] = Low[0];
-                if (cumulativeSeries[0] == cumulativeSeries[1])
+                if (profileStartBarSeries[0] == profileStartBarSeries[1])
                     volumeSumSeries[0] = volumeSumSeries[1] + Volume[0];
                 else
                     volumeSumSeries[0] = Volume[0];
 
                 if (Close[0] > Open[0])
-                    centerSeries[0] = 1d;
+                    barDirectionSeries[0] = 1d;
                 else if (Close[0] < Open[0])
-                    centerSeries[0] = -1d;
+                    barDirectionSeries[0] = -1d;
                 else
-                    centerSeries[0] = centerSeries[1];
+                    barDirectionSeries[0] = barDirectionSeries[1];
 
                 if (Low[0] < Low[1] && Close[0] >= Open[0])
-                    pointSeries[0] = 1d;
+                    reversalBarSeries[0] = 1d;
                 else if (High[0] > High[1] && Close[0] <= Open[0])
-                    pointSeries[0] = -1d;
+                    reversalBarSeries[0] = -1d;
                 else
-                    pointSeries[0] = 0d;
+                    reversalBarSeries[0] = 0d;
             }
             #endregion
 
@@ -264,7 +264,7 @@ namespace NinjaTrader.Indicator
                 if (BarsInProgress == 0)
                     newBarPending = true;
 
-                if (!isDailyPeriod && BarsInProgress == 1 && newBarPending)
+                if (!isMinutePeriod && BarsInProgress == 1 && newBarPending)
                 {
                     bool outsideBar = Closes[1][0] < Lows[0][barOffset] || Closes[1][0] > Highs[0][barOffset];
                     bool laterTime = Times[1][0] > Times[0][barOffset];
@@ -283,7 +283,7 @@ namespace NinjaTrader.Indicator
                                     if (!printLevelsByBar[startBarIndex].ContainsKey(price))
                                         printLevelsByBar[startBarIndex].Add(price, new PrintLevelDetails { AskSize = 0L, BidSize = 0L });
                             }
-                            if (!hasLevels && !isAtLastBar)
+                            if (!realtimeBarStarted && !isAtLastBar)
                             {
                                 currentPrintLevels.Clear();
                                 barTotal = new BarTotal();
@@ -295,14 +295,14 @@ namespace NinjaTrader.Indicator
                 if (BarsInProgress == 0 && CurrentBars[0] > 0)
                 {
                     #region Print levels of the bar
-                    if (isDailyPeriod)
+                    if (isMinutePeriod)
                     {
                         if (Historical)
                         {
                             SortedList<double, PrintLevelDetails> levels = ProcessPrintLevels(currentPrintLevels);
                             if (CurrentBars[0] > 1)
                                 printLevelsByBar[CurrentBars[0]] = new SortedList<double, PrintLevelDetails>(levels);
-                            if (!hasLevels && !isAtLastBar)
+                            if (!realtimeBarStarted && !isAtLastBar)
                             {
                                 currentPrintLevels.Clear();
                                 barTotal = new BarTotal();
@@ -310,12 +310,12 @@ namespace NinjaTrader.Indicator
                         }
                         if (FirstTickOfBar && isAtLastBar)
                         {
-                            if (hasLevels)
+                            if (realtimeBarStarted)
                             {
                                 currentPrintLevels.Clear();
                                 barTotal = new BarTotal();
                             }
-                            hasLevels = true;
+                            realtimeBarStarted = true;
                         }
                         if (printLevelsByBar.ContainsKey(CurrentBars[0]))
                         {
@@ -376,12 +376,12 @@ namespace NinjaTrader.Indicator
                         if (FirstTickOfBar && isAtLastBar)
                         {
                             startBarIndex = CurrentBars[0];
-                            if (hasLevels)
+                            if (realtimeBarStarted)
                             {
                                 currentPrintLevels.Clear();
                                 barTotal = new BarTotal();
                             }
-                            hasLevels = true;
+                            realtimeBarStarted = true;
                         }
                     }
                     #endregion
@@ -389,9 +389,9 @@ namespace NinjaTrader.Indicator
                     bidLevelCache.Clear();
                     askLevelCache.Clear();
                     zoneTicksTotal = 0d;
-                    testedZoneCount = 0;
-                    openSeries[0] = 9.999999e+06;
-                    wickSeries[0] = 0d;
+                    zoneCount = 0;
+                    supplyZoneBottomSeries[0] = 9.999999e+06;
+                    demandZoneTopSeries[0] = 0d;
 
                     if (FirstTickOfBar)
                     {
@@ -407,17 +407,17 @@ namespace NinjaTrader.Indicator
 
                     #region Upper zones
                     bool skipSignal = true;
-                    foreach (KeyValuePair<int, List<Zone>> zoneList in UpperZones)
+                    foreach (KeyValuePair<int, List<Zone>> zoneList in supplyZones)
                     {
                         if (isAtLastBar && zoneList.Key != CurrentBars[0]) skipSignal = false;
                         if (Historical) skipSignal = false;
                         foreach (Zone zone in zoneList.Value)
                         {
-                            testedZoneCount++;
+                            zoneCount++;
                             zoneTicksTotal += Math.Round((zone.TopPrice - zone.BottomPrice) / TickSize, 0);
                             if (zone.IsBroken) continue;
                             if (zoneList.Key != CurrentBars[0])
-                                openSeries[0] = Math.Min(zone.BottomPrice, openSeries[0]);
+                                supplyZoneBottomSeries[0] = Math.Min(zone.BottomPrice, supplyZoneBottomSeries[0]);
                             if (zone.EndBar != 0) continue;
                             if (CurrentBars[0] <= zoneList.Key) continue;
 
@@ -444,17 +444,17 @@ namespace NinjaTrader.Indicator
 
                     #region Middle zones
                     skipSignal = true;
-                    foreach (KeyValuePair<int, List<Zone>> zoneList in MiddleZones)
+                    foreach (KeyValuePair<int, List<Zone>> zoneList in demandZones)
                     {
                         if (isAtLastBar && zoneList.Key != CurrentBars[0]) skipSignal = false;
                         if (Historical) skipSignal = false;
                         foreach (Zone zone in zoneList.Value)
                         {
-                            testedZoneCount++;
+                            zoneCount++;
                             zoneTicksTotal += Math.Round((zone.TopPrice - zone.BottomPrice) / TickSize, 0);
                             if (zone.IsBroken) continue;
                             if (zoneList.Key != CurrentBars[0])
-                                wickSeries[0] = Math.Max(zone.TopPrice, wickSeries[0]);
+                                demandZoneTopSeries[0] = Math.Max(zone.TopPrice, demandZoneTopSeries[0]);
                             if (zone.EndBar != 0 || CurrentBars[0] <= zoneList.Key) continue;
 
                             if (Lows[0][0] <= zone.TopPrice)
@@ -482,25 +482,25 @@ namespace NinjaTrader.Indicator
                     longSignalsSeries[0] = longSignalSeries[0];
                     shortSignalsSeries[0] = shortSignalSeries[0];
 
-                    if (Low[0] <= wickSeries[0] && wickSeries[0] == wickSeries[1] && longSignalsSeries[1] != 0d)
+                    if (Low[0] <= demandZoneTopSeries[0] && demandZoneTopSeries[0] == demandZoneTopSeries[1] && longSignalsSeries[1] != 0d)
                         longSignalsSeries[0] = 1d;
-                    if (High[0] >= openSeries[0] && openSeries[0] == openSeries[1] && shortSignalsSeries[1] != 0d)
+                    if (High[0] >= supplyZoneBottomSeries[0] && supplyZoneBottomSeries[0] == supplyZoneBottomSeries[1] && shortSignalsSeries[1] != 0d)
                         shortSignalsSeries[0] = 1d;
 
                     if (shortSignalSeries[0] == 1d)
                         shortSignalAllSeries[0] = 1d;
-                    if (Highs[0][0] >= openSeries[0] && Highs[0][1] < openSeries[0] && openSeries[0] != openSeries[1])
+                    if (Highs[0][0] >= supplyZoneBottomSeries[0] && Highs[0][1] < supplyZoneBottomSeries[0] && supplyZoneBottomSeries[0] != supplyZoneBottomSeries[1])
                         shortSignalAllSeries[0] = 1d;
-                    if (Highs[0][0] >= openSeries[0])
+                    if (Highs[0][0] >= supplyZoneBottomSeries[0])
                         shortSignalsAllSeries[0] = 1d;
                     if (shortSignalsAllSeries[0] == 1d && shortSignalsAllSeries[1] == 0d)
                         shortSignalAllSeries[0] = 1d;
 
                     if (longSignalSeries[0] == 1d)
                         longSignalAllSeries[0] = 1d;
-                    if (Lows[0][0] <= wickSeries[0] && Lows[0][1] > wickSeries[0] && wickSeries[0] != wickSeries[1])
+                    if (Lows[0][0] <= demandZoneTopSeries[0] && Lows[0][1] > demandZoneTopSeries[0] && demandZoneTopSeries[0] != demandZoneTopSeries[1])
                         longSignalAllSeries[0] = 1d;
-                    if (Lows[0][0] <= wickSeries[0])
+                    if (Lows[0][0] <= demandZoneTopSeries[0])
                         longSignalsAllSeries[0] = 1d;
                     if (longSignalsAllSeries[0] == 1d && longSignalsAllSeries[1] == 0d)
                         longSignalAllSeries[0] = 1d;
@@ -612,7 +612,7 @@ namespace NinjaTrader.Indicator
                     if (isAtLastBar)
                     {
                         SortedList<double, PrintLevelDetails> levels = ProcessPrintLevels(currentPrintLevels);
-                        if (isDailyPeriod)
+                        if (isMinutePeriod)
                             printLevelsByBar[CurrentBars[0]] = new SortedList<double, PrintLevelDetails>(levels);
                         else
                             printLevelsByBar[startBarIndex] = new SortedList<double, PrintLevelDetails>(levels);
@@ -678,34 +678,34 @@ namespace NinjaTrader.Indicator
                 profiles[profileStartBar] = CalculateProfileStats(new SortedDictionary<double, VolumeAtBA>(volumeAtPrice));
 
                 if (profiles[profileStartBar].POC != 0d)
-                    closeSeries[0] = profiles[profileStartBar].POC;
+                    profilePocSeries[0] = profiles[profileStartBar].POC;
                 else
-                    closeSeries[0] = closeSeries[1];
+                    profilePocSeries[0] = profilePocSeries[1];
 
                 if (profiles[profileStartBar].VWAP != 0d)
-                    bullSeries[0] = profiles[profileStartBar].VWAP;
+                    profileVwapSeries[0] = profiles[profileStartBar].VWAP;
                 else
-                    bullSeries[0] = bullSeries[1];
+                    profileVwapSeries[0] = profileVwapSeries[1];
 
                 if (profiles[profileStartBar].VAH != 0d)
-                    bearSeries[0] = profiles[profileStartBar].VAH;
+                    profileVahSeries[0] = profiles[profileStartBar].VAH;
                 else
-                    bearSeries[0] = bearSeries[1];
+                    profileVahSeries[0] = profileVahSeries[1];
 
                 if (profiles[profileStartBar].VAL != 0d)
-                    divergenceSeries[0] = profiles[profileStartBar].VAL;
+                    profileValSeries[0] = profiles[profileStartBar].VAL;
                 else
-                    divergenceSeries[0] = divergenceSeries[1];
+                    profileValSeries[0] = profileValSeries[1];
 
                 if (profiles[profileStartBar].VAH2 == 0d)
-                    normalizedSeries[0] = normalizedSeries[1];
+                    profileVah2Series[0] = profileVah2Series[1];
                 else
-                    normalizedSeries[0] = profiles[profileStartBar].VAH2;
+                    profileVah2Series[0] = profiles[profileStartBar].VAH2;
 
                 if (profiles[profileStartBar].VAL2 != 0d)
-                    medianSeries[0] = profiles[profileStartBar].VAL2;
+                    profileVal2Series[0] = profiles[profileStartBar].VAL2;
                 else
-                    medianSeries[0] = medianSeries[1];
+                    profileVal2Series[0] = profileVal2Series[1];
             }
             #endregion
 
@@ -713,8 +713,8 @@ namespace NinjaTrader.Indicator
 
             #region Gap zones
             int zoneBar = CurrentBars[0] - 1;
-            ExtraZones[zoneBar] = new List<Zone>();
-            LowerZones[zoneBar] = new List<Zone>();
+            gapUpZones[zoneBar] = new List<Zone>();
+            gapDownZones[zoneBar] = new List<Zone>();
 
             if (Low[1] <= High[2] && Low[0] <= High[1] && High[2] < Low[0])
             {
@@ -726,7 +726,7 @@ namespace NinjaTrader.Indicator
                 zone.IsBroken = false;
                 zone.IsHidden = false;
                 zone.EndBar = 0;
-                ExtraZones[zoneBar].Add(zone);
+                gapUpZones[zoneBar].Add(zone);
             }
 
             if (High[1] >= Low[2] && High[0] >= Low[1] && Low[2] > High[0])
@@ -739,10 +739,10 @@ namespace NinjaTrader.Indicator
                 zone.IsBroken = false;
                 zone.IsHidden = false;
                 zone.EndBar = 0;
-                LowerZones[zoneBar].Add(zone);
+                gapDownZones[zoneBar].Add(zone);
             }
 
-            foreach (KeyValuePair<int, List<Zone>> zoneList in LowerZones)
+            foreach (KeyValuePair<int, List<Zone>> zoneList in gapDownZones)
             {
                 foreach (Zone zone in zoneList.Value)
                 {
@@ -766,7 +766,7 @@ namespace NinjaTrader.Indicator
                 }
             }
 
-            foreach (KeyValuePair<int, List<Zone>> zoneList in ExtraZones)
+            foreach (KeyValuePair<int, List<Zone>> zoneList in gapUpZones)
             {
                 foreach (Zone zone in zoneList.Value)
                 {

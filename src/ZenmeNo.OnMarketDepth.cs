@@ -108,11 +108,11 @@ namespace NinjaTrader.Indicator
             int delta = (int)Volume[0] - previousVolume;
             if (Input[0] > Close[1])
             {
-                downVolumeCount += delta;
+                upTickVolume += delta;
             }
             else if (Input[0] < Close[1])
             {
-                upVolumeCount += delta;
+                downTickVolume += delta;
             }
             else
             {

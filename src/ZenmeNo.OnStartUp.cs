@@ -30,24 +30,24 @@ namespace NinjaTrader.Indicator
         private void StartUpLicensed()
         {
             bool defaultState = false;
-            AddLevel(StringPool.StringTable.GetString(1610), StringPool.StringTable.GetString(1616), 0, useNewScaling);
-            AddLevel(StringPool.StringTable.GetString(1630), StringPool.StringTable.GetString(1636), 1, defaultState);
-            AddLevel(StringPool.StringTable.GetString(1678), StringPool.StringTable.GetString(1636), 1, defaultState);
-            AddLevel(StringPool.StringTable.GetString(1684), StringPool.StringTable.GetString(1690), 1, defaultState);
-            AddLevel(StringPool.StringTable.GetString(1718), StringPool.StringTable.GetString(1690), 1, defaultState);
-            AddLevel(StringPool.StringTable.GetString(1334), StringPool.StringTable.GetString(1724), 1, defaultState);
-            AddLevel(StringPool.StringTable.GetString(1748), StringPool.StringTable.GetString(1724), 1, defaultState);
-            AddLevel(StringPool.StringTable.GetString(1754), StringPool.StringTable.GetString(1760), 0, unfinishedAuctionsEnabled);
-            AddLevel(StringPool.StringTable.GetString(1802), StringPool.StringTable.GetString(1808), 0, magnetsEnabled);
-            AddLevel(StringPool.StringTable.GetString(1826), StringPool.StringTable.GetString(1834), 0, magnetsEnabled);
-            AddLevel(StringPool.StringTable.GetString(1856), StringPool.StringTable.GetString(1864), 0, washoutSignalsEnabled);
-            AddLevel(StringPool.StringTable.GetString(1898), StringPool.StringTable.GetString(1906), 0, depthEnabled);
-            AddLevel(StringPool.StringTable.GetString(1934), StringPool.StringTable.GetString(1942), 0, compositeEnabled);
-            AddLevel(StringPool.StringTable.GetString(1984), StringPool.StringTable.GetString(1990), 0, ribbonEnabled);
-            AddLevel(StringPool.StringTable.GetString(2006), StringPool.StringTable.GetString(2014), 0, pivotLinesEnabled);
-            AddLevel(StringPool.StringTable.GetString(2048), StringPool.StringTable.GetString(2056), 0, compAllLevelsEnabled);
-            AddLevel(StringPool.StringTable.GetString(2098), StringPool.StringTable.GetString(2106), 0, imbalanceZonesEnabled);
-            AddLevel(StringPool.StringTable.GetString(2144), StringPool.StringTable.GetString(2152), 0, momentumZonesEnabled);
+            AddChartButton(StringPool.StringTable.GetString(1610), StringPool.StringTable.GetString(1616), 0, useNewScaling);
+            AddChartButton(StringPool.StringTable.GetString(1630), StringPool.StringTable.GetString(1636), 1, defaultState);
+            AddChartButton(StringPool.StringTable.GetString(1678), StringPool.StringTable.GetString(1636), 1, defaultState);
+            AddChartButton(StringPool.StringTable.GetString(1684), StringPool.StringTable.GetString(1690), 1, defaultState);
+            AddChartButton(StringPool.StringTable.GetString(1718), StringPool.StringTable.GetString(1690), 1, defaultState);
+            AddChartButton(StringPool.StringTable.GetString(1334), StringPool.StringTable.GetString(1724), 1, defaultState);
+            AddChartButton(StringPool.StringTable.GetString(1748), StringPool.StringTable.GetString(1724), 1, defaultState);
+            AddChartButton(StringPool.StringTable.GetString(1754), StringPool.StringTable.GetString(1760), 0, unfinishedAuctionsEnabled);
+            AddChartButton(StringPool.StringTable.GetString(1802), StringPool.StringTable.GetString(1808), 0, magnetsEnabled);
+            AddChartButton(StringPool.StringTable.GetString(1826), StringPool.StringTable.GetString(1834), 0, magnetsEnabled);
+            AddChartButton(StringPool.StringTable.GetString(1856), StringPool.StringTable.GetString(1864), 0, washoutSignalsEnabled);
+            AddChartButton(StringPool.StringTable.GetString(1898), StringPool.StringTable.GetString(1906), 0, depthEnabled);
+            AddChartButton(StringPool.StringTable.GetString(1934), StringPool.StringTable.GetString(1942), 0, compositeEnabled);
+            AddChartButton(StringPool.StringTable.GetString(1984), StringPool.StringTable.GetString(1990), 0, ribbonEnabled);
+            AddChartButton(StringPool.StringTable.GetString(2006), StringPool.StringTable.GetString(2014), 0, pivotLinesEnabled);
+            AddChartButton(StringPool.StringTable.GetString(2048), StringPool.StringTable.GetString(2056), 0, compAllLevelsEnabled);
+            AddChartButton(StringPool.StringTable.GetString(2098), StringPool.StringTable.GetString(2106), 0, imbalanceZonesEnabled);
+            AddChartButton(StringPool.StringTable.GetString(2144), StringPool.StringTable.GetString(2152), 0, momentumZonesEnabled);
 
             Plots[10].Pen.Width = compositeLineWidth;
             Plots[11].Pen.Width = compositeLineWidth;
@@ -72,14 +72,14 @@ namespace NinjaTrader.Indicator
             if (tickText.Contains(StringPool.StringTable.GetString(2204)))
             {
                 tickText = tickText.Substring(tickText.IndexOf(StringPool.StringTable.GetString(2204)) + 2);
-                parsedPeriod = int.Parse(tickText);
+                tickDecimals = int.Parse(tickText);
             }
             else
             {
-                parsedPeriod = Math.Max(0, tickText.Length - 2);
+                tickDecimals = Math.Max(0, tickText.Length - 2);
             }
-            periodLabel = string.Concat(StringPool.StringTable.GetString(2212), parsedPeriod);
-            isDailyPeriod = BarsArray[0].Period.Id == PeriodType.Minute;
+            priceFormat = string.Concat(StringPool.StringTable.GetString(2212), tickDecimals);
+            isMinutePeriod = BarsArray[0].Period.Id == PeriodType.Minute;
 
             if (ChartControl != null)
             {
@@ -178,26 +178,26 @@ namespace NinjaTrader.Indicator
             mousePoint = new ChartPoint();
 
             backgroundBrush = new SolidBrush(Color.LightGray);
-            crosshairPen = new Pen(ChartControl.AxisColor, 1f);
+            buttonBorderPen = new Pen(ChartControl.AxisColor, 1f);
             axisBrush = new SolidBrush(ChartControl.AxisColor);
-            axisPen = new Pen(Color.FromArgb(153, TextColor(ChartControl.BackColor)), 3f);
+            buttonHighlightPen = new Pen(Color.FromArgb(153, TextColor(ChartControl.BackColor)), 3f);
 
             if (ChartControl.BackColor == Color.Black)
             {
                 backgroundBrush.Color = Color.FromArgb(50, 50, 50);
-                crosshairPen.Color = ChartControl.AxisColor;
+                buttonBorderPen.Color = ChartControl.AxisColor;
                 axisBrush.Color = ChartControl.AxisColor;
             }
         }
 
-        private void AddLevel(string text, string name, int width, bool enabled)
+        private void AddChartButton(string text, string name, int width, bool enabled)
         {
             ButtonZ buttonZ = new ButtonZ();
             SetButtonText(buttonZ, text);
             SetButtonName(buttonZ, name);
             SetButtonWidth(buttonZ, width);
             SetButtonSwitch(buttonZ, enabled);
-            levelsByIndex.Add(levelsByIndex.Count + 1.0, buttonZ);
+            chartButtons.Add(chartButtons.Count + 1.0, buttonZ);
         }
     }
 }

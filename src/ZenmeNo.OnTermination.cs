@@ -20,9 +20,9 @@ namespace NinjaTrader.Indicator
             if (this.ChartControl != null)
             {
                 backgroundBrush.Dispose();
-                crosshairPen.Dispose();
+                buttonBorderPen.Dispose();
                 axisBrush.Dispose();
-                axisPen.Dispose();
+                buttonHighlightPen.Dispose();
 
                 this.ChartControl.ChartStyle.Pen.Color = TextColor(this.ChartControl.BackColor);
                 this.ChartControl.ChartStyle.Pen2.Color = TextColor(this.ChartControl.BackColor);

@@ -23,7 +23,7 @@ namespace NinjaTrader.Indicator
 
             // pixel box of every tick price on screen
             priceBoxes.Clear();
-            double tickSize = GetTickSize2(((Instrument)GetInstrument(this)).MasterInstrument);
+            double tickSize = GetMasterInstrumentTickSize(((Instrument)GetInstrument(this)).MasterInstrument);
             for (double price = NormalizeToTick(min); tickSize > 0d && price <= max; price = NormalizeToTick(price + tickSize))
             {
                 PriceBox box = new PriceBox();
@@ -38,22 +38,22 @@ namespace NinjaTrader.Indicator
             SetChartBarMarginRight(GetChartControl(this), MaxInt(rightSideMarginMin, requiredRightMargin));
 
             // chart buttons in a row at the top left; the one under the mouse is the one a click works on
-            clickedItemText = string.Empty;
+            hoveredButtonText = string.Empty;
             Font buttonFont = new Font((FontFamily)GetFontFamily(textFont), MaxInt(1, buttonTextSize));
             int left = bounds.Left + 2;
-            foreach (KeyValuePair<double, ButtonZ> buttonEntry in levelsByIndex)
+            foreach (KeyValuePair<double, ButtonZ> buttonEntry in chartButtons)
             {
                 string text = buttonEntry.Value.Text;
                 SetButtonSwitch(buttonEntry.Value, GetSettingFlag(text));
                 int width = MaxInt(chartButtonSize, (int)MeasureText(graphics, text, buttonFont).Width + 2);
                 Rectangle button = new Rectangle(left, bounds.Top + 2, width, chartButtonSize);
                 SolidBrush buttonBrush = new SolidBrush(buttonEntry.Value.Switch ? checkedColor : backgroundBrush.Color);
-                FillRectangle2(graphics, buttonBrush, button);
-                graphics.DrawRectangle(crosshairPen, button);
+                FillRectangleOnGraphics(graphics, buttonBrush, button);
+                graphics.DrawRectangle(buttonBorderPen, button);
                 if (IsPointWithinBounds(button, 0, 0))
                 {
-                    clickedItemText = text;
-                    graphics.DrawRectangle(axisPen, button);
+                    hoveredButtonText = text;
+                    graphics.DrawRectangle(buttonHighlightPen, button);
                 }
                 SetBrushColor(buttonBrush, TextColor(buttonBrush.Color));
                 DrawTextInRectangle(graphics, text, buttonFont, buttonBrush, ToRectangleF(button), bannerTextFormat);

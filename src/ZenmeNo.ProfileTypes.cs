@@ -18,7 +18,7 @@ namespace NinjaTrader.Indicator
             private double profileLow;
             private int startBar;
             private int endBar;
-            private int maxLevels;
+            private int rangeEndBar;
             private bool extendRight;
             private SortedDictionary<double, double> priceToAskValue;
             private SortedDictionary<double, double> priceToBidValue;
@@ -38,7 +38,7 @@ namespace NinjaTrader.Indicator
             public double      Tlow { get { return profileLow; } set { profileLow = value; } }
             public int         Tstart { get { return startBar; } set { startBar = value; } }
             public int         Tend { get { return endBar; } set { endBar = value; } }
-            public int         Rend { get { return maxLevels; } set { maxLevels = value; } }
+            public int         Rend { get { return rangeEndBar; } set { rangeEndBar = value; } }
             public bool        ExtendRight { get { return extendRight; } set { extendRight = value; } }
     
             public VolumeProfileS()

@@ -297,7 +297,7 @@ namespace NinjaTrader.Indicator
             int levelCount = 0;
             double price = 0;
 
-            int barIndex = isDailyPeriod ? base.CurrentBars[0] : startBarIndex;
+            int barIndex = isMinutePeriod ? base.CurrentBars[0] : startBarIndex;
             barTotals[barIndex] = new BarTotal();
             barTotals[barIndex].TrappedTraderN = 0;
             barTotals[barIndex].TrappedTraderS = 0;
@@ -334,22 +334,22 @@ namespace NinjaTrader.Indicator
                 }
             }
             trapMarkerSeries[0] = 0;
-            changeSeries[0] = 0;
+            trapLongSeries[0] = 0;
             trapShortSeries[0] = 0;
-            trapSignalActive = false;
+            trapFiltersPassed = false;
 
             if (highLowRangeFilter)
             {
                 if (Highs[0].IsValidPlot(CurrentBars[0] - 1) && this.Highs[0][0] > this.Highs[0][1] && (barDirectionFilter == false || Closes[0][0] <= Opens[0][0]))
                 {
-                    trapSignalActive = true;
+                    trapFiltersPassed = true;
                 }
             }
             else if (barDirectionFilter == false || Closes[0][0] <= Opens[0][0])
             {
-                trapSignalActive = true;
+                trapFiltersPassed = true;
             }
-            if (trapSignalActive && decliningLevels <= -1 * minimumDecliningLevels)
+            if (trapFiltersPassed && decliningLevels <= -1 * minimumDecliningLevels)
             {
                 barTotals[barIndex].TrappedTraderS = decliningLevels;
                 trapMarkerSeries[0] = -1;
@@ -358,20 +358,20 @@ namespace NinjaTrader.Indicator
             barTotals[barIndex].AskTotal = totalAsk;
             barTotals[barIndex].BidTotal = totalBid;
 
-            deltaSeries2[0] = totalAsk - totalBid;
+            barDeltaSeries[0] = totalAsk - totalBid;
             if (CurrentBars[0] > 0)
             {
-                if (cumulativeSeries[0] != cumulativeSeries[1])
+                if (profileStartBarSeries[0] != profileStartBarSeries[1])
                 {
-                    cumulativeDelta[0] = deltaSeries2[0];
+                    cumulativeDelta[0] = barDeltaSeries[0];
                 }
                 else if (CurrentBars[0] > 0)
                 {
-                    cumulativeDelta[0] = cumulativeDelta[1] + deltaSeries2[0];
+                    cumulativeDelta[0] = cumulativeDelta[1] + barDeltaSeries[0];
                 }
                 else
                 {
-                    cumulativeDelta[0] = deltaSeries2[0];
+                    cumulativeDelta[0] = barDeltaSeries[0];
                 }
             }
             askTotalSeries[0] = totalAsk;
@@ -382,8 +382,8 @@ namespace NinjaTrader.Indicator
             bidImbalancePrices.Clear();
             askImbalancePrices.Clear();
 
-            bidUfaLevels.Remove(barIndex);
-            askUfaLevels.Remove(barIndex);
+            magnetLevels.Remove(barIndex);
+            unfinishedAuctionLevels.Remove(barIndex);
             foreach (KeyValuePair<double, PrintLevelDetails> myitem in newinput)
             {
                 if (!restrictToBarRange || (myitem.Key <= Highs[0][barsAgo] && myitem.Key >= Lows[0][barsAgo]))
@@ -396,11 +396,11 @@ namespace NinjaTrader.Indicator
                         if (myitem.Value.AskSize >= magSizeMin && myitem.Value.BidSize >= magSizeMin)
                         {
                             result[myitem.Key].UFA = true;
-                            if (!bidUfaLevels.ContainsKey(barIndex))
+                            if (!magnetLevels.ContainsKey(barIndex))
                             {
-                                bidUfaLevels[barIndex] = new SortedList<double, int>();
+                                magnetLevels[barIndex] = new SortedList<double, int>();
                             }
-                            bidUfaLevels[barIndex].Add(myitem.Key, 0);
+                            magnetLevels[barIndex].Add(myitem.Key, 0);
                         }
                     }
 
@@ -419,11 +419,11 @@ namespace NinjaTrader.Indicator
 
                             {
                                 result[myitem.Key].UFA = true;
-                                if (!askUfaLevels.ContainsKey(barIndex))
+                                if (!unfinishedAuctionLevels.ContainsKey(barIndex))
                                 {
-                                    askUfaLevels[barIndex] = new SortedList<double, int>();
+                                    unfinishedAuctionLevels[barIndex] = new SortedList<double, int>();
                                 }
-                                askUfaLevels[barIndex].Add(myitem.Key, 0);
+                                unfinishedAuctionLevels[barIndex].Add(myitem.Key, 0);
                             }
                         }
                     }
@@ -484,7 +484,7 @@ namespace NinjaTrader.Indicator
             double zoneBottom = 0;
             zoneTicks = 0;
 
-            MiddleZones[barIndex] = new List<Zone>();
+            demandZones[barIndex] = new List<Zone>();
 
             foreach (double imbalancePrice in askImbalancePrices)
             {
@@ -512,7 +512,7 @@ namespace NinjaTrader.Indicator
                             zone.IsBroken = false;
                             zone.IsHidden = false;
                             zone.EndBar = 0;
-                            MiddleZones[barIndex].Add(zone);
+                            demandZones[barIndex].Add(zone);
                         }
                         zoneTicks = 1;
                         zoneBottom = price;
@@ -529,10 +529,10 @@ namespace NinjaTrader.Indicator
                 zone.IsBroken = false;
                 zone.IsHidden = false;
                 zone.EndBar = 0;
-                MiddleZones[barIndex].Add(zone);
+                demandZones[barIndex].Add(zone);
             }
             zoneTicks = 0;
-            UpperZones[barIndex] = new List<Zone>();
+            supplyZones[barIndex] = new List<Zone>();
             foreach (double imbalancePrice in bidImbalancePrices)
             {
                 price = imbalancePrice;
@@ -559,7 +559,7 @@ namespace NinjaTrader.Indicator
                             zone.IsBroken = false;
                             zone.IsHidden = false;
                             zone.EndBar = 0;
-                            UpperZones[barIndex].Add(zone);
+                            supplyZones[barIndex].Add(zone);
                         }
                         zoneTicks = 1;
                         zoneBottom = price;
@@ -576,25 +576,25 @@ namespace NinjaTrader.Indicator
                 zone.IsBroken = false;
                 zone.IsHidden = false;
                 zone.EndBar = 0;
-                UpperZones[barIndex].Add(zone);
+                supplyZones[barIndex].Add(zone);
             }
-            trapSignalActive = false;
+            trapFiltersPassed = false;
             if (highLowRangeFilter)
             {
                 if (Lows[0].IsValidPlot(CurrentBars[0] - 1) && this.Lows[0][0] < this.Lows[0][1] && (barDirectionFilter == false || Closes[0][0] >= Opens[0][0]))
                 {
-                    trapSignalActive = true;
+                    trapFiltersPassed = true;
                 }
             }
             else if (barDirectionFilter == false || Closes[0][0] >= Opens[0][0])
             {
-                trapSignalActive = true;
+                trapFiltersPassed = true;
             }
-            if (trapSignalActive && decliningLevels >= minimumDecliningLevels)
+            if (trapFiltersPassed && decliningLevels >= minimumDecliningLevels)
             {
                 barTotals[barIndex].TrappedTraderN = decliningLevels;
                 trapMarkerSeries[0] = 1;
-                changeSeries[0] = 1;
+                trapLongSeries[0] = 1;
             }
             return result;
         }

@@ -112,7 +112,7 @@ namespace NinjaTrader.Indicator
 		    return ((ComboBox.ObjectCollection) items).Add( item);
 		}
 
-		internal static object GetComboItemHolderValue(object host)
+		internal static object GetComboBoxHostSettingsPanel(object host)
 		{
 		    return((ComboBoxHost) host).SettingsPanel;
 		}
@@ -132,7 +132,7 @@ namespace NinjaTrader.Indicator
 		    ((Control) control).Text=((string) text);
 		}
 
-		internal static object GetValueHolderValue(object menuItem)
+		internal static object GetNumericMenuItemEditor(object menuItem)
 		{
 		    return((NumericMenuItem) menuItem).Editor;
 		}
@@ -354,7 +354,7 @@ namespace NinjaTrader.Indicator
 		    return((System.Collections.CollectionBase) collection).Count;
 		}
 
-		internal static double GetSeriesValue2(object series,int barsAgo)
+		internal static double GetIDataSeriesValueAt(object series,int barsAgo)
 		{
 		    return((IDataSeries) series)[barsAgo];
 		}

@@ -268,7 +268,7 @@ namespace NinjaTrader.Indicator {
 			if (field == StringPool.StringTable.GetString(7362))
 				return priceBoxes[price].Top;
 			if (field == StringPool.StringTable.GetString(7372))
-				return GetPriceBandBottom(priceBoxes[price]);
+				return GetPriceBoxBottom(priceBoxes[price]);
 			if (field == StringPool.StringTable.GetString(7458))
 				return priceBoxes[price].Height;
 

@@ -19,26 +19,26 @@ namespace NinjaTrader.Indicator {
 
         #region Updates
         private void UpdateSeriesValues() {
-            FastValue = (int)GetSeriesValueAt(FlowSeries, BarIndex);
-            SecondaryValue = GetSeriesValueAt(SecondarySeries, BarIndex);
-            SlowValue = (int)GetSeriesValueAt(FlowSeries, BarIndex);
-            PrimaryValue = GetSeriesValueAt(PrimarySeries, BarIndex);
+            upperPointBar = (int)GetSeriesValueAt(FlowSeries, BarIndex);
+            upperPointPrice = GetSeriesValueAt(SecondarySeries, BarIndex);
+            lowerPointBar = (int)GetSeriesValueAt(FlowSeries, BarIndex);
+            lowerPointPrice = GetSeriesValueAt(PrimarySeries, BarIndex);
         }
 
         private void ResetZoneVisibility() {
-            foreach (KeyValuePair<int, List<Zone>> entry in UpperZones)
+            foreach (KeyValuePair<int, List<Zone>> entry in supplyZones)
                 foreach (Zone zone in entry.Value)
                     zone.IsHidden = false;
 
-            foreach (KeyValuePair<int, List<Zone>> entry in MiddleZones)
+            foreach (KeyValuePair<int, List<Zone>> entry in demandZones)
                 foreach (Zone zone in entry.Value)
                     zone.IsHidden = false;
 
-            foreach (KeyValuePair<int, List<Zone>> entry in LowerZones)
+            foreach (KeyValuePair<int, List<Zone>> entry in gapDownZones)
                 foreach (Zone zone in entry.Value)
                     SetZoneHidden(zone, false);
 
-            foreach (KeyValuePair<int, List<Zone>> entry in ExtraZones)
+            foreach (KeyValuePair<int, List<Zone>> entry in gapUpZones)
                 foreach (Zone zone in entry.Value)
                     SetZoneHidden(zone, false);
         }

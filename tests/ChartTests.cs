@@ -63,7 +63,7 @@ namespace ZenmeNoTests
             for (int x = 0; x < 600; x += 3)
             {
                 Move(w, new Point(x, 8));
-                string text = Run.Field<string>(z, "clickedItemText");
+                string text = Run.Field<string>(z, "hoveredButtonText");
                 if (text != "" && !at.ContainsKey(text)) at[text] = new Point(x + 2, 8);
             }
             return at;
@@ -165,7 +165,7 @@ namespace ZenmeNoTests
 
             w.ChartControl.ChartPanel.RaiseMouseLeave(EventArgs.Empty);
             Bitmap chart = Paint(w);
-            Assert.Equal("", Run.Field<string>(z, "clickedItemText"));
+            Assert.Equal("", Run.Field<string>(z, "hoveredButtonText"));
             Assert.Equal(Color.FromArgb(50, 50, 50).ToArgb(), chart.GetPixel(button["MD"].X, 4).ToArgb());   // off
             Assert.Equal(Color.LightSkyBlue.ToArgb(), chart.GetPixel(button["U"].X, 4).ToArgb());           // on
             w.ChartControl.ChartPanel.RaiseMouseDown(new MouseEventArgs(MouseButtons.Left, 1, button["MD"].X, button["MD"].Y, 0));

@@ -31,7 +31,7 @@ namespace ZenmeNoTests
         static string Rows(ZenmeNo z, string name)
         {
             return string.Join(" ", ((IEnumerable)Run.Field<object>(z, name)).Cast<object>()
-                .Select(d => string.Join("/", new[] { "Weight", "Volume", "Label" }.Select(f => d.GetType().GetField(f).GetValue(d)))));
+                .Select(d => string.Join("/", new[] { "Price", "Volume", "MarketMaker" }.Select(f => d.GetType().GetField(f).GetValue(d)))));
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace ZenmeNoTests
                 w.ChartControl.ChartPanel.RaiseMouseMove(new MouseEventArgs(MouseButtons.None, 0, 120, 40, 0));
 
                 Assert.False(Run.Field<bool>(z, "isTargetInstrument"));
-                Assert.Empty((IEnumerable)Run.Field<object>(z, "levelsByIndex"));   // chart buttons
+                Assert.Empty((IEnumerable)Run.Field<object>(z, "chartButtons"));   // chart buttons
                 Assert.Empty(w.tsrTool.Items);                                         // the ZenmeNo menu
                 object mouse = Run.Field<object>(z, "mousePoint");                    // the mouse position its handlers keep
                 Assert.Equal(0, mouse.GetType().GetField("X").GetValue(mouse));

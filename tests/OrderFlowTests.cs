@@ -41,7 +41,7 @@ namespace ZenmeNoTests
                 .RunRealTime();
 
             Assert.Equal(new[] { 100.25, 100.50, 100.75 }, Levels(z, 2).Where(l => l.Value.AskImbalance == 5).Select(l => l.Key));
-            ZenmeNo.Zone zone = Zones(z, "MiddleZones", 2).Single();
+            ZenmeNo.Zone zone = Zones(z, "demandZones", 2).Single();
             Assert.Equal(new[] { 100.25, 100.75 }, new[] { zone.BottomPrice, zone.TopPrice });
             Assert.True(zone.IsBroken);
             Assert.Equal(5, zone.EndBar);
@@ -73,10 +73,10 @@ namespace ZenmeNoTests
                 "093410;100.75;1",
             });
 
-            ZenmeNo.Zone zone = Zones(z, "UpperZones", 2).Single();
+            ZenmeNo.Zone zone = Zones(z, "supplyZones", 2).Single();
             Assert.Equal(new[] { 100.00, 100.50 }, new[] { zone.BottomPrice, zone.TopPrice });
             Assert.Equal(4, zone.EndBar);
-            Assert.Empty(Zones(z, "MiddleZones", 2));
+            Assert.Empty(Zones(z, "demandZones", 2));
             Assert.Equal(new double[] { 0, 1, 0 }, At(z.ShortSignal, 2, 4));
             Assert.Equal(new double[] { 0, 1, 1 }, At(z.ShortSignals, 2, 4));
             Assert.Equal(new double[] { 0, 1, 0 }, At(z.ShortSignalAll, 2, 4));
@@ -89,7 +89,7 @@ namespace ZenmeNoTests
             var z = new Licensed { ImbalanceOffset = 5 };   // the ratio is 5, not above it
             Run.Start(z, DemandZone);
             Assert.DoesNotContain(Levels(z, 2).Values, l => l.AskImbalance != 0);
-            Assert.Empty(Zones(z, "MiddleZones", 2));
+            Assert.Empty(Zones(z, "demandZones", 2));
 
             z = new Licensed { VolumeQualifier = 150 };     // bids of 2 < 150 % of the 1.5 bid volume a level
             Run.Start(z, DemandZone);
@@ -98,7 +98,7 @@ namespace ZenmeNoTests
             z = new Licensed { MinZWidth = 4 };
             Run.Start(z, DemandZone);
             Assert.Equal(3, Levels(z, 2).Values.Count(l => l.AskImbalance != 0));
-            Assert.Empty(Zones(z, "MiddleZones", 2));
+            Assert.Empty(Zones(z, "demandZones", 2));
         }
 
         // bar 2 sells 4, 3, 2, 1 down to a lower low; bar 3 buys 4, 3, 2 then 1 up to a higher high
@@ -157,8 +157,8 @@ namespace ZenmeNoTests
 
             Assert.Equal(new[] { 100.25, 100.50 }, Levels(z, 2).Where(l => l.Value.UFA).Select(l => l.Key));
             // price -> bar that filled it (bar 3 traded only at 101.00)
-            Assert.Equal(new Dictionary<double, int> { { 100.50, 4 } }, Run.Field<Dictionary<int, SortedList<double, int>>>(z, "askUfaLevels")[2]);
-            Assert.Equal(new Dictionary<double, int> { { 100.25, 4 } }, Run.Field<Dictionary<int, SortedList<double, int>>>(z, "bidUfaLevels")[2]);
+            Assert.Equal(new Dictionary<double, int> { { 100.50, 4 } }, Run.Field<Dictionary<int, SortedList<double, int>>>(z, "unfinishedAuctionLevels")[2]);
+            Assert.Equal(new Dictionary<double, int> { { 100.25, 4 } }, Run.Field<Dictionary<int, SortedList<double, int>>>(z, "magnetLevels")[2]);
         }
 
         [Fact]
@@ -166,15 +166,15 @@ namespace ZenmeNoTests
         {
             var z = new Licensed();
             Run.Start(z, new[] { "093030;99.50;1", "093130;99.50;1", "093210;99.75;1", "093220;100.00;1", "093230;99.75;2" });
-            Assert.Equal(new Dictionary<double, int> { { 99.75, 0 } }, Run.Field<Dictionary<int, SortedList<double, int>>>(z, "askUfaLevels")[2]);
+            Assert.Equal(new Dictionary<double, int> { { 99.75, 0 } }, Run.Field<Dictionary<int, SortedList<double, int>>>(z, "unfinishedAuctionLevels")[2]);
 
             z = new Licensed { MAGSpreadMax = 4 };   // 25 - 20 = 5
             Run.Start(z, AuctionAndMagnet);
-            Assert.False(Run.Field<Dictionary<int, SortedList<double, int>>>(z, "bidUfaLevels").ContainsKey(2));
+            Assert.False(Run.Field<Dictionary<int, SortedList<double, int>>>(z, "magnetLevels").ContainsKey(2));
 
             z = new Licensed { MAGSizeMin = 21 };
             Run.Start(z, AuctionAndMagnet);
-            Assert.False(Run.Field<Dictionary<int, SortedList<double, int>>>(z, "bidUfaLevels").ContainsKey(2));
+            Assert.False(Run.Field<Dictionary<int, SortedList<double, int>>>(z, "magnetLevels").ContainsKey(2));
         }
 
         // bars 1-3 around 100, 101, 102: 2 at p - 0.25, 1 at p, 1 at p + 0.25 (VWAP p, POC p - 0.25, cluster p +- 0.25)

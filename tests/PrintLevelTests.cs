@@ -44,7 +44,7 @@ namespace ZenmeNoTests
         [Fact]
         public void MinuteChartKeepsEachBarsLevelsTotalsDeltaAndACumulativeDeltaRestartingEachSession()
         {
-            var z = new Licensed();   // levels stored at each bar's close (isDailyPeriod)
+            var z = new Licensed();   // levels stored at each bar's close (isMinutePeriod)
             Run.Start(z, new[]
             {
                 "093030;100.00;1", "093130;100.00;1",
@@ -58,7 +58,7 @@ namespace ZenmeNoTests
             Assert.Equal("100:0/8* 100.25:5/0", Levels(z, 3));
             Assert.Equal(new double[] { 9, 5, 2, 4 }, Bars2To5(z, "askTotalSeries"));
             Assert.Equal(new double[] { 7, 8, 1, 0 }, Bars2To5(z, "bidTotalSeries"));
-            Assert.Equal(new double[] { 2, -3, 1, 4 }, Bars2To5(z, "deltaSeries2"));
+            Assert.Equal(new double[] { 2, -3, 1, 4 }, Bars2To5(z, "barDeltaSeries"));
             // the first session adds up from bar 1's unset slot, which reads NinjaTrader's dummy value: its Close, 100
             Assert.Equal(new double[] { 102, 99, 1, 5 }, Bars2To5(z, "cumulativeDelta"));
         }
@@ -114,7 +114,7 @@ namespace ZenmeNoTests
             // bars 1 and 3 hold each session's last two trades; bars 2 and 4 open the next sessions
             Assert.Equal(new[] { 130, 150, 230, 250, 330 }, Enumerable.Range(0, 5).Select(i => runner.Bars.GetTime(i)).Select(t => t.Day * 100 + t.Second));
             Assert.Equal("100:0/5* 100.25:3/0", Levels(z, 3));
-            DataSeries delta = Run.Field<DataSeries>(z, "deltaSeries2"), cumulative = Run.Field<DataSeries>(z, "cumulativeDelta");
+            DataSeries delta = Run.Field<DataSeries>(z, "barDeltaSeries"), cumulative = Run.Field<DataSeries>(z, "cumulativeDelta");
             Assert.Equal(new[] { 1d, -2, 5 }, new[] { delta.Get(2), delta.Get(3), delta.Get(4) });
             Assert.Equal(new[] { 1d, 5 }, new[] { cumulative.Get(2), cumulative.Get(4) });
         }

@@ -83,12 +83,12 @@ namespace ZenmeNoTests
         {
             var z = new ZenmeNo();
             Run.Start(z, Swings.Take(14));   // to bar 6
-            Assert.Equal("3:101-101.25 tested@101", Zones(z, "ExtraZones"));
+            Assert.Equal("3:101-101.25 tested@101", Zones(z, "gapUpZones"));
 
             z = new ZenmeNo();
             Run.Start(z, Swings);
-            Assert.Equal("3:101-101.25 broken@7", Zones(z, "ExtraZones"));
-            Assert.Equal("6:101-101.5 broken@9 10:101.5-101.75 broken@13", Zones(z, "LowerZones"));
+            Assert.Equal("3:101-101.25 broken@7", Zones(z, "gapUpZones"));
+            Assert.Equal("6:101-101.5 broken@9 10:101.5-101.75 broken@13", Zones(z, "gapDownZones"));
         }
 
         [Fact]
