@@ -15,13 +15,10 @@ using System.Runtime.Remoting.Contexts;
 using System.Xml.Serialization.Configuration;
 using System.Windows.Forms.Layout;
 using NinjaTrader.Gui.Design;
-using SmoothingType = NinjaTrader.Indicator.SMA;
 using Brushes = System.Drawing.Brushes;
 using RectangleF = System.Drawing.RectangleF;
 using Pen = System.Drawing.Pen;
-using Png = System.Drawing.Image;
 using Graphics = System.Drawing.Graphics;
-using Alignment = System.Drawing.ContentAlignment;
 using Color = System.Drawing.Color;
 #endregion
 
