@@ -405,7 +405,7 @@ namespace NinjaTrader.Indicator
                         shortSignalsAllSeries[0] = 0d;
                     }
 
-                    #region Upper zones
+                    #region Supply zones
                     bool skipSignal = true;
                     foreach (KeyValuePair<int, List<Zone>> zoneList in supplyZones)
                     {
@@ -442,7 +442,7 @@ namespace NinjaTrader.Indicator
                     }
                     #endregion
 
-                    #region Middle zones
+                    #region Demand zones
                     skipSignal = true;
                     foreach (KeyValuePair<int, List<Zone>> zoneList in demandZones)
                     {

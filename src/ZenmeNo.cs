@@ -241,7 +241,7 @@ namespace NinjaTrader.Indicator
 		#endregion
 		
 		
-		#region propVa
+		#region Properties - BAR SPACE AND MARGINS
 		[GridCategory("\t\t\t\t\t\t\t\t\tBar Display")]
         [Description("")]
         [Gui.Design.DisplayName("\r\r\r\r\rBar Space Minimum (Pixels)")]
@@ -320,7 +320,7 @@ namespace NinjaTrader.Indicator
         public int RoundD
         {
             get { return roundD; }
-            set { roundD = Math.Min(1000, Math.Max(00, value)); }
+            set { roundD = Math.Min(1000, Math.Max(0, value)); }
         }
 
         [Browsable(false)]
